@@ -17,7 +17,7 @@ namespace Smooth_Operators
                 {
                      // The call-center view clears to black and everything else to cornflower
                      // blue.
-                     if (Menu.MenuState == Generals.MenuStates.CallCenter)
+                     if (GameProperties.GameState == Generals.GameStates.Playing)
                      {
                            GraphicsDevice.Clear(Color.Black);
                      }

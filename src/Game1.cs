@@ -14,6 +14,75 @@ namespace Smooth_Operators
 {
     public partial class Game1 : Game
     {
+        #region Fields
+        public static MyCallcenters MyCallcenter = new MyCallcenters();
+        public static Camera2D camera = new Camera2D(new Vector2(1280, 720));
+
+        GraphicsDeviceManager graphics;
+        SpriteBatch spriteBatch;
+        InputHelper input = new InputHelper();
+
+        Profiler updateProfiler = new Profiler("Update");
+        Profiler drawProfiler = new Profiler("Draw");
+        Profiler drawInnanCC = new Profiler("Draw before CC");
+        Profiler ccDrawProfiler = new Profiler("Draw CC");
+        Profiler drawEfterCC = new Profiler("Draw after CC");
+        #endregion
+
+        #region Start
+        public Game1()
+        {
+            graphics = new GraphicsDeviceManager(this);
+            graphics.PreferredBackBufferWidth = 1280;
+            graphics.PreferredBackBufferHeight = 720;
+            Generals.LoadSettings();
+            graphics.IsFullScreen = GameProperties.isFullscreen;
+            Content.RootDirectory = "Content";
+            Components.Add(new ProfilerComponent(this));
+        }
+
+        /// <summary>
+        /// One-time setup: the tables, objectives and street walkers, the clouds, Steam, and the
+        /// SOCCC folders that the settings, saves and error logs are written into.
+        /// </summary>
+        protected override void Initialize()
+        {
+            string tmp_AppData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create);
+            Directory.CreateDirectory(Path.Combine(tmp_AppData, "SOCCC", "SaveGames"));
+            Directory.CreateDirectory(Path.Combine(tmp_AppData, "SOCCC", "ErrorLogs"));
+
+            Generals.LoadGenerals();
+            Objectives.Initialize();
+            GameProperties.LoadWalkers();
+
+            for (int i = 0; i < GameProperties.CloudPosition.Count(); i++)
+            {
+                GameProperties.CloudPosition[i] = new Vector2(Generals.rnd.Next(0, 5000), Generals.rnd.Next(-600, 200));
+                GameProperties.CloudVelocity[i] = 0.1f + (float)Generals.rnd.NextDouble() * 0.4f;
+                GameProperties.CloudIndex[i] = Generals.rnd.Next(0, 4);
+                GameProperties.CloudEffect[i] = Generals.rnd.Next(0, 2) == 0 ? SpriteEffects.None : SpriteEffects.FlipHorizontally;
+            }
+#if Steam
+            SteamManager.Initialise();
+#endif
+            base.Initialize();
+        }
+
+        protected override void LoadContent()
+        {
+            spriteBatch = new SpriteBatch(GraphicsDevice);
+            Assets.PreLoad(Content);
+        }
+
+        protected override void OnExiting(object sender, ExitingEventArgs args)
+        {
+#if Steam
+            SteamManager.Shutdown();
+#endif
+            base.OnExiting(sender, args);
+        }
+        #endregion
+
         protected override void Update(GameTime gameTime)
         {
             #region UPDATE GAME 1_?
@@ -48,7 +117,7 @@ namespace Smooth_Operators
 
 
                     #region ~_In Menu
-                    if (Menu.MenuState == Generals.MenuStates.Start)
+                    if (Menu.MenuState == Menu.MenuStates.Logo)
                     {
 
                         try
@@ -66,7 +135,7 @@ namespace Smooth_Operators
                         {
                             try //to log the error
                             {
-                                using (StreamWriter EWrite = new StreamWriter(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\SOCCC\\ErrorLogs\\_LoadAssets.txt"))
+                                using (StreamWriter EWrite = new StreamWriter(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SOCCC", "ErrorLogs", "_LoadAssets.txt")))
                                 {
                                     EWrite.WriteLine(Ex.ToString());
                                 }

@@ -205,9 +205,9 @@ namespace Smooth_Operators
         {
             try
             {
-                var errLogName = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) +
-                    "\\SOCCC\\ErrorLogs\\" + DateTime.Now.Date.ToShortDateString() + " " + DateTime.Now.ToString("HH_mm_ss") +
-                    ".txt";
+                var errLogName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
+                    "SOCCC", "ErrorLogs", DateTime.Now.Date.ToShortDateString() + " " + DateTime.Now.ToString("HH_mm_ss") +
+                    ".txt");
 
                 using (StreamWriter s = new StreamWriter(errLogName))
                 {
@@ -489,11 +489,10 @@ namespace Smooth_Operators
         {
             // Throws if the SaveGames folder does not exist.
             SaveFileList = System.IO.Directory.GetFiles(
-                Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\SOCCC\\SaveGames\\", "*.dat");
+                Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SOCCC", "SaveGames"), "*.dat");
 
             for (int i = 0; i < SaveFileList.Count(); i++)
-                SaveFileList[i] = SaveFileList[i].Replace(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)
-                    + "\\SOCCC\\SaveGames\\", "");
+                SaveFileList[i] = Path.GetFileName(SaveFileList[i]);
 
             SaveInfoList.Clear();
 
@@ -505,8 +504,8 @@ namespace Smooth_Operators
                     CompanyName = "", Day = 1, Difficulty = 1});
 
                 using (StreamReader reader = new StreamReader(
-                    Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\SOCCC\\SaveGames\\" +
-                    SaveFileList[i]))
+                    Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SOCCC", "SaveGames",
+                    SaveFileList[i])))
                 {
                     try
                     {

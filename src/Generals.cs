@@ -47,13 +47,18 @@ namespace Smooth_Operators
             Cafe,
             Sanitary,
             Recreation,
-            Reception
+            Reception,
+            CallCenter = Operations,
+            Callcenter = Operations,
+            Message = Operations,
+            BigOffice = Cafe
         }
 
         public enum ShopStates
         {
             Selecting,
-            Placing
+            Placing,
+            Browsing = Selecting
         }
 
         public enum ShopMenuStates
@@ -71,12 +76,13 @@ namespace Smooth_Operators
             Quit,
             Fired,
             Sick,
-            Vacation
+            Vacation,
+            Quitted = Quit
         }
 
         public enum Difficulties
         {
-            Normal, Hard
+            Normal, Hard, Standard = Normal
         }
 
         public enum GameStates
@@ -119,7 +125,9 @@ namespace Smooth_Operators
             InTransport,
             Sleeping,
             Moving,
-            Work_Working
+            Work_Working,
+            Work_Idle,
+            Walking = GoingSomewhere
         }
 
         /// <summary>
@@ -2111,7 +2119,7 @@ namespace Smooth_Operators
         {
             try
             {
-                using (StreamWriter outputFile = new StreamWriter(System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\SOCCC\\" + "settings"))
+                using (StreamWriter outputFile = new StreamWriter(Path.Combine(System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SOCCC", "settings")))
                 {
                     // Floats are written with the current culture's decimal separator, and
                     // LoadSettings parses with the current culture too. A file written under one
@@ -2129,17 +2137,16 @@ namespace Smooth_Operators
         }
 
         /// <summary>
-        /// Windows file names are case-insensitive, so "Settings" opens the file SaveSettings
-        /// writes. A missing file leaves the current values untouched. Any parse failure is
+        /// Reads the file SaveSettings writes. A missing file leaves the current values untouched. Any parse failure is
         /// swallowed, and values assigned before the failing line stay changed.
         /// </summary>
         public static void LoadSettings()
         {
             try
             {
-                if (File.Exists(System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\SOCCC\\" + "Settings"))
+                if (File.Exists(Path.Combine(System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SOCCC", "settings")))
                 {
-                    using (StreamReader sr = new StreamReader(System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\SOCCC\\" + "Settings"))
+                    using (StreamReader sr = new StreamReader(Path.Combine(System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SOCCC", "settings")))
                     {
                         GameProperties.MasterVolume_Music = (float)Convert.ToDouble(sr.ReadLine());
                         GameProperties.MasterVolume_Sound = (float)Convert.ToDouble(sr.ReadLine());

@@ -4,7 +4,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -300,12 +299,12 @@ namespace Smooth_Operators
                     if (GameProperties.MenuTmpIndex == 0)
                     {
                         // Each save has two files: the info file, and a data file whose name ends
-                        // in "_data" in place of "_Info.dat". The list is reloaded afterwards so
+                        // in "_data.xml" in place of "_Info.dat". The list is reloaded afterwards so
                         // the rows show the files that remain.
                         try
                         {
-                            File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\SOCCC\SaveGames\" + GameProperties.SaveFileList[Load_ActiveIndex]);
-                            File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\SOCCC\SaveGames\" + GameProperties.SaveFileList[Load_ActiveIndex].Replace("_Info.dat", "_data"));
+                            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SOCCC", "SaveGames", GameProperties.SaveFileList[Load_ActiveIndex]));
+                            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SOCCC", "SaveGames", GameProperties.SaveFileList[Load_ActiveIndex].Replace("_Info.dat", "_data.xml")));
 
                             GameProperties.LoadSavesList();
                         }

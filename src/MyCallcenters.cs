@@ -11,7 +11,6 @@ using Steamworks;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
@@ -2447,7 +2446,7 @@ namespace Smooth_Operators
         /// save file only reads back with this exact array and the same algorithm settings in
         /// GameProperties.key.
         /// </summary>
-        private static readonly byte[] SaveGameKey = new byte[] { 0, 0, 0, 0, 0, 0, 0, 0 };
+        private static readonly byte[] SaveGameKey = new byte[] { 83, 79, 67, 67, 115, 97, 118, 101 };
 
         /// <summary>
         /// Decrypt Savegame and deserialize to MyCallcenters

@@ -264,7 +264,7 @@ namespace Smooth_Operators
         /// Three 200-wide buttons at x 300, 540 and 780 leave 40-pixel gaps; IDs run from
         /// _catOffset up to _catOffset + 2.
         /// </summary>
-        public static void Add3Buttons(string _cat,int _catOffset, Point offsetPos)
+        public static void Add3Buttons(string _cat,int _catOffset, Point offsetPos = default(Point))
         {
             AddButton(_catOffset, new Rectangle(300  + offsetPos.X, offsetPos.Y + 650, 200, 50), _cat);
             AddButton(1 + _catOffset, new Rectangle(540 + offsetPos.X, offsetPos.Y+ 650, 200, 50), _cat);

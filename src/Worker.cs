@@ -273,8 +273,8 @@ namespace Smooth_Operators
                 if (y_from_center < -1) y_from_center = -1;
                 if (y_from_center > 1) y_from_center = 1;
             this.Sound_Pan = x_from_center;
-            Vector2 tmp_asd = new Vector2(x_from_center, y_from_center);
-            this.Sound_Volume = 1 - tmp_asd.Length();
+            Vector2 tmp_SoundOffset = new Vector2(x_from_center, y_from_center);
+            this.Sound_Volume = 1 - tmp_SoundOffset.Length();
             // Zoomed out, the volume is scaled by zoom - 0.3. At zoom 0.5 that is a factor of 0.2,
             // and at zoom 0.3 or less the result is clamped to 0.
             if (Game1.camera.Zoom < 1) Sound_Volume*= Game1.camera.Zoom - 0.3f;

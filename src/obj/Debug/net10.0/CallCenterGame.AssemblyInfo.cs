@@ -13,7 +13,7 @@ using System.Reflection;
 [assembly: System.Reflection.AssemblyCompanyAttribute("CallCenterGame")]
 [assembly: System.Reflection.AssemblyConfigurationAttribute("Debug")]
 [assembly: System.Reflection.AssemblyFileVersionAttribute("1.0.0.0")]
-[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+b155669a41bb3d4a8d2dc903283711876ac5164c")]
+[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+1a51c7c27fe64de7082e4ee8e884935ede643d59")]
 [assembly: System.Reflection.AssemblyProductAttribute("CallCenterGame")]
 [assembly: System.Reflection.AssemblyTitleAttribute("CallCenterGame")]
 [assembly: System.Reflection.AssemblyVersionAttribute("1.0.0.0")]
