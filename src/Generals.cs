@@ -239,7 +239,8 @@ namespace Smooth_Operators
         {
             Level1,
             Level2,
-            Level3
+            Level3,
+            Base = Level1
         }
 
         /// <summary>
