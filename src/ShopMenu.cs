@@ -130,7 +130,6 @@ namespace Smooth_Operators
 
         public static void Update(GameTime gameTime)
         {
-            MyCallcenters cc = Game1.MyCallcenter;
             GameProperties.MenuTmpIndex = PCButtons.MouseOver("ShopMenu");
             bool Clicked = PCButtons.isClicked("ShopMenu");
 
@@ -168,37 +167,7 @@ namespace Smooth_Operators
                 }
                 else if (PCButtons.isClicked("ShopMenu_Sub"))
                 {
-                    int Item = PCButtons.MouseOver("ShopMenu_Sub");
-                    string Refused = null;
-
-                    if (!ShopName_ItemIsUnlocked[ActiveCategory][Item])
-                    {
-                        Refused = ActiveCategory == 1 || ActiveCategory == 5 ? "Hire Project Managers to unlock this item!" : "You can't hire this yet.\nIt will be unlocked later on.";
-                        Messages.AddMessage("Locked!", Refused, 2, false, false, "Shopping", Generals.WorkerType.None);
-                    }
-                    else if (cc.Game_Cash < ShopName_ItemPrice[ActiveCategory][Item])
-                    {
-                        Refused = "Sorry, but you need more money to\nbuy " + ShopName_Items[ActiveCategory][Item] + "!";
-                        Messages.AddMessage("Not enough cash!", Refused, 2, false, false, "Shopping", Generals.WorkerType.None);
-                    }
-                    else if (ActiveCategory > 1 && ActiveCategory < 5 && cc.EmptySeats() == 0)
-                    {
-                        Refused = "You have no free workstation.\nBuild an Operations, Service or Office building first!";
-                        Messages.AddMessage("Sorry", Refused, 2, false, false, "Shopping", Generals.WorkerType.None);
-                    }
-
-                    if (Refused != null)
-                    {
-                        Assets.SFX_Error.Play(0.7f * GameProperties.MasterVolume_Sound, 0.0f, 0.0f);
-                    }
-                    else
-                    {
-                        ActiveItem = Item;
-                        ShopState = Generals.ShopStates.Placing;
-                        PCButtons.ClearButtons("ShopMenu");
-                        PCButtons.ClearButtons("ShopMenu_Sub");
-                        PCButtons.AddCloseButton("ShopMenu");
-                    }
+                    SelectItem(PCButtons.MouseOver("ShopMenu_Sub"));
                     GameProperties.prevMouse = Mouse.GetState();
                 }
             }
@@ -227,11 +196,42 @@ namespace Smooth_Operators
         }
 
         /// <summary>
+        /// Refuses a locked item, one the cash cannot pay and staff without a free workstation;
+        /// otherwise starts placing it.
+        /// </summary>
+        internal static void SelectItem(int Item)
+        {
+            MyCallcenters cc = Game1.MyCallcenter;
+            if (!ShopName_ItemIsUnlocked[ActiveCategory][Item])
+            {
+                Messages.AddMessage("Locked!", ActiveCategory == 1 || ActiveCategory == 5 ? "Hire Project Managers to unlock this item!" : "You can't hire this yet.\nIt will be unlocked later on.", 2, false, false, "Shopping", Generals.WorkerType.None);
+            }
+            else if (cc.Game_Cash < ShopName_ItemPrice[ActiveCategory][Item])
+            {
+                Messages.AddMessage("Not enough cash!", "Sorry, but you need more money to\nbuy " + ShopName_Items[ActiveCategory][Item] + "!", 2, false, false, "Shopping", Generals.WorkerType.None);
+            }
+            else if (ActiveCategory > 1 && ActiveCategory < 5 && cc.EmptySeats() == 0)
+            {
+                Messages.AddMessage("Sorry", "You have no free workstation.\nBuild an Operations, Service or Office building first!", 2, false, false, "Shopping", Generals.WorkerType.None);
+            }
+            else
+            {
+                ActiveItem = Item;
+                ShopState = Generals.ShopStates.Placing;
+                PCButtons.ClearButtons("ShopMenu");
+                PCButtons.ClearButtons("ShopMenu_Sub");
+                PCButtons.AddCloseButton("ShopMenu");
+                return;
+            }
+            Assets.SFX_Error.Play(0.7f * GameProperties.MasterVolume_Sound, 0.0f, 0.0f);
+        }
+
+        /// <summary>
         /// Snaps the cursor to the grid (CursorMapPosition = column under the cursor and map row,
         /// a building's left column is two to the left, as in AddReception) and checks the
         /// placement of the active item.
         /// </summary>
-        static bool PlacementLegality()
+        internal static bool PlacementLegality()
         {
             MyCallcenters cc = Game1.MyCallcenter;
             int Floor = (int)Math.Floor((600 - GameProperties.CursorPosition.Y) / Generals.block_Height) + 1;
@@ -341,7 +341,7 @@ namespace Smooth_Operators
         /// <summary>
         /// Pays the active item and puts it where the legality check found room.
         /// </summary>
-        static void Purchase()
+        internal static void Purchase()
         {
             MyCallcenters cc = Game1.MyCallcenter;
             int Price = ShopName_ItemPrice[ActiveCategory][ActiveItem];
