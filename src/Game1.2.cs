@@ -2472,5 +2472,114 @@ namespace Smooth_Operators
             // drawing failed.
             base.Draw(gameTime);
             }
+
+            /// <summary>
+            /// Same button as PCButtons.DrawSingleHudButton (ID 10), inside the open HUD batch.
+            /// </summary>
+            void DrawSingleHudButton(SpriteBatch spriteBatch, string Text)
+            {
+                PCButtons.DrawSingleHudButton(spriteBatch, Text);
+            }
+
+            /// <summary>
+            /// The vacation-request (ID 90) and HR-report (ID 91) buttons whose hit areas Update
+            /// registers while playing. They slide off to the right with Hud_Offset, and the HR
+            /// button blinks while BlinkHRButton is set.
+            /// </summary>
+            void DrawRequestHuds(SpriteBatch spriteBatch)
+            {
+                int x = 1050 + (int)(GameProperties.Hud_Offset * 3);
+
+                if (GameProperties.MenuTmpIndex == 91 || (GameProperties.BlinkHRButton && GameProperties.BlinkHRTimer.TotalMilliseconds % 500 < 250))
+                {
+                    spriteBatch.Draw(Assets.ShopMenu_Textures[3], new Rectangle(x, 95, 300, 57), Color.White);
+                    spriteBatch.DrawString(Assets.Font_13, "HR Report: " + MyCallcenter.MyAbsences.Count, new Vector2(x + 20, 112), Color.Black);
+                }
+                else
+                {
+                    spriteBatch.Draw(Assets.ShopMenu_Textures[2], new Rectangle(x, 95, 300, 57), Color.White);
+                    spriteBatch.DrawString(Assets.Font_13, "HR Report: " + MyCallcenter.MyAbsences.Count, new Vector2(x + 20, 112), Color.Yellow);
+                }
+
+                if (GameProperties.MenuTmpIndex == 90)
+                {
+                    spriteBatch.Draw(Assets.ShopMenu_Textures[3], new Rectangle(x, 150, 300, 57), Color.White);
+                    spriteBatch.DrawString(Assets.Font_13, "Vacation Requests: " + MyCallcenter.MyVacationRequests.Count, new Vector2(x + 20, 167), Color.Black);
+                }
+                else
+                {
+                    spriteBatch.Draw(Assets.ShopMenu_Textures[2], new Rectangle(x, 150, 300, 57), Color.White);
+                    spriteBatch.DrawString(Assets.Font_13, "Vacation Requests: " + MyCallcenter.MyVacationRequests.Count, new Vector2(x + 20, 167), Color.Yellow);
+                }
+            }
+
+            /// <summary>
+            /// The client list and the selected client's prices, volumes and campaign, inside the
+            /// open HUD batch. Rows sit on the hit areas Update registers (325, 210 + 45i, up to 7)
+            /// from MenuScrollOffset on; the contract screens set that offset below 0 to put the
+            /// client on the last row, so rows before slot 0 stay empty.
+            /// </summary>
+            void DrawClientViewer(SpriteBatch spriteBatch, bool choosing)
+            {
+                spriteBatch.Draw(Assets.ChooseClient_Background, new Vector2(640 - Assets.ChooseClient_Background.Width / 2, 360 - Assets.ChooseClient_Background.Height / 2), Color.White);
+
+                string title = "My Clients";
+                if (choosing)
+                {
+                    title = "Choose Client";
+                }
+                else if (GameProperties.PlayState == Generals.PlayStates.ShowNewContract)
+                {
+                    title = "New Client!";
+                }
+                else if (GameProperties.PlayState == Generals.PlayStates.ShowExtendedContract)
+                {
+                    title = "Extended Contract!";
+                }
+                else if (GameProperties.PlayState == Generals.PlayStates.ShowFirstContract)
+                {
+                    title = "Your first Client";
+                }
+                Generals.DrawStringOutlined(spriteBatch, new Vector2(640, 160), title, Assets.Font_16, true);
+
+                for (int i = 0; i < 7; i++)
+                {
+                    int c = i + GameProperties.MenuScrollOffset;
+
+                    if (c >= 0 && c < Generals.GetTopClientIndex())
+                    {
+                        if (c == GameProperties.MenuTmpIndex || c == GameProperties.ChoseClientIndex)
+                        {
+                            spriteBatch.Draw(Assets.inGameMenuTextures[2], new Rectangle(325, 210 + i * 45, 280, (int)(Assets.inGameMenuTextures[1].Height * 0.8f)), Color.White);
+                            spriteBatch.DrawString(Assets.Font_12, MyCallcenter.MyClients[c].ClientName, new Vector2(355, 220 + i * 45), Color.Black);
+                        }
+                        else
+                        {
+                            spriteBatch.Draw(Assets.inGameMenuTextures[1], new Rectangle(325, 210 + i * 45, 280, (int)(Assets.inGameMenuTextures[1].Height * 0.8f)), Color.White);
+                            spriteBatch.DrawString(Assets.Font_12, MyCallcenter.MyClients[c].ClientName, new Vector2(355, 220 + i * 45), Color.Yellow);
+                        }
+                    }
+                }
+
+                // Stats[0] is today: Baseline is the daily volume, Offered what is still open.
+                ClientItem client = MyCallcenter.MyClients[GameProperties.ChoseClientIndex];
+                StatsObject stats = client.Stats[0];
+
+                Generals.DrawStringOutlined(spriteBatch, new Vector2(650, 210), client.ClientName, Assets.Font_16, false);
+                spriteBatch.DrawString(Assets.Font_13, "\nInbound\nOutbound\nBackoffice", new Vector2(650, 260), Color.White);
+                spriteBatch.DrawString(Assets.Font_13, "Price\n$" + client.Price_IB + "\n$" + client.Price_OB + "\n$" + client.Price_BO, new Vector2(770, 260), Color.Yellow);
+                spriteBatch.DrawString(Assets.Font_13, "Daily\n" + stats.Baseline_Inbound + "\n" + stats.Baseline_Outbound + "\n" + stats.Baseline_Backoffice, new Vector2(845, 260), Color.Yellow);
+                spriteBatch.DrawString(Assets.Font_13, "Open\n" + stats.Offered_Inbound + "\n" + stats.Offered_Outbound + "\n" + stats.Offered_Backoffice, new Vector2(925, 260), Color.Yellow);
+
+                // A campaign is shown from its announcement at 22:00 on.
+                if (client.MyCampaign != null && client.MyCampaign.IsAnnounced)
+                {
+                    spriteBatch.DrawString(Assets.Font_13, "Campaign: " + client.MyCampaign.DaysLeft + " days left\nVolumes: " + client.MyCampaign.IB_Volume + " / " + client.MyCampaign.OB_Volume + " / " + client.MyCampaign.BO_Volume + "\nBonus/Penalty: $" + client.MyCampaign.BonusPenalty, new Vector2(650, 380), Color.LightGreen);
+                }
+                else
+                {
+                    spriteBatch.DrawString(Assets.Font_13, "No campaign running", new Vector2(650, 380), Color.White);
+                }
+            }
       }
 }
