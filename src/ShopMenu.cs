@@ -561,12 +561,12 @@ namespace Smooth_Operators
                     {
                         int Price = ShopName_ItemPrice[ActiveCategory][b.ID];
                         spriteBatch.Draw(Assets.ShopMenu_Textures[b.ID == Hover ? 3 : 2], b.Rect, Color.White);
-                        spriteBatch.DrawString(Assets.Font_13, ShopName_Items[ActiveCategory][b.ID], new Vector2(b.Rect.X + 15, b.Rect.Y + 4), b.ID == Hover ? Color.Black : Color.Yellow);
-                        spriteBatch.DrawString(Assets.Font_12, "$" + Price, new Vector2(b.Rect.X + 15, b.Rect.Y + 26), Game1.MyCallcenter.Game_Cash < Price ? Color.Red : Color.LightGreen);
                         if (!ShopName_ItemIsUnlocked[ActiveCategory][b.ID])
                         {
                             spriteBatch.Draw(Assets.ShopMenu_LockedItem, b.Rect, Color.White);
                         }
+                        spriteBatch.DrawString(Assets.Font_13, ShopName_Items[ActiveCategory][b.ID], new Vector2(b.Rect.X + 15, b.Rect.Y + 4), b.ID == Hover ? Color.Black : Color.Yellow);
+                        spriteBatch.DrawString(Assets.Font_12, "$" + Price, new Vector2(b.Rect.X + 15, b.Rect.Y + 26), Game1.MyCallcenter.Game_Cash < Price ? Color.Red : Color.LightGreen);
                     }
                 }
 
