@@ -1735,7 +1735,7 @@ namespace Smooth_Operators
                                                  spriteBatch.DrawString(Assets.Font_13, "Free seats: " + MyCallcenter.EmptySeats(GameProperties.Show_Index[0]), new Vector2(860, 660 + GameProperties.Hud_Offset), Color.White);
                                                  spriteBatch.DrawString(Assets.Font_13, "Free seats: ", new Vector2(860, 660 + GameProperties.Hud_Offset), Color.Yellow);
                                                  
-                                                 spriteBatch.DrawString(Assets.Font_13, "Upgrade level: " + (int)MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].BuildingUpgrade, new Vector2(860, 680 + GameProperties.Hud_Offset), Color.White);
+                                                 spriteBatch.DrawString(Assets.Font_13, "Upgrade level: " + ((int)MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].BuildingUpgrade + 1), new Vector2(860, 680 + GameProperties.Hud_Offset), Color.White);
                                                  spriteBatch.DrawString(Assets.Font_13, "Upgrade level: ", new Vector2(860, 680 + GameProperties.Hud_Offset), Color.Yellow);
                                              }
 

@@ -726,6 +726,7 @@ namespace Smooth_Operators
                                         Generals.Properties_MenuIndex = 0;
                                         GameProperties.Show_Index[0] = MyCallcenter.MyAbsences[GameProperties.MenuScrollOffset + GameProperties.MenuSelectIndex].WorkerID;
                                         GameProperties.HRREport_ReturnTo = true;
+                                        GameProperties.Filter_ReturnToFilter = false;
                                         PCButtons.ClearButtons("HRReport");
                                     }
                                 }
@@ -916,7 +917,7 @@ namespace Smooth_Operators
                                 PCButtons.Add3Buttons("MyEmployees", 15);
                                 for (int i = 0; i < 8; i++)
                                 {
-                                    if (i < MyCallcenter.MyWorkers.Count())
+                                    if (i < GameProperties.tmpEmployeeList.Count)
                                     {
                                         PCButtons.AddButton(i, new Rectangle(215, 220 + (i * 41), Assets.MyWorkers_Buttons[0].Width, Assets.MyWorkers_Buttons[0].Height), "MyEmployees");
                                     }
@@ -1332,12 +1333,12 @@ namespace Smooth_Operators
 
                             if (GameProperties.MenuTmpIndex == 1) //Button YES
                             {
+                                MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].QuitPermanent(true);
+
                                 if (MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].WorkerType == Generals.WorkerType.OfficeStaff_HumanResources)
                                 {
                                     MyCallcenter.FireHumanResources();
                                 }
-
-                                MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].QuitPermanent(true);
                                 MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].SetMood(0, "Well, screw you too!!", Generals.WorkerEmotions.PissedOff);
                                 Messages.AddMessage("Go home!", "Your employee has been fired!", 2, false, false, "", Generals.WorkerType.None);
 

@@ -270,6 +270,7 @@ namespace Smooth_Operators
                         {
                             CompanyStats[0].Expenses_Buildings -= 9f; //BUILDING RECURRING PAYMENTS HIT!
                         }
+                        Game_Cash -= 9;
                     }
                 }
                 catch (Exception)
