@@ -1,29 +1,17 @@
-using System.Collections.Generic;
-using System.Reflection;
-using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Input;
 using Smooth_Operators;
 using Xunit;
 
 public class GameMenuTests
 {
-    public GameMenuTests()
-    {
-        // Every key press plays the click.
-        Assets.SFX_Click = new SoundEffect(new byte[2], 44100, AudioChannels.Mono);
-    }
-
-    // One frame of the Game Menu on entry activeIndex with these keys newly down. The keys go
-    // where SDL's key events put them, so Keyboard.GetState() reads them.
+    // One frame of the Game Menu on entry activeIndex with these keys newly down.
     static void Frame(int activeIndex, params Keys[] keys)
     {
-        MethodInfo setKeys = typeof(Keyboard).GetMethod("SetKeys", BindingFlags.NonPublic | BindingFlags.Static);
-        setKeys.Invoke(null, new object[] { new List<Keys>(keys) });
-        GameProperties.prevKeyb = new KeyboardState();
+        Input.Press(keys);
         GameProperties.PlayState = Generals.PlayStates.inGameMenu;
         inGameMenu.ActiveIndex = activeIndex;
         inGameMenu.Update();
-        setKeys.Invoke(null, new object[] { new List<Keys>() });
+        Input.Release();
     }
 
     [Fact]
