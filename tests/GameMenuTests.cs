@@ -4,14 +4,17 @@ using Xunit;
 
 public class GameMenuTests
 {
-    // One frame of the Game Menu on entry activeIndex with these keys newly down.
+    public GameMenuTests()
+    {
+        Messages.MessageList.Clear();
+    }
+
+    // One frame of the game in the Game Menu on entry activeIndex with these keys newly down.
     static void Frame(int activeIndex, params Keys[] keys)
     {
-        Input.Press(keys);
         GameProperties.PlayState = Generals.PlayStates.inGameMenu;
         inGameMenu.ActiveIndex = activeIndex;
-        inGameMenu.Update();
-        Input.Release();
+        Input.Frame(keys);
     }
 
     [Fact]
@@ -40,7 +43,8 @@ public class GameMenuTests
         Frame(7, Keys.Enter);
         GameProperties.IsTrialMode = false;
 
-        Assert.Equal(Generals.PlayStates.Playing, GameProperties.PlayState);
+        // In trial mode the refusal shows at once.
+        Assert.Equal(trial ? Generals.PlayStates.ShowingMessage : Generals.PlayStates.Playing, GameProperties.PlayState);
         Assert.Equal(!trial, GameProperties.QuitSave);
         Assert.Equal(!trial, GameProperties.CallCenterIsFading);
         GameProperties.CallCenterIsFading = false;
