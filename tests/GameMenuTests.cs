@@ -12,6 +12,7 @@ public class GameMenuTests
     // One frame of the game in the Game Menu on entry activeIndex with these keys newly down.
     static void Frame(int activeIndex, params Keys[] keys)
     {
+        GameProperties.GameState = Generals.GameStates.Playing;
         GameProperties.PlayState = Generals.PlayStates.inGameMenu;
         inGameMenu.ActiveIndex = activeIndex;
         Input.Frame(keys);

@@ -10,7 +10,8 @@ using Smooth_Operators;
 
 /// <summary>
 /// The keys and the mouse of one frame, and the frame itself: Frame runs the game's own
-/// Game1.Update, the game started once under Xvfb with its content loaded and the logo passed.
+/// Game1.Update, the game started once under Xvfb with its content loaded, the logo passed and
+/// the game in play (GameProperties.GameState, which a test that leaves it sets back).
 /// The keys go where SDL's key events put them, so Keyboard.GetState() reads them; the mouse is
 /// what SDL's global mouse state answers, so Mouse.GetState() reads it. Every key edge and click
 /// plays the click, so it is made silent.
@@ -71,7 +72,6 @@ static class Input
 
     static void Run()
     {
-        GameProperties.GameState = Generals.GameStates.Playing;
         Update.Invoke(game, new object[] { Tick });
         Release();
     }
@@ -87,6 +87,7 @@ static class Input
         game.RunOneFrame(); // the window, the graphics device, Initialize and LoadContent
         Assets.LoadAssets(game.Content);
         Menu.MenuState = Menu.MenuStates.MainMenu;
+        GameProperties.GameState = Generals.GameStates.Playing;
 
         // Mouse.GetState() asks SDL for the global mouse state of the game's window: here a
         // window at the screen's origin, and the question goes to a stand-in.
