@@ -7,6 +7,9 @@ public class GameMenuTests
     public GameMenuTests()
     {
         Messages.MessageList.Clear();
+        Game1.MyCallcenter = new MyCallcenters();
+        Game1.MyCallcenter.Game_Time = new System.DateTime(2012, 6, 27, 9, 0, 0);
+        Game1.MyCallcenter.Initialize();
     }
 
     // One frame of the game in the Game Menu on entry activeIndex with these keys newly down.

@@ -10,8 +10,8 @@ using Smooth_Operators;
 
 /// <summary>
 /// The keys and the mouse of one frame, and the frame itself: Frame runs the game's own
-/// Game1.Update, the game started once under Xvfb with its content loaded, the logo passed and
-/// the game in play (GameProperties.GameState, which a test that leaves it sets back).
+/// Game1.Update, the game started once under Xvfb with its content loaded and the logo passed;
+/// whether it is in play or in the front-end menu (GameProperties.GameState) is the test's to set.
 /// The keys go where SDL's key events put them, so Keyboard.GetState() reads them; the mouse is
 /// what SDL's global mouse state answers, so Mouse.GetState() reads it. Every key edge and click
 /// plays the click, so it is made silent.
@@ -83,11 +83,15 @@ static class Input
             return;
         }
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "soccc-tests-" + Guid.NewGuid().ToString("N")));
+        // The game starts as it does for a player: on the logo, before the content is loaded.
+        Generals.GameStates state = GameProperties.GameState;
+        GameProperties.GameState = Generals.GameStates.Menu;
+        Objectives.ObjectiveList.Clear(); // Initialize adds them
         game = new Game1();
         game.RunOneFrame(); // the window, the graphics device, Initialize and LoadContent
         Assets.LoadAssets(game.Content);
         Menu.MenuState = Menu.MenuStates.MainMenu;
-        GameProperties.GameState = Generals.GameStates.Playing;
+        GameProperties.GameState = state;
 
         // Mouse.GetState() asks SDL for the global mouse state of the game's window: here a
         // window at the screen's origin, and the question goes to a stand-in.
