@@ -3,62 +3,62 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Input;
 using Smooth_Operators;
-using Steam;
 using Xunit;
 
 /// <summary>
-/// Screens over play: messages, the bird sniper and the end of the game. Their close keys and
-/// clicks are inline in Game1.Update; these tests drive what it calls.
+/// Screens over play, through Game1.Update frames: messages, the bird sniper and the end of the
+/// game. A fresh Normal call center each time.
 /// </summary>
-public class PlayTests
+public class PlayTests : IDisposable
 {
-    static readonly GameTime Tick = new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(1 / 60.0));
-    readonly MyCallcenters cc;
+    readonly MyCallcenters cc = NewGame();
 
-    public PlayTests()
+    /// <summary>
+    /// A fresh Normal call center at 08:00 in play, no message or bird about and the sounds silent.
+    /// </summary>
+    internal static MyCallcenters NewGame()
     {
-        Assets.SFX_Message = new SoundEffect(new byte[2], 44100, AudioChannels.Mono);
-        Messages.MessageList.Clear();
-        Messages.ShowingMessage = Messages.Persistant = false;
-        Messages.ShowTimer = TimeSpan.Zero;
+        Assets.SFX_Message = Assets.SFX_Gunshot = new SoundEffect(new byte[2], 44100, AudioChannels.Mono);
+        NoMessage();
+        GameProperties.GameState = Generals.GameStates.Playing;
         GameProperties.PlayState = Generals.PlayStates.Playing;
         GameProperties.Game_Speed = 1;
-        cc = Game1.MyCallcenter = new MyCallcenters { Game_Cash = 20000 };
+        GameProperties.PauseGame = false;
+        Generals.MyBirds.Clear();
+        MyCallcenters cc = Game1.MyCallcenter = new MyCallcenters { Game_Cash = 20000 };
         cc.Game_Time = new DateTime(2012, 6, 27, 8, 0, 0);
         cc.Initialize();
+        return cc;
     }
 
     /// <summary>
-    /// Count frames of Messages.Update with these keys newly down.
+    /// No message queued or on screen, before and after each test.
     /// </summary>
-    static void Frames(int count, params Keys[] keys)
+    internal static void NoMessage()
     {
-        Input.Press(keys);
-        for (int i = 0; i < count; i++)
-        {
-            Messages.Update(Tick);
-        }
-        Input.Release();
+        Messages.MessageList.Clear();
+        Messages.ShowingMessage = Messages.Persistant = false;
+        Messages.ShowTimer = Messages.MessageTimer = TimeSpan.Zero;
     }
 
+    public void Dispose() => NoMessage();
+
     [Fact]
-    public void PersistentMessagePausesPlayUntilBackClosesIt()
+    public void PersistentMessagePausesPlayUntilCloseIsClicked()
     {
         Messages.AddMessage("Congratulations!", "You got an Achievement!", 2, true, true, "Objectives", Generals.WorkerType.Receptionist);
 
-        Frames(180); // 3 s, past its 2 s
+        Input.Frame();
         Assert.Equal(Generals.PlayStates.ShowingMessage, GameProperties.PlayState);
-        Assert.True(Messages.Persistant);
-        Assert.True(Assert.Single(Messages.MessageList).Offset >= 0); // dropped in from the top
+        DateTime paused = cc.Game_Time;
+        Input.Frame();
+        Assert.Equal(paused, cc.Game_Time);
 
-        Frames(1, Keys.Back);
+        Input.Click(600, 670); // Close
         Assert.Equal(Generals.PlayStates.Playing, GameProperties.PlayState);
         Assert.False(Messages.Persistant);
-
-        Frames(30); // fades and falls away
-        Assert.Empty(Messages.MessageList);
-        Assert.False(Messages.ShowingMessage);
-        Assert.Equal(Generals.PlayStates.Playing, GameProperties.PlayState);
+        Input.Frame();
+        Assert.True(cc.Game_Time > paused);
     }
 
     [Fact]
@@ -68,77 +68,64 @@ public class PlayTests
         Messages.AddMessage("Locked!", "You can't hire this yet.", 2, false, false, "Shopping", Generals.WorkerType.None);
         GameProperties.PlayState = Generals.PlayStates.ShowingShopMenu;
 
-        Frames(1);
-        Assert.True(Messages.ShowingMessage);
+        Messages.Update(Input.Tick);
         Assert.Equal("Locked!", Messages.MessageList[0].Header);
-        Frames(150);
+        for (int i = 0; i < 150; i++)
+        {
+            Messages.Update(Input.Tick);
+        }
         Assert.Equal("Congratulations!", Assert.Single(Messages.MessageList).Header);
         Assert.False(Messages.ShowingMessage);
         Assert.Equal(Generals.PlayStates.ShowingShopMenu, GameProperties.PlayState);
 
         GameProperties.PlayState = Generals.PlayStates.Playing; // shop closed
-        Frames(1);
+        Messages.Update(Input.Tick);
         Assert.Equal(Generals.PlayStates.ShowingMessage, GameProperties.PlayState);
     }
 
     [Fact]
-    public void SniperCodeStartsTheHuntOnBirdsWhoseHitBoxFliesWithThem()
+    public void SniperCodeHuntsBirdsForCashUntilEscape()
     {
         GameProperties.PlayState = Generals.PlayStates.EnterCode;
-        Generals.EnterCode("kill the birds");
+        GameProperties.EnterTextString = "Kill The Birds";
+        Input.Frame(Keys.Enter);
         Assert.Equal(Generals.PlayStates.BirdSniper, GameProperties.PlayState);
 
-        // Game1 hits a bird when the 15 px cursor box, at the scope's centre, meets CollRect.
-        Bird bird = new Bird { State = Bird.BirdStates.Across, Duration = 100000, Position = new Vector2(2000, 0) };
-        bird.Update(Tick);
-        Rectangle before = Aim(bird);
-        for (int i = 0; i < 60; i++)
-        {
-            bird.Update(Tick);
-        }
-        Assert.True(Aim(bird).Intersects(bird.CollRect));
-        Assert.False(before.Intersects(bird.CollRect)); // 120 px on
+        // An idle bird in view; the shot aims at its hit box (not at the drawn bird).
+        Game1.camera.Zoom = 1;
+        Game1.camera.Position = new Vector2(1800, 0);
+        Bird bird = new Bird { State = Bird.BirdStates.Idling, Duration = 100000, Position = new Vector2(2200, 400) };
+        bird.Update(Input.Tick);
+        Generals.MyBirds.Add(bird);
+        Point aim = bird.CollRect.Center - Game1.camera.Position.ToPoint();
 
-        // Esc leaves; the key is used up for the rest of the frame.
-        Input.Press(Keys.Escape);
-        Assert.True(Generals.KeyPressed(Keys.Escape));
-        Assert.False(Generals.KeyPressed(Keys.Escape));
-        Input.Release();
-    }
+        // The shot takes the cursor of the frame before: the first click brings the scope there.
+        Input.Click(aim.X, aim.Y);
+        Input.Click(aim.X, aim.Y);
+        Assert.Empty(Generals.MyBirds);
+        Assert.Equal(20000 + 5, cc.Game_Cash); // +5 on a bird at rest
 
-    /// <summary>
-    /// The cursor box with the scope on the middle of the drawn bird (16x12 frames at scale 2).
-    /// </summary>
-    static Rectangle Aim(Bird b)
-    {
-        return new Rectangle((int)b.Position.X + 16, (int)(b.Position.Y + b.yOffset) + 12, 15, 15);
+        Input.Frame(Keys.Escape);
+        Assert.Equal(Generals.PlayStates.Playing, GameProperties.PlayState);
     }
 
     [Fact]
-    public void TheFiftyFourthObjectiveCompletesTheSetTheFinishedScreenWaitsFor()
+    public void FiftyFourObjectivesOpenTheFinishedScreenOnceAndContinueReturnsToPlay()
     {
-        if (SteamManager.Stats == null)
-            SteamManager.Initialise();
-        if (Objectives.ObjectiveList.Count == 0)
-            Objectives.Initialize();
-        Assert.Equal(54, Objectives.ObjectiveList.Count);
-        int last = Objectives.ObjectiveList.FindIndex(o => o.Header == "Tycoon #4");
         for (int i = 0; i < 54; i++)
         {
-            if (i != last)
-                Objectives.AddObjective(i);
+            cc.MyObjectives.Add(new ObjectiveItem_Achieved { Index = i });
         }
-        Objectives.AddObjective(0); // reached again, counted once
-        Assert.Equal(53, cc.MyObjectives.Count);
+        cc.Game_Time = new DateTime(2012, 6, 27, 9, 44, 0);
 
-        // MyCallcenters.Update checks objectives at minutes 15 and 45.
-        cc.Day = 100;
-        cc.Game_Time = new DateTime(2012, 6, 27, 9, 44, 59);
-        cc.Update(Tick);
+        Input.Frame();
+        Assert.Equal(Generals.PlayStates.Finished, GameProperties.PlayState);
+        Assert.True(cc.Finished);
 
-        Assert.Equal(54, cc.MyObjectives.Count);
-        Assert.Equal(last, cc.MyObjectives[53].Index);
-        Assert.False(cc.Finished); // Game1 sets it, opening the screen, at the next minute 44
-        Messages.MessageList.Clear();
+        Input.Click(600, 670); // Continue
+        Assert.Equal(Generals.PlayStates.Playing, GameProperties.PlayState);
+        cc.Game_Time = new DateTime(2012, 6, 27, 10, 44, 0);
+        Input.Frame();
+        Assert.Equal(Generals.PlayStates.Playing, GameProperties.PlayState);
     }
 }
