@@ -2,20 +2,18 @@ using Microsoft.Xna.Framework.Input;
 using Smooth_Operators;
 using Xunit;
 
-public class GameMenuTests
+public class GameMenuTests : System.IDisposable
 {
     public GameMenuTests()
     {
-        Messages.MessageList.Clear();
-        Game1.MyCallcenter = new MyCallcenters();
-        Game1.MyCallcenter.Game_Time = new System.DateTime(2012, 6, 27, 9, 0, 0);
-        Game1.MyCallcenter.Initialize();
+        PlayTests.NewGame();
     }
+
+    public void Dispose() => PlayTests.NoMessage();
 
     // One frame of the game in the Game Menu on entry activeIndex with these keys newly down.
     static void Frame(int activeIndex, params Keys[] keys)
     {
-        GameProperties.GameState = Generals.GameStates.Playing;
         GameProperties.PlayState = Generals.PlayStates.inGameMenu;
         inGameMenu.ActiveIndex = activeIndex;
         Input.Frame(keys);
