@@ -21,7 +21,7 @@ public class ShopMenuTests
         cc.Initialize();
     }
 
-    static void PointAt(float x, float y)
+    internal static void PointAt(float x, float y)
     {
         GameProperties.CursorPosition = new Vector2(x, y);
         GameProperties.CursorRect.X = (int)x;
@@ -31,7 +31,7 @@ public class ShopMenuTests
     /// <summary>
     /// Picks an item and, if the shop lets it, buys it at (x, y).
     /// </summary>
-    static bool Buy(int category, int item, float x, float y)
+    internal static bool Buy(int category, int item, float x, float y)
     {
         ShopMenu.ActiveCategory = category;
         ShopMenu.SelectItem(item);
