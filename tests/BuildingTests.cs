@@ -1,11 +1,13 @@
+using System;
+using System.Linq;
 using Microsoft.Xna.Framework.Audio;
 using Smooth_Operators;
 using Xunit;
 
 /// <summary>
-/// Upgrading, educating and deconstructing. Their dialogs are inline in Game1.Update and
-/// answer to clicks only, so these tests hold the game's own methods their effects rest on.
-/// A fresh Normal call center (reception at columns 16-19 of floor 1), built through the shop.
+/// Upgrading, educating and deconstructing through their dialogs in Game1.Update: a test opens
+/// the properties a world click opens and clicks on from there. A fresh Normal call center
+/// (reception at columns 16-19 of floor 1), built through the shop, at 10:00 in play.
 /// </summary>
 public class BuildingTests
 {
@@ -14,35 +16,89 @@ public class BuildingTests
     internal static MyCallcenters NewCallcenter()
     {
         Assets.SFX_Error = Assets.SFX_CashRegister = Assets.SFX_Building = Assets.SFX_Message = new SoundEffect(new byte[4], 22050, AudioChannels.Mono);
-        Messages.MessageList.Clear();
+        Clear();
         ShopMenu.Reset();
-        Game1.MyCallcenter = new MyCallcenters { Game_Cash = 20000, Game_Time = new System.DateTime(2012, 6, 27, 8, 0, 0) };
+        GameProperties.GameState = Generals.GameStates.Playing;
+        GameProperties.PlayState = Generals.PlayStates.Playing;
+        GameProperties.Game_Speed = 1;
+        GameProperties.PauseGame = false;
+        Game1.MyCallcenter = new MyCallcenters { Game_Cash = 20000, Game_Time = new DateTime(2012, 6, 27, 10, 0, 0) };
         Game1.MyCallcenter.Initialize();
         return Game1.MyCallcenter;
     }
 
-    [Fact]
-    public void UpgradedRoomAndEducatedAgentEarnMorePerCall()
+    /// <summary>
+    /// No message and no dialog's buttons on the screen.
+    /// </summary>
+    internal static void Clear()
     {
-        Assert.True(ShopMenuTests.Buy(0, 0, 2110, 500)); // Operations, client 0 pays 3 per IB call
-        Assert.True(ShopMenuTests.Buy(2, 0, 1905, 510)); // IB agent on desk 0
+        Messages.MessageList.Clear();
+        Messages.ShowingMessage = Messages.Persistant = false;
+        Messages.ShowTimer = TimeSpan.Zero;
+        PCButtons.ButtonList.Clear();
+    }
+
+    // What a click on the room or the worker in the world opens.
+    static void Open(Generals.ObjectTypes type, int index)
+    {
+        Clear();
+        GameProperties.PlayState = type == Generals.ObjectTypes.Building ? Generals.PlayStates.ShowingProperties_Building : Generals.PlayStates.ShowingProperties_Worker;
+        GameProperties.Show_ObjectType = type;
+        GameProperties.Show_Index[0] = index;
+        Generals.Properties_MenuIndex = 0;
+    }
+
+    [Fact]
+    public void UpgradeAndEducateTakeTheirPriceOrAreRefused()
+    {
+        Assert.True(ShopMenuTests.Buy(0, 0, 2110, 500)); // Operations: Close, Upgrade, Deconstruct, Client at x 200/420/640/860
+        Assert.True(ShopMenuTests.Buy(2, 0, 1905, 510)); // IB agent on desk 0; client 0 pays 3 per IB call
+        Building room = cc.MyBuildings[1];
         Worker w = cc.MyWorkers[0];
-        long Pay()
-        {
-            long cash = cc.Game_Cash;
-            w.GetPaid();
-            return cc.Game_Cash - cash;
-        }
 
-        Assert.Equal(3, Pay());
-        cc.MyBuildings[1].BuildingUpgrade = Generals.Upgrades.Level3; // what two "Upgrade"s leave
-        Assert.Equal(5, Pay());
-        w.WorkerUpgrade = Generals.Upgrades.Level3; // and two "Educate!"s
-        Assert.Equal(7, Pay());
+        // Level 2 is locked until Project Managers unlock it.
+        Open(Generals.ObjectTypes.Building, 1);
+        Input.Click(520, 675); // Upgrade
+        Assert.Equal("No can do!", Messages.MessageList[0].Header);
+        Assert.Equal(Generals.Upgrades.Level1, room.BuildingUpgrade);
 
-        // An upgraded food court seats four more guests per level.
-        Assert.True(ShopMenuTests.Buy(0, 3, 3310, 500));
-        Building cafe = cc.MyBuildings[2];
+        cc.MaxUpgrade = Generals.Upgrades.Level3;
+        cc.Game_Cash = 5000 + 1000;
+        Open(Generals.ObjectTypes.Building, 1);
+        Input.Click(520, 675);
+        Assert.Equal(Generals.PlayStates.UpgradeBuilding, GameProperties.PlayState);
+        Input.Click(753, 675); // Upgrade
+        Assert.Equal(Generals.Upgrades.Level2, room.BuildingUpgrade);
+        Assert.Equal(1000, cc.Game_Cash);
+        Assert.Equal(Generals.PlayStates.Playing, GameProperties.PlayState);
+
+        // Level 3 costs 7500: refused.
+        Open(Generals.ObjectTypes.Building, 1);
+        Input.Click(520, 675);
+        Input.Click(753, 675);
+        Assert.Equal("Not enough cash!", Messages.MessageList[0].Header);
+        Assert.Equal(Generals.Upgrades.Level2, room.BuildingUpgrade);
+        Assert.Equal(1000, cc.Game_Cash);
+
+        // Educate! on the worker's Properties tab; the drawn panel sets Edu_ID 0 for an IB agent.
+        Open(Generals.ObjectTypes.Worker, 0);
+        GameProperties.Edu_ID = 0;
+        Input.Click(890, 675); // Educate
+        Assert.Equal(Generals.PlayStates.UpgradeWorker, GameProperties.PlayState);
+        Input.Click(753, 675); // Educate!
+        Assert.Equal(Generals.Upgrades.Level2, w.WorkerUpgrade);
+        Assert.Equal(0, cc.Game_Cash);
+        Assert.Equal(Generals.PlayStates.ShowingProperties_Worker, GameProperties.PlayState);
+
+        w.GetPaid(); // a room level pays 1 more per call (an education only from Level 3)
+        Assert.Equal(3 + 1, cc.Game_Cash);
+    }
+
+    [Fact]
+    public void UpgradedFoodCourtSeatsFourMorePerLevel()
+    {
+        Assert.True(ShopMenuTests.Buy(0, 3, 2110, 500));
+        Building cafe = cc.MyBuildings[1];
         cafe.Custs = 4;
         Assert.False(cafe.HasRoom());
         cafe.BuildingUpgrade = Generals.Upgrades.Level2;
@@ -51,39 +107,42 @@ public class BuildingTests
     }
 
     [Fact]
-    public void FiringFreesTheDeskThatBlocksDeconstruction()
+    public void DeconstructIsRefusedWhileADeskIsTakenThenRefundsAndFreesTheCells()
     {
-        Assert.True(ShopMenuTests.Buy(0, 2, 2110, 500)); // Office, desks at x 1900 + 120 * desk
+        Assert.True(ShopMenuTests.Buy(0, 2, 2110, 500)); // Office, columns 12-15: Close, Upgrade, Deconstruct at x 295/540/785
         Assert.True(ShopMenuTests.Buy(2, 1, 2025, 510)); // OB agent on desk 1
-        Building office = cc.MyBuildings[1];
-        Assert.True(office.Workstations[1].Occupied); // what "Sorry! This building has employees active." counts
-        Assert.Equal(3, cc.EmptySeats(1));
+        long cash = cc.Game_Cash;
 
-        cc.MyWorkers[0].QuitPermanent(true);
+        Open(Generals.ObjectTypes.Building, 1);
+        Input.Click(885, 675); // Deconstruct
+        Assert.Equal("Sorry!", Messages.MessageList[0].Header);
+        Assert.Equal(Generals.PlayStates.ShowingMessage, GameProperties.PlayState);
 
-        Assert.False(office.Workstations[1].Occupied);
-        Assert.Equal(-1, office.Workstations[1].WorkerListIndex);
-        Assert.Equal(4, cc.EmptySeats(1));
+        cc.MyWorkers[0].QuitPermanent(true); // what "Fire Worker" does
+        Open(Generals.ObjectTypes.Building, 1);
+        Input.Click(885, 675);
+        Assert.Equal(Generals.PlayStates.DeconstructAreYouSure, GameProperties.PlayState);
+        Input.Click(753, 675); // I'm sure!
+
+        Assert.False(cc.MyBuildings[1].Alive);
+        Assert.Equal(cash + 1000, cc.Game_Cash);
+        Assert.Equal(new[] { 0, 0, 0, 0 }, cc.MyMap.layout[2].Skip(12).Take(4));
+        Assert.Equal(Generals.PlayStates.Playing, GameProperties.PlayState);
     }
 
     [Fact]
-    public void DeconstructedTopRoomLowersTheTowerAndLeavesNoSeats()
+    public void DeconstructingTheLastRoomUpTopLowersTheTower()
     {
         Assert.True(ShopMenuTests.Buy(1, 0, 3010, 500)); // elevator in column 20
         Assert.True(ShopMenuTests.Buy(0, 2, 2710, 350)); // Office on floor 2, over the reception
         Assert.Equal(2, cc.TopFloor);
-        Assert.Equal(2, cc.MyElevators[0].TopFloor);
-        Assert.Equal(1, Generals.BuildingsOnTopFloor()); // the handler's "last room up there"
-        ShopMenuTests.PointAt(2505, 360); // its desk 0
-        Assert.True(ShopMenu.WorkerPlacementLegality());
 
-        // "I'm sure!" marks the room dead, then rebuilds the fillers.
-        cc.MyBuildings[1].Alive = false;
-        cc.DetermineBuildingFillers();
+        Open(Generals.ObjectTypes.Building, 1);
+        Input.Click(885, 675);
+        Input.Click(753, 675);
 
         Assert.Equal(1, cc.TopFloor);
         Assert.Equal(1, cc.MyElevators[0].TopFloor);
         Assert.Equal(0, cc.EmptySeats());
-        Assert.False(ShopMenu.WorkerPlacementLegality());
     }
 }
