@@ -6,7 +6,7 @@ using Xunit;
 
 public class SaveTests
 {
-    static string NewAppData()
+    internal static string NewAppData()
     {
         string dir = Path.Combine(Path.GetTempPath(), "soccc-tests-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
