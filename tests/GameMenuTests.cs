@@ -4,14 +4,21 @@ using Xunit;
 
 public class GameMenuTests
 {
-    // One frame of the Game Menu on entry activeIndex with these keys newly down.
+    public GameMenuTests()
+    {
+        Messages.MessageList.Clear();
+        Game1.MyCallcenter = new MyCallcenters();
+        Game1.MyCallcenter.Game_Time = new System.DateTime(2012, 6, 27, 9, 0, 0);
+        Game1.MyCallcenter.Initialize();
+    }
+
+    // One frame of the game in the Game Menu on entry activeIndex with these keys newly down.
     static void Frame(int activeIndex, params Keys[] keys)
     {
-        Input.Press(keys);
+        GameProperties.GameState = Generals.GameStates.Playing;
         GameProperties.PlayState = Generals.PlayStates.inGameMenu;
         inGameMenu.ActiveIndex = activeIndex;
-        inGameMenu.Update();
-        Input.Release();
+        Input.Frame(keys);
     }
 
     [Fact]
@@ -40,7 +47,8 @@ public class GameMenuTests
         Frame(7, Keys.Enter);
         GameProperties.IsTrialMode = false;
 
-        Assert.Equal(Generals.PlayStates.Playing, GameProperties.PlayState);
+        // In trial mode the refusal shows at once.
+        Assert.Equal(trial ? Generals.PlayStates.ShowingMessage : Generals.PlayStates.Playing, GameProperties.PlayState);
         Assert.Equal(!trial, GameProperties.QuitSave);
         Assert.Equal(!trial, GameProperties.CallCenterIsFading);
         GameProperties.CallCenterIsFading = false;
