@@ -15,7 +15,7 @@ public class SaveTests
         return dir;
     }
 
-    static MyCallcenters NewCallcenter(string name)
+    internal static MyCallcenters NewCallcenter(string name)
     {
         Game1.MyCallcenter = new MyCallcenters();
         Game1.MyCallcenter.MyDifficulty = Generals.Difficulties.Hard;

@@ -10,7 +10,7 @@ using Xunit;
 /// </summary>
 public class TransportTests
 {
-    internal static readonly GameTime Tick = new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(1 / 60.0));
+    static readonly GameTime Tick = new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(1 / 60.0));
 
     static MyCallcenters NewCallcenter()
     {
