@@ -6,7 +6,7 @@ using Xunit;
 
 public class SaveTests
 {
-    static string NewAppData()
+    internal static string NewAppData()
     {
         string dir = Path.Combine(Path.GetTempPath(), "soccc-tests-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
@@ -15,7 +15,7 @@ public class SaveTests
         return dir;
     }
 
-    static MyCallcenters NewCallcenter(string name)
+    internal static MyCallcenters NewCallcenter(string name)
     {
         Game1.MyCallcenter = new MyCallcenters();
         Game1.MyCallcenter.MyDifficulty = Generals.Difficulties.Hard;
