@@ -82,15 +82,21 @@ static class Input
         {
             return;
         }
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "soccc-tests-" + Guid.NewGuid().ToString("N")));
-        // The game starts as it does for a player: on the logo, before the content is loaded.
+        // The game starts as it does for a player: on the logo, before the content is loaded,
+        // and in the test's config folder, else one of its own. Then the test's states are back.
         Generals.GameStates state = GameProperties.GameState;
+        Menu.MenuStates menu = Menu.MenuState;
         GameProperties.GameState = Generals.GameStates.Menu;
+        Menu.MenuState = Menu.MenuStates.Logo;
+        if (Environment.GetEnvironmentVariable("XDG_CONFIG_HOME") == null)
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "soccc-tests-" + Guid.NewGuid().ToString("N")));
+        }
         Objectives.ObjectiveList.Clear(); // Initialize adds them
         game = new Game1();
         game.RunOneFrame(); // the window, the graphics device, Initialize and LoadContent
         Assets.LoadAssets(game.Content);
-        Menu.MenuState = Menu.MenuStates.MainMenu;
+        Menu.MenuState = menu == Menu.MenuStates.Logo ? Menu.MenuStates.MainMenu : menu;
         GameProperties.GameState = state;
 
         // Mouse.GetState() asks SDL for the global mouse state of the game's window: here a
