@@ -52,9 +52,10 @@ public class HumanResourcesTests
         Assert.InRange(request.Length, 2, 4);
         Assert.InRange(w.Day_RequestVacation, cc.Day + 20, cc.Day + 59);
 
-        // Unanswered for three days, at 09:01 with the worker at the desk.
+        // Unanswered for three days, at 09:01 with the worker at the desk between two calls.
         cc.Day += 3;
         cc.Game_Time = new DateTime(2012, 6, 27, 9, 1, 0);
+        w.Time_NextWorkItem = cc.Game_Time.AddHours(1);
         cc.Update(WorkerTests.Tick);
         Assert.Empty(cc.MyVacationRequests);
         Assert.Equal(0.75f, w.Mood, 3);
