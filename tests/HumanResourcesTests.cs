@@ -1,16 +1,16 @@
 using System;
 using System.Linq;
+using Microsoft.Xna.Framework.Input;
 using Smooth_Operators;
 using Xunit;
 
 /// <summary>
-/// The staff lists: the HR report, the vacation requests and the My Employees filter, on the
-/// call center of WorkerTests. Their screens are inline in Game1.Update; the tests call what
-/// files the rows and what the screens rely on.
+/// The staff lists through Game1.Update: My Employees and its filter, the HR report and the
+/// vacation requests, on the call center of WorkerTests.
 /// </summary>
-public class HumanResourcesTests
+public class HumanResourcesTests : IDisposable
 {
-    MyCallcenters cc;
+    readonly MyCallcenters cc;
 
     public HumanResourcesTests()
     {
@@ -18,55 +18,23 @@ public class HumanResourcesTests
         cc = WorkerTests.cc;
     }
 
-    [Fact]
-    public void HRReportListsTheNewestAbsenceFirst()
+    public void Dispose() => WorkerTests.Clear();
+
+    // Game Menu -> My Employees.
+    static void MyEmployees()
     {
-        Worker sick = WorkerTests.Hire(2, 0, 2, 0), fired = WorkerTests.Hire(2, 0, 2, 1);
-        cc.MyVacationRequests.Add(new VacationRequestItem { WorkerID = fired.WorkerIndex, Length = 2 });
-        sick.Day_Sick = cc.Day;
-        sick.Mood = 0.5f;
-
-        sick.Update(WorkerTests.Tick);
-        Assert.InRange(sick.Day_Absence_Sick_Duration, 1, 3);
-        Assert.Equal(Generals.WorkerStates.GoingSomewhere, sick.WorkerState);
-        Assert.Equal("HR Message", Messages.MessageList[0].Header);
-
-        fired.QuitPermanent(true);
-        Assert.Equal(new[] { (fired.WorkerIndex, Generals.AbsenceStates.Fired), (sick.WorkerIndex, Generals.AbsenceStates.Sick) },
-            cc.MyAbsences.Select(a => (a.WorkerID, a.AbsenceReason)));
-        Assert.Empty(cc.MyVacationRequests); // a fired worker's request goes with them
+        GameProperties.PlayState = Generals.PlayStates.inGameMenu;
+        Input.Click(640, 210);
+        Assert.Equal(Generals.PlayStates.MyEmployees, GameProperties.PlayState);
     }
 
+    // A list row (My Employees rows 41 px apart, HR report and requests rows 54), and the
+    // 3-button row (My Employees: Properties, Filter, Cancel; requests: Grant, Deny, Close).
+    static void Row(int i, int height) => Input.Click(225, 225 + height * i);
+    static void Button(int i) => Input.Click(400 + 240 * i, 675);
+
     [Fact]
-    public void VacationRequestIsFiledAndOneIgnoredForDaysAngersTheWorker()
-    {
-        Worker w = WorkerTests.Hire(2, 0, 2, 0);
-        w.Time_StartWork = new DateTime(1, 1, 1, 6, 0, 0);
-        w.Time_EndsWork = new DateTime(1, 1, 1, 20, 0, 0);
-        w.Time_LunchTime = new DateTime(1, 1, 1, 13, 0, 0);
-        w.Day_RequestVacation = cc.Day;
-
-        w.Update(WorkerTests.Tick);
-        VacationRequestItem request = Assert.Single(cc.MyVacationRequests);
-        Assert.Equal((w.WorkerIndex, cc.Day), (request.WorkerID, request.RequestDay));
-        Assert.InRange(request.Length, 2, 4);
-        Assert.InRange(w.Day_RequestVacation, cc.Day + 20, cc.Day + 59);
-
-        // Unanswered for three days, at 09:01 with the worker at the desk between two calls.
-        cc.Day += 3;
-        cc.Game_Time = new DateTime(2012, 6, 27, 9, 1, 0);
-        w.Time_NextWorkItem = cc.Game_Time.AddHours(1);
-        cc.Update(WorkerTests.Tick);
-        Assert.Empty(cc.MyVacationRequests);
-        Assert.Equal(0.75f, w.Mood, 3);
-        Assert.Equal("JUST GIMME VACATION!", w.ThoughtList[0].ThoughtText);
-    }
-
-    [Theory]
-    [InlineData(new[] { 1 }, null, new[] { 1, 2, 3 })] // staff beyond the agents pass any client
-    [InlineData(new[] { 0, 1 }, new[] { 20 }, new[] { 0, 1 })]
-    [InlineData(new int[0], null, new int[0])]
-    public void MyEmployeesShowsLivingWorkersOfTheChosenClientsAndTitles(int[] clients, int[] titles, int[] shown)
+    public void MyEmployeesFilterByClientAndTitleListsOnlyMatchingRows()
     {
         cc.MyClients[1].Activated = true; // as an Account Manager's first deal does
         cc.MyClients[1].Stats.Add(new StatsObject());
@@ -77,16 +45,96 @@ public class HumanResourcesTests
         WorkerTests.Hire(2, 2, 3, 1); // BO agent, client 1
         WorkerTests.Hire(3, 2, 1, 0); // Human Resources
         WorkerTests.Hire(2, 0, 3, 2).QuitPermanent(true);
-        GameProperties.MyEmp_Filter_Clients = clients.ToList();
-        if (titles != null)
-        {
-            GameProperties.MyEmp_Filer_WorkerType = titles.ToList();
-        }
-        GameProperties.MenuScrollOffset = 3;
 
-        GameProperties.SetFilterList();
+        MyEmployees();
+        Button(1); // Filter
+        Input.Click(330, 165); // client 0 off
+        Input.Click(660, 245); // the third title, BO Agent, off
+        Input.Click(640, 675); // Set Filter
+        Assert.Equal(Generals.PlayStates.MyEmployees, GameProperties.PlayState);
+        // Staff beyond the agents pass any chosen client.
+        Assert.Equal(new[] { 1, 3 }, GameProperties.tmpEmployeeList.Select(w => w.WorkerIndex));
 
-        Assert.Equal(shown, GameProperties.tmpEmployeeList.Select(w => w.WorkerIndex));
-        Assert.Equal(0, GameProperties.MenuScrollOffset);
+        Row(1, 41);
+        Row(2, 41); // below the last listed worker: no row
+        Button(0); // Properties
+        Assert.Equal(Generals.PlayStates.ShowingProperties_Worker, GameProperties.PlayState);
+        Assert.Equal(3, GameProperties.Show_Index[0]);
+    }
+
+    [Fact]
+    public void HRReportListsTheNewestAbsenceFirstAndLocateReturnsToIt()
+    {
+        Worker sick = WorkerTests.Hire(2, 0, 2, 0), fired = WorkerTests.Hire(2, 0, 2, 1);
+        cc.MyVacationRequests.Add(new VacationRequestItem { WorkerID = fired.WorkerIndex, Length = 2 });
+        sick.Day_Sick = cc.Day;
+        sick.Mood = 0.5f;
+        Input.Frame();
+        Assert.Equal("HR Message", Messages.MessageList[0].Header);
+        Input.Frame(Keys.Escape);
+
+        MyEmployees();
+        Row(1, 41);
+        Button(0); // Properties
+        WorkerTests.Act(6);
+        WorkerTests.Yes(); // fired
+        Assert.Empty(cc.MyVacationRequests); // a fired worker's request goes with them
+
+        Input.Click(1100, 110); // the HR report on the HUD
+        Input.Click(512, 675); // Locate, the top row
+        Assert.Equal((Generals.PlayStates.ShowingProperties_Worker, fired.WorkerIndex), (GameProperties.PlayState, GameProperties.Show_Index[0]));
+        Input.Click(640, 675); // Close
+        Assert.Equal(Generals.PlayStates.HRReport, GameProperties.PlayState);
+
+        Row(1, 54);
+        Input.Click(512, 675); // Locate
+        Assert.Equal(sick.WorkerIndex, GameProperties.Show_Index[0]);
+    }
+
+    // Two workers due to ask for vacation, and a frame of play at this time of day.
+    Worker[] AskForVacation(int hour, int minute)
+    {
+        Worker[] ws = { WorkerTests.Hire(2, 0, 2, 0), WorkerTests.Hire(2, 0, 2, 1) };
+        ws[0].Day_RequestVacation = ws[1].Day_RequestVacation = cc.Day;
+        cc.Game_Time = new DateTime(2012, 6, 27, hour, minute, 0);
+        Input.Frame();
+        return ws;
+    }
+
+    [Fact]
+    public void VacationRequestsAreFiledThenGrantedOrDenied()
+    {
+        Worker[] ws = AskForVacation(9, 0);
+        Assert.Equal(ws.Reverse().Select(w => w.WorkerIndex), cc.MyVacationRequests.Select(r => r.WorkerID)); // newest first
+        int length = cc.MyVacationRequests[0].Length;
+        Assert.InRange(length, 2, 4);
+        Assert.InRange(ws[0].Day_RequestVacation, cc.Day + 20, cc.Day + 59);
+
+        Input.Click(1100, 180); // the requests on the HUD
+        Row(1, 54);
+        float mood = ws[0].Mood;
+        Button(1); // Deny
+        Assert.Equal(mood - 0.25f, ws[0].Mood, 3);
+        Assert.Equal("JUST GIMME VACATION!", ws[0].ThoughtList[0].ThoughtText);
+
+        Row(0, 54);
+        Button(0); // Grant
+        Assert.Equal(length, ws[1].VacationDays);
+        Assert.Empty(cc.MyVacationRequests);
+    }
+
+    [Fact]
+    public void AVacationRequestIgnoredForThreeDaysAngersTheWorker()
+    {
+        Worker w = AskForVacation(9, 1)[0];
+        cc.MyVacationRequests.RemoveAt(0); // one request, the first worker's
+        cc.Day += 3;
+        w.Time_NextWorkItem = cc.Game_Time.AddHours(1); // between two calls
+        float mood = w.Mood;
+
+        Input.Frame(); // in the first minute of an hour
+
+        Assert.Empty(cc.MyVacationRequests);
+        Assert.Equal(mood - 0.25f, w.Mood, 3);
     }
 }

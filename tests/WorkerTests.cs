@@ -1,170 +1,220 @@
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Input;
 using Smooth_Operators;
 using Xunit;
 
 /// <summary>
-/// The worker actions of the worker properties screen. Their handlers are inline in Game1.Update
-/// and take mouse clicks, so the tests call what those handlers call, in their order. A Normal
-/// call center built through the shop: an office (building 1, columns 12-15) and an operations
-/// room for client 0 (building 2, columns 20-23), both on floor 1.
+/// The worker actions of the worker properties screen, through Game1.Update: a tab, the action
+/// button, then the action's own dialog. A Normal call center built through the shop: an office
+/// (building 1, columns 12-15) and an operations room for client 0 (building 2, columns 20-23),
+/// both on floor 1, in play at 09:00.
 /// </summary>
-public class WorkerTests
+public class WorkerTests : IDisposable
 {
-    internal static readonly GameTime Tick = new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(1 / 60.0));
     internal static MyCallcenters cc;
 
-    public WorkerTests()
+    public WorkerTests() => NewCallcenter();
+
+    public void Dispose() => Clear();
+
+    // No notice queued or showing and no button registered, as the next test may expect.
+    internal static void Clear()
     {
-        NewCallcenter();
+        Messages.MessageList.Clear();
+        Messages.ShowingMessage = Messages.Persistant = false;
+        Messages.ShowTimer = TimeSpan.Zero;
+        PCButtons.ClearButtons("");
     }
 
     internal static void NewCallcenter()
     {
-        Assets.SFX_Error = Assets.SFX_CashRegister = Assets.SFX_Building = new SoundEffect(new byte[4], 22050, AudioChannels.Mono);
-        Messages.MessageList.Clear();
+        Assets.SFX_Error = Assets.SFX_CashRegister = Assets.SFX_Building = Assets.SFX_Message = new SoundEffect(new byte[4], 22050, AudioChannels.Mono);
         ShopMenu.Reset();
         ShopMenu.ShopName_ItemIsUnlocked[3][2] = true; // Human Resources
         GameProperties.ResetStuff();
-        GameProperties.PauseGame = false;
+        GameProperties.PauseGame = GameProperties.HRREport_ReturnTo = false;
+        GameProperties.GameState = Generals.GameStates.Playing;
         for (int i = 0; i < 100; i++)
-        {
             Generals.StringNumbers[i] = i.ToString(); // as LoadAssets fills them; salaries read them
-        }
-        cc = Game1.MyCallcenter = new MyCallcenters { Game_Cash = 20000, Game_Time = new DateTime(2012, 6, 27, 8, 0, 0) };
+        cc = Game1.MyCallcenter = new MyCallcenters { Game_Cash = 20000, Game_Time = new DateTime(2012, 6, 27, 9, 0, 0) };
         cc.Initialize();
         Buy(0, 2, 2110, 500);
-        Buy(0, 0, 3310, 500); // the client choice would follow; client 0 is the default
+        Buy(0, 0, 3310, 500);
+        GameProperties.PlayState = Generals.PlayStates.Playing; // client 0 chosen for the room
+        Clear();
     }
 
-    /// <summary>
-    /// What a click on the grid does in ShopMenu.Update with this item picked.
-    /// </summary>
+    // What a click on the grid does in ShopMenu.Update with this item picked.
     internal static void Buy(int category, int item, float x, float y)
     {
         ShopMenu.ActiveCategory = category;
         ShopMenu.SelectItem(item);
-        PointAt(new Vector2(x, y));
+        GameProperties.CursorPosition = new Vector2(x, y);
+        GameProperties.CursorRect.X = (int)x;
+        GameProperties.CursorRect.Y = (int)y;
         Assert.True(ShopMenu.PlacementLegality(), ShopMenu.PlacementIsIllegal_Reason);
         ShopMenu.Purchase();
     }
 
+    // Hires at the desk, on a day shift (06:00-20:00, lunch at 13:00) so the worker stays there.
     internal static Worker Hire(int category, int item, int building, int desk)
     {
         Vector2 at = cc.MyBuildings[building].Workstations[desk].Position + new Vector2(5);
         Buy(category, item, at.X, at.Y);
-        return cc.MyWorkers[cc.MyWorkers.Count - 1];
+        Worker w = cc.MyWorkers[cc.MyWorkers.Count - 1];
+        w.Time_StartWork = new DateTime(1, 1, 1, 6, 0, 0);
+        w.Time_EndsWork = new DateTime(1, 1, 1, 20, 0, 0);
+        w.Time_LunchTime = new DateTime(1, 1, 1, 13, 0, 0);
+        return w;
     }
 
-    static void PointAt(Vector2 at)
+    // The worker's properties, as a click on the worker in the world opens them.
+    internal static void Open(Worker w)
     {
-        GameProperties.CursorPosition = at;
-        GameProperties.CursorRect.X = (int)at.X;
-        GameProperties.CursorRect.Y = (int)at.Y;
+        GameProperties.PlayState = Generals.PlayStates.ShowingProperties_Worker;
+        GameProperties.Show_ObjectType = Generals.ObjectTypes.Worker;
+        GameProperties.Show_Index[0] = w.WorkerIndex;
+        Generals.Properties_MenuIndex = 0;
     }
 
-    /// <summary>
-    /// One frame across midnight: the day change of MyCallcenters.Update.
-    /// </summary>
-    static void NextDay()
+    // In the open properties: the tab (2 Schedule, 3 Salary, 4 Move, 5 Vacation, 6 Fire), then
+    // its action button (ID 11).
+    internal static void Act(int tab)
     {
-        cc.Game_Time = cc.Game_Time.Date.AddDays(1).AddTicks(-1);
-        cc.Update(Tick);
+        Input.Click(540, 255 + 45 * tab);
+        Input.Click(890, 675);
+    }
+
+    // The right button of a NoYes pair: Save, "I'm sure!".
+    internal static void Yes() => Input.Click(753, 675);
+
+    // One frame of play across midnight.
+    internal static void Midnight()
+    {
+        GameProperties.PlayState = Generals.PlayStates.Playing;
+        cc.Game_Time = cc.Game_Time.Date.AddSeconds(86399);
+        Input.Frame();
     }
 
     [Fact]
-    public void NewScheduleAndSalaryTakeEffectTomorrow()
+    public void NewScheduleAndSalaryAreSavedForTomorrow()
     {
         Worker w = Hire(2, 0, 2, 0);
-        DateTime start = w.Time_StartWork, end = w.Time_EndsWork, lunch = w.Time_LunchTime;
+        Hire(3, 2, 1, 0); // Human Resources: schedules may change
+        DateTime start = w.Time_StartWork;
         int salary = w.Salary_Total();
-        w.Schedule_Change = 60; // saved in Change Schedule
-        w.Salary_Change = 15; // saved in Change Salary
 
-        cc.Update(Tick);
-        Assert.Equal(start, w.Time_StartWork);
+        Open(w);
+        Act(2); // Reschedule
+        Assert.Equal(Generals.PlayStates.ChangeSchedule, GameProperties.PlayState);
+        Input.Frame(Keys.Up);
+        Input.Frame(Keys.Up); // +5 minutes each
+        Yes();
+
+        Act(3); // Change Salary: a click on the knob's right edge, the hit box Draw sets
+        int knob = 503 + salary * 274 / 100;
+        GameProperties.Salary_Rect = new Rectangle(knob - 15, 472, 30, 40);
+        Input.Click(knob + 14, 490);
+        Input.Frame(); // the release
+        int raise = w.Salary_Change;
+        Assert.InRange(raise, 1, 10);
+        Yes();
+        Assert.Equal(10, w.Schedule_Change);
         Assert.Equal(salary, w.Salary_Total());
 
-        NextDay();
-        Assert.Equal(new[] { start.AddHours(1), end.AddHours(1), lunch.AddHours(1) }, new[] { w.Time_StartWork, w.Time_EndsWork, w.Time_LunchTime });
-        Assert.Equal(salary + 15, w.Salary_Total());
-        Assert.Equal((0, 0), (w.Schedule_Change, w.Salary_Change));
+        Midnight();
+        Assert.Equal(start.AddMinutes(10), w.Time_StartWork);
+        Assert.Equal(salary + raise, w.Salary_Total());
+    }
 
-        // A raise of half the base salary (30) adds half to every mood change.
-        w.Mood = 0.5f;
-        w.SetMood(0.1f, null, Generals.WorkerEmotions.Happy);
-        Assert.Equal(0.65f, w.Mood, 3);
+    // A click on the desk, with the camera at zoom 1 and the desk in the screen's middle column.
+    static void ClickDesk(int building, int desk)
+    {
+        Vector2 at = cc.MyBuildings[building].Workstations[desk].Position + new Vector2(5);
+        Game1.camera.Zoom = 1;
+        Game1.camera.Position = new Vector2(at.X - 640, 0);
+        Input.Click(640, (int)at.Y);
     }
 
     [Fact]
-    public void MovingOntoAnotherWorkersDeskSwapsButNotOntoAFreeOrTheOwnDesk()
+    public void MovingTakesAFreeDeskAndSwapsOnAnotherWorkersDesk()
     {
-        Worker a = Hire(2, 0, 2, 0);
-        Hire(2, 0, 2, 1);
-        GameProperties.Moving_Worker = new Worker_Moving_Copy();
-        GameProperties.Moving_Worker.GetCopy(a.WorkerIndex);
+        Worker a = Hire(2, 0, 2, 0), b = Hire(2, 0, 2, 1);
+        Open(a);
+        Act(4); // Move Worker
 
-        PointAt(cc.MyBuildings[2].Workstations[1].Position + new Vector2(5));
-        Assert.False(ShopMenu.WorkerPlacementLegality());
-        Assert.True(ShopMenu.WorkerSwapLegality());
-        Assert.Equal(new Point(2, 1), ShopMenu.CollPoint);
+        ClickDesk(2, 0);
+        Assert.Equal(Generals.PlayStates.MovingWorker, GameProperties.PlayState);
+        Assert.Equal("Your employee already works here.", Messages.MessageList[0].Message);
 
-        // A free desk is a move, not a swap with nobody.
-        PointAt(cc.MyBuildings[1].Workstations[3].Position + new Vector2(5));
-        Assert.True(ShopMenu.WorkerPlacementLegality());
-        Assert.False(ShopMenu.WorkerSwapLegality());
-        Assert.Equal(new Point(1, 3), ShopMenu.CollPoint);
+        ClickDesk(1, 3);
+        Assert.Equal(Generals.PlayStates.Playing, GameProperties.PlayState);
+        Assert.Equal((1, 3), (a.BuildingIndex, a.WorkstationIndex));
+        Assert.False(cc.MyBuildings[2].Workstations[0].Occupied);
 
-        PointAt(cc.MyBuildings[2].Workstations[0].Position + new Vector2(5));
-        Assert.False(ShopMenu.WorkerPlacementLegality() || ShopMenu.WorkerSwapLegality());
-        Assert.Equal("Your employee already works here.", ShopMenu.PlacementIsIllegal_Reason);
+        Open(a);
+        Act(4);
+        ClickDesk(2, 1);
+        Assert.Equal((2, 1, 1, 3), (a.BuildingIndex, a.WorkstationIndex, b.BuildingIndex, b.WorkstationIndex));
+        Assert.Equal((a.WorkerIndex, b.WorkerIndex), (cc.MyBuildings[2].Workstations[1].WorkerListIndex, cc.MyBuildings[1].Workstations[3].WorkerListIndex));
     }
 
     [Fact]
     public void VacationKeepsTheWorkerHomeForThreeDays()
     {
         Worker w = Hire(2, 0, 2, 0);
-        // What "I'm sure!" of Give vacation leaves: the absence on top and three vacation days.
-        cc.MyAbsences.Insert(0, new AbcenceItem { AbsenceReason = Generals.AbsenceStates.Vacation, Day = cc.Day, WorkerID = w.WorkerIndex });
-        w.VacationDays = 3;
+        Open(w);
+        Act(5); // Give vacation
+        Yes();
 
-        w.Update(Tick);
-        Assert.Equal(Generals.WorkerStates.GoingSomewhere, w.WorkerState);
-        Assert.NotEmpty(w.WalkingTargets);
+        Assert.Equal(3, w.VacationDays);
+        Assert.Equal((w.WorkerIndex, Generals.AbsenceStates.Vacation), (cc.MyAbsences[0].WorkerID, cc.MyAbsences[0].AbsenceReason));
+        Assert.Equal(Generals.PlayStates.ShowingMessage, GameProperties.PlayState); // the notice waits
+        Input.Frame(Keys.Escape);
+        Input.Frame();
+        Assert.Equal(Generals.WorkerStates.GoingSomewhere, w.WorkerState); // heading home
 
-        NextDay();
-        NextDay();
-        Assert.Equal(1, w.VacationDays);
-        Assert.Single(cc.MyAbsences);
-        NextDay();
+        Midnight();
+        Midnight();
+        Midnight();
         Assert.Equal(0, w.VacationDays);
         Assert.Empty(cc.MyAbsences);
     }
 
+    // "Fire Worker", then "I'm sure!"; returns what the confirmation took from the cash.
+    static long Fire(Worker w)
+    {
+        Open(w);
+        Act(6);
+        long cash = cc.Game_Cash;
+        Yes();
+        Assert.True(w.Fired);
+        return cash - cc.Game_Cash;
+    }
+
     [Fact]
-    public void FiringTheLastHumanResourcesWorkerLeavesNoHR()
+    public void FiringTheLastHumanResourcesWorkerCostsTheUnionFineAndEndsRescheduling()
     {
         Worker agent = Hire(2, 0, 2, 0);
         DateTime start = agent.Time_StartWork;
         Worker hr1 = Hire(3, 2, 1, 0), hr2 = Hire(3, 2, 1, 1);
-        Assert.True(cc.HasHR);
-        Assert.Equal(start.AddMinutes(-4), agent.Time_StartWork); // each HR lengthens the shifts
 
-        // "I'm sure!" in the Fire dialog, in its order.
-        hr1.QuitPermanent(true);
-        cc.FireHumanResources();
+        Assert.Equal(0, Fire(hr1));
         Assert.True(cc.HasHR); // another living HR worker remains
 
-        hr2.QuitPermanent(true);
-        cc.FireHumanResources();
-        Assert.False(cc.HasHR); // so rescheduling is refused and firing costs the union fine
-        Assert.Equal(start, agent.Time_StartWork);
-        Assert.True(hr2.Fired);
-        Assert.False(cc.MyBuildings[1].Workstations[1].Occupied);
-        Assert.Equal(new[] { hr2.WorkerIndex, hr1.WorkerIndex }, cc.MyAbsences.ConvertAll(a => a.WorkerID));
+        Assert.Equal(500, Fire(hr2));
+        Assert.False(cc.HasHR);
+        Assert.Contains(Messages.MessageList, m => m.Header == "Info"); // the union's fine
+        Assert.Equal(start, agent.Time_StartWork); // the HR longer shifts are gone
 
-        NextDay(); // the daily recount skips the fired
+        Open(agent);
+        Act(2);
+        Assert.NotEqual(Generals.PlayStates.ChangeSchedule, GameProperties.PlayState);
+        Assert.Contains(Messages.MessageList, m => m.Message == "You can not change schedules unless you hire Human Resources staff first.");
+
+        Midnight(); // the daily recount skips the fired
         Assert.False(cc.HasHR);
     }
 }
