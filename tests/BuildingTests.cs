@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Microsoft.Xna.Framework.Audio;
 using Smooth_Operators;
 using Xunit;
 
@@ -11,37 +10,12 @@ using Xunit;
 /// </summary>
 public class BuildingTests
 {
-    readonly MyCallcenters cc = NewCallcenter();
-
-    internal static MyCallcenters NewCallcenter()
-    {
-        Assets.SFX_Error = Assets.SFX_CashRegister = Assets.SFX_Building = Assets.SFX_Message = new SoundEffect(new byte[4], 22050, AudioChannels.Mono);
-        Clear();
-        ShopMenu.Reset();
-        GameProperties.GameState = Generals.GameStates.Playing;
-        GameProperties.PlayState = Generals.PlayStates.Playing;
-        GameProperties.Game_Speed = 1;
-        GameProperties.PauseGame = false;
-        Game1.MyCallcenter = new MyCallcenters { Game_Cash = 20000, Game_Time = new DateTime(2012, 6, 27, 10, 0, 0) };
-        Game1.MyCallcenter.Initialize();
-        return Game1.MyCallcenter;
-    }
-
-    /// <summary>
-    /// No message and no dialog's buttons on the screen.
-    /// </summary>
-    internal static void Clear()
-    {
-        Messages.MessageList.Clear();
-        Messages.ShowingMessage = Messages.Persistant = false;
-        Messages.ShowTimer = TimeSpan.Zero;
-        PCButtons.ButtonList.Clear();
-    }
+    readonly MyCallcenters cc = PlayTests.NewGame(new DateTime(2012, 6, 27, 10, 0, 0));
 
     // What a click on the room or the worker in the world opens.
     static void Open(Generals.ObjectTypes type, int index)
     {
-        Clear();
+        PlayTests.NoMessage();
         GameProperties.PlayState = type == Generals.ObjectTypes.Building ? Generals.PlayStates.ShowingProperties_Building : Generals.PlayStates.ShowingProperties_Worker;
         GameProperties.Show_ObjectType = type;
         GameProperties.Show_Index[0] = index;

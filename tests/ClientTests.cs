@@ -10,7 +10,7 @@ using Xunit;
 /// </summary>
 public class ClientTests
 {
-    readonly MyCallcenters cc = BuildingTests.NewCallcenter();
+    readonly MyCallcenters cc = PlayTests.NewGame(new DateTime(2012, 6, 27, 10, 0, 0));
 
     /// <summary>
     /// One frame of play at this time of the current date, nothing else on the screen.
@@ -18,7 +18,7 @@ public class ClientTests
     /// </summary>
     void Play(int hours, int minutes, int seconds = 0)
     {
-        BuildingTests.Clear();
+        PlayTests.NoMessage();
         GameProperties.PlayState = Generals.PlayStates.Playing;
         cc.Game_Time = cc.Game_Time.Date + new TimeSpan(hours, minutes, seconds);
         Input.Frame();

@@ -9,7 +9,7 @@ using Xunit;
 /// </summary>
 public class DayTests : IDisposable
 {
-    readonly MyCallcenters cc = PlayTests.NewGame();
+    readonly MyCallcenters cc = PlayTests.NewGame(new DateTime(2012, 6, 27, 8, 0, 0));
 
     public void Dispose() => PlayTests.NoMessage();
 
@@ -22,23 +22,13 @@ public class DayTests : IDisposable
         return b;
     }
 
-    /// <summary>
-    /// A frame of play from 23:59:59 into the next day.
-    /// </summary>
-    void Midnight()
-    {
-        GameProperties.PlayState = Generals.PlayStates.Playing;
-        cc.Game_Time = cc.Game_Time.Date.AddSeconds(86399);
-        Input.Frame();
-    }
-
     [Fact]
     public void MidnightOpensTheDailyReportWhoseCloseLeadsToTheSavePrompt()
     {
         cc.Day = 3;
         cc.MyClients[0].Stats[0].Done_Inbound = 120;
 
-        Midnight();
+        PlayTests.Midnight();
 
         Assert.Equal(Generals.PlayStates.DailyReports, GameProperties.PlayState);
         Assert.Equal(-1, GameProperties.ReportIndex); // the company page first
@@ -64,7 +54,7 @@ public class DayTests : IDisposable
         cc.MyFlowTubes[0].Cost = 15000;
         cc.MyClients[0].Stats[0] = new StatsObject(); // no workload, so no bonus or penalty
 
-        Midnight();
+        PlayTests.Midnight();
 
         // Four buildings with the reception: one booked on the client, three on the company.
         Assert.Equal(-9f, cc.MyClients[0].Stats[1].Expenses_Buildings);
@@ -72,7 +62,7 @@ public class DayTests : IDisposable
         Assert.Equal(20000 - 4 * 9 - 15000, cc.Game_Cash);
 
         long cash = cc.Game_Cash;
-        Midnight();
+        PlayTests.Midnight();
 
         Assert.Equal(cash - 4 * 9, cc.Game_Cash);
         Assert.Equal(-27f, cc.CompanyStats[1].Expenses_Buildings);

@@ -6,7 +6,7 @@ public class GameMenuTests : System.IDisposable
 {
     public GameMenuTests()
     {
-        PlayTests.NewGame();
+        PlayTests.NewGame(new System.DateTime(2012, 6, 27, 9, 0, 0));
     }
 
     public void Dispose() => PlayTests.NoMessage();

@@ -18,7 +18,7 @@ public class HumanResourcesTests : IDisposable
         cc = WorkerTests.cc;
     }
 
-    public void Dispose() => WorkerTests.Clear();
+    public void Dispose() => PlayTests.NoMessage();
 
     // Game Menu -> My Employees.
     static void MyEmployees()
@@ -38,7 +38,7 @@ public class HumanResourcesTests : IDisposable
     {
         cc.MyClients[1].Activated = true; // as an Account Manager's first deal does
         cc.MyClients[1].Stats.Add(new StatsObject());
-        WorkerTests.Buy(0, 0, 3910, 500); // building 3, columns 24-27
+        Assert.True(ShopMenuTests.Buy(0, 0, 3910, 500)); // building 3, columns 24-27
         cc.MyBuildings[3].ClientListID = 1;
         WorkerTests.Hire(2, 0, 2, 0); // IB agent, client 0
         WorkerTests.Hire(2, 0, 3, 0); // IB agent, client 1

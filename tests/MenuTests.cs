@@ -15,34 +15,10 @@ public class MenuTests : IDisposable
 {
     public MenuTests()
     {
-        InPlay(new DateTime(2012, 6, 27, 9, 0, 0));
+        PlayTests.NewGame(new DateTime(2012, 6, 27, 9, 0, 0));
     }
 
-    public void Dispose()
-    {
-        NoMessages(); // a code's message would stay up for the next test
-    }
-
-    static void NoMessages()
-    {
-        Messages.MessageList.Clear();
-        Messages.ShowingMessage = Messages.Persistant = false;
-        Messages.ShowTimer = TimeSpan.Zero;
-    }
-
-    /// <summary>
-    /// A fresh Normal call center in play at this time, no message queued or showing.
-    /// </summary>
-    internal static MyCallcenters InPlay(DateTime time)
-    {
-        Input.Frame(); // boots the game in the first test: its start sets a config folder and menu state of its own
-        NoMessages();
-        GameProperties.Game_Speed = 1;
-        GameProperties.GameState = Generals.GameStates.Playing;
-        Game1.MyCallcenter = new MyCallcenters { Game_Cash = 20000, Game_Time = time };
-        Game1.MyCallcenter.Initialize();
-        return Game1.MyCallcenter;
-    }
+    public void Dispose() => PlayTests.NoMessage(); // a code's message would stay up for the next test
 
     [Fact]
     public void DeleteRemovesBothFilesOfTheSelectedSave()

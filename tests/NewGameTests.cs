@@ -10,7 +10,7 @@ using Xunit;
 /// </summary>
 public class NewGameTests
 {
-    readonly MyCallcenters cc = MenuTests.InPlay(new DateTime(2012, 6, 27, 8, 0, 0));
+    readonly MyCallcenters cc = PlayTests.NewGame(new DateTime(2012, 6, 27, 8, 0, 0));
 
     /// <summary>
     /// One frame for each key, one key a frame.

@@ -11,34 +11,46 @@ using Xunit;
 /// </summary>
 public class PlayTests : IDisposable
 {
-    readonly MyCallcenters cc = NewGame();
+    readonly MyCallcenters cc = NewGame(new DateTime(2012, 6, 27, 8, 0, 0));
 
     /// <summary>
-    /// A fresh Normal call center at 08:00 in play, no message or bird about and the sounds silent.
+    /// A fresh Normal call center in play at this time: no message, dialog button or bird about,
+    /// the shop as at a start and the sounds silent.
     /// </summary>
-    internal static MyCallcenters NewGame()
+    internal static MyCallcenters NewGame(DateTime time)
     {
-        Assets.SFX_Message = Assets.SFX_Gunshot = new SoundEffect(new byte[2], 44100, AudioChannels.Mono);
+        Assets.SFX_Error = Assets.SFX_CashRegister = Assets.SFX_Building = Assets.SFX_Message = Assets.SFX_Gunshot = new SoundEffect(new byte[4], 22050, AudioChannels.Mono);
         NoMessage();
+        ShopMenu.Reset();
         GameProperties.GameState = Generals.GameStates.Playing;
         GameProperties.PlayState = Generals.PlayStates.Playing;
         GameProperties.Game_Speed = 1;
         GameProperties.PauseGame = false;
         Generals.MyBirds.Clear();
-        MyCallcenters cc = Game1.MyCallcenter = new MyCallcenters { Game_Cash = 20000 };
-        cc.Game_Time = new DateTime(2012, 6, 27, 8, 0, 0);
-        cc.Initialize();
-        return cc;
+        Game1.MyCallcenter = new MyCallcenters { Game_Cash = 20000, Game_Time = time };
+        Game1.MyCallcenter.Initialize();
+        return Game1.MyCallcenter;
     }
 
     /// <summary>
-    /// No message queued or on screen, before and after each test.
+    /// No message queued or on screen and no dialog's buttons, before and after each test.
     /// </summary>
     internal static void NoMessage()
     {
         Messages.MessageList.Clear();
         Messages.ShowingMessage = Messages.Persistant = false;
         Messages.ShowTimer = Messages.MessageTimer = TimeSpan.Zero;
+        PCButtons.ButtonList.Clear();
+    }
+
+    /// <summary>
+    /// A frame of play from 23:59:59 into the next day.
+    /// </summary>
+    internal static void Midnight()
+    {
+        GameProperties.PlayState = Generals.PlayStates.Playing;
+        Game1.MyCallcenter.Game_Time = Game1.MyCallcenter.Game_Time.Date.AddSeconds(86399);
+        Input.Frame();
     }
 
     public void Dispose() => NoMessage();

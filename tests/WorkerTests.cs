@@ -1,6 +1,5 @@
 using System;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Input;
 using Smooth_Operators;
 using Xunit;
@@ -17,52 +16,27 @@ public class WorkerTests : IDisposable
 
     public WorkerTests() => NewCallcenter();
 
-    public void Dispose() => Clear();
-
-    // No notice queued or showing and no button registered, as the next test may expect.
-    internal static void Clear()
-    {
-        Messages.MessageList.Clear();
-        Messages.ShowingMessage = Messages.Persistant = false;
-        Messages.ShowTimer = TimeSpan.Zero;
-        PCButtons.ClearButtons("");
-    }
+    public void Dispose() => PlayTests.NoMessage();
 
     internal static void NewCallcenter()
     {
-        Assets.SFX_Error = Assets.SFX_CashRegister = Assets.SFX_Building = Assets.SFX_Message = new SoundEffect(new byte[4], 22050, AudioChannels.Mono);
-        ShopMenu.Reset();
+        cc = PlayTests.NewGame(new DateTime(2012, 6, 27, 9, 0, 0));
         ShopMenu.ShopName_ItemIsUnlocked[3][2] = true; // Human Resources
         GameProperties.ResetStuff();
-        GameProperties.PauseGame = GameProperties.HRREport_ReturnTo = false;
-        GameProperties.GameState = Generals.GameStates.Playing;
+        GameProperties.HRREport_ReturnTo = false;
         for (int i = 0; i < 100; i++)
             Generals.StringNumbers[i] = i.ToString(); // as LoadAssets fills them; salaries read them
-        cc = Game1.MyCallcenter = new MyCallcenters { Game_Cash = 20000, Game_Time = new DateTime(2012, 6, 27, 9, 0, 0) };
-        cc.Initialize();
-        Buy(0, 2, 2110, 500);
-        Buy(0, 0, 3310, 500);
+        Assert.True(ShopMenuTests.Buy(0, 2, 2110, 500));
+        Assert.True(ShopMenuTests.Buy(0, 0, 3310, 500));
+        PlayTests.NoMessage();
         GameProperties.PlayState = Generals.PlayStates.Playing; // client 0 chosen for the room
-        Clear();
-    }
-
-    // What a click on the grid does in ShopMenu.Update with this item picked.
-    internal static void Buy(int category, int item, float x, float y)
-    {
-        ShopMenu.ActiveCategory = category;
-        ShopMenu.SelectItem(item);
-        GameProperties.CursorPosition = new Vector2(x, y);
-        GameProperties.CursorRect.X = (int)x;
-        GameProperties.CursorRect.Y = (int)y;
-        Assert.True(ShopMenu.PlacementLegality(), ShopMenu.PlacementIsIllegal_Reason);
-        ShopMenu.Purchase();
     }
 
     // Hires at the desk, on a day shift (06:00-20:00, lunch at 13:00) so the worker stays there.
     internal static Worker Hire(int category, int item, int building, int desk)
     {
         Vector2 at = cc.MyBuildings[building].Workstations[desk].Position + new Vector2(5);
-        Buy(category, item, at.X, at.Y);
+        Assert.True(ShopMenuTests.Buy(category, item, at.X, at.Y), ShopMenu.PlacementIsIllegal_Reason);
         Worker w = cc.MyWorkers[cc.MyWorkers.Count - 1];
         w.Time_StartWork = new DateTime(1, 1, 1, 6, 0, 0);
         w.Time_EndsWork = new DateTime(1, 1, 1, 20, 0, 0);
@@ -90,14 +64,6 @@ public class WorkerTests : IDisposable
     // The right button of a NoYes pair: Save, "I'm sure!".
     internal static void Yes() => Input.Click(753, 675);
 
-    // One frame of play across midnight.
-    internal static void Midnight()
-    {
-        GameProperties.PlayState = Generals.PlayStates.Playing;
-        cc.Game_Time = cc.Game_Time.Date.AddSeconds(86399);
-        Input.Frame();
-    }
-
     [Fact]
     public void NewScheduleAndSalaryAreSavedForTomorrow()
     {
@@ -124,7 +90,7 @@ public class WorkerTests : IDisposable
         Assert.Equal(10, w.Schedule_Change);
         Assert.Equal(salary, w.Salary_Total());
 
-        Midnight();
+        PlayTests.Midnight();
         Assert.Equal(start.AddMinutes(10), w.Time_StartWork);
         Assert.Equal(salary + raise, w.Salary_Total());
     }
@@ -176,9 +142,9 @@ public class WorkerTests : IDisposable
         Input.Frame();
         Assert.Equal(Generals.WorkerStates.GoingSomewhere, w.WorkerState); // heading home
 
-        Midnight();
-        Midnight();
-        Midnight();
+        PlayTests.Midnight();
+        PlayTests.Midnight();
+        PlayTests.Midnight();
         Assert.Equal(0, w.VacationDays);
         Assert.Empty(cc.MyAbsences);
     }
@@ -214,7 +180,7 @@ public class WorkerTests : IDisposable
         Assert.NotEqual(Generals.PlayStates.ChangeSchedule, GameProperties.PlayState);
         Assert.Contains(Messages.MessageList, m => m.Message == "You can not change schedules unless you hire Human Resources staff first.");
 
-        Midnight(); // the daily recount skips the fired
+        PlayTests.Midnight(); // the daily recount skips the fired
         Assert.False(cc.HasHR);
     }
 }
