@@ -1,6 +1,5 @@
 using System.Linq;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Audio;
 using Smooth_Operators;
 using Xunit;
 
@@ -14,11 +13,7 @@ public class ShopMenuTests
 
     public ShopMenuTests()
     {
-        Assets.SFX_Error = Assets.SFX_CashRegister = Assets.SFX_Building = new SoundEffect(new byte[4], 22050, AudioChannels.Mono);
-        Messages.MessageList.Clear();
-        ShopMenu.Reset();
-        cc = Game1.MyCallcenter = new MyCallcenters { Game_Cash = 20000 };
-        cc.Initialize();
+        cc = PlayTests.NewGame(new System.DateTime(2012, 6, 27, 10, 0, 0));
     }
 
     internal static void PointAt(float x, float y)

@@ -10,8 +10,6 @@ using Xunit;
 /// </summary>
 public class TransportTests
 {
-    static readonly GameTime Tick = new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(1 / 60.0));
-
     static MyCallcenters NewCallcenter()
     {
         // Arrivals ding and teleports hum through the sound pools; fill them with silence.
@@ -69,7 +67,7 @@ public class TransportTests
         bool rode = false;
         for (int i = 0; i < 5000 && w.WorkerState != Generals.WorkerStates.Working; i++)
         {
-            cc.Update(Tick);
+            cc.Update(Input.Tick);
             rode |= w.IsInElevator && w.Floor() == 2;
         }
 
@@ -90,16 +88,16 @@ public class TransportTests
         w.WalkingTargets.Add(new WalkingTarget { TargetObject = Generals.TargetObjectType.Teleport, IsTeleport = true, AdditionalID = 0 });
         cc.MyElevators[0].WillDeconstruct = cc.MyFlowTubes[0].WillDeconstruct = cc.MyTeleports[0].WillDeconstruct = true;
 
-        cc.MyElevators[0].Update(Tick, 0);
-        cc.MyFlowTubes[0].Update(Tick, 0);
-        cc.MyTeleports[0].Update(Tick, 0);
+        cc.MyElevators[0].Update(Input.Tick, 0);
+        cc.MyFlowTubes[0].Update(Input.Tick, 0);
+        cc.MyTeleports[0].Update(Input.Tick, 0);
         Assert.False(cc.MyElevators[0].IsDeconstructed || cc.MyFlowTubes[0].IsDeconstructed || cc.MyTeleports[0].IsDeconstructed);
         Assert.Equal(3300, cc.Building_Far_Right);
 
         w.WalkingTargets.Clear();
-        cc.MyElevators[0].Update(Tick, 0);
-        cc.MyFlowTubes[0].Update(Tick, 0);
-        cc.MyTeleports[0].Update(Tick, 0);
+        cc.MyElevators[0].Update(Input.Tick, 0);
+        cc.MyFlowTubes[0].Update(Input.Tick, 0);
+        cc.MyTeleports[0].Update(Input.Tick, 0);
         Assert.True(cc.MyElevators[0].IsDeconstructed && cc.MyFlowTubes[0].IsDeconstructed && cc.MyTeleports[0].IsDeconstructed);
         Assert.Equal(Rectangle.Empty, cc.MyElevators[0].CollRect);
         Assert.Equal(3000, cc.Building_Far_Right);
@@ -127,7 +125,7 @@ public class TransportTests
             while (t.PassengerIndexList.Count > 0 && ticks[level] < 1000)
             {
                 Assert.Equal(Generals.GetFloorYPosition(1) + 23, w.Position.Y);
-                t.Update(Tick, 0);
+                t.Update(Input.Tick, 0);
                 ticks[level]++;
             }
             Assert.Equal(Generals.GetFloorYPosition(2) + 30, w.Position.Y);
@@ -159,7 +157,7 @@ public class TransportTests
         // The car leaves 2 seconds after its doors opened.
         for (int i = 0; i < 130; i++)
         {
-            cc.MyElevators[0].Update(Tick, 0);
+            cc.MyElevators[0].Update(Input.Tick, 0);
         }
         Assert.Equal(Generals.ElevatorStates.InTransit, cart.ElevatorState);
 
@@ -167,18 +165,18 @@ public class TransportTests
         Vector2 cartAt = cart.Position, tubeRiderAt = inTube.Position;
         for (int i = 0; i < 600; i++)
         {
-            cc.MyElevators[0].Update(Tick, 0);
-            cc.MyFlowTubes[0].Update(Tick, 0);
-            t.Update(Tick, 0);
+            cc.MyElevators[0].Update(Input.Tick, 0);
+            cc.MyFlowTubes[0].Update(Input.Tick, 0);
+            t.Update(Input.Tick, 0);
         }
         Assert.Equal(cartAt, cart.Position);
         Assert.Equal(tubeRiderAt, inTube.Position);
         Assert.Equal(TimeSpan.Zero, t.PassengerTimerList[0]);
 
         GameProperties.Game_Speed = 1;
-        cc.MyElevators[0].Update(Tick, 0);
-        cc.MyFlowTubes[0].Update(Tick, 0);
-        t.Update(Tick, 0);
+        cc.MyElevators[0].Update(Input.Tick, 0);
+        cc.MyFlowTubes[0].Update(Input.Tick, 0);
+        t.Update(Input.Tick, 0);
         Assert.True(cart.Position.Y < cartAt.Y && inCart.Position.Y == cart.Position.Y + 23);
         Assert.True(inTube.Position.Y < tubeRiderAt.Y);
         Assert.True(t.PassengerTimerList[0] > TimeSpan.Zero);
