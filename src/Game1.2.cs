@@ -256,9 +256,8 @@ namespace Smooth_Operators
                              // gaps while i still indexes the full type table.
                              int XYBoolean = 0;
 
-                             // It scans all 42 worker-type slots. WorkerTypeString must hold at
-                             // least 42 entries.
-                             for (int i = 0; i < 42; i++)
+                             // It scans every worker-type slot of WorkerTypeString.
+                             for (int i = 0; i < Generals.WorkerTypeString.Length; i++)
                              {
                                  if (Generals.WorkerTypeString[i] != string.Empty)
                                  {

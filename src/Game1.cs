@@ -687,7 +687,7 @@ namespace Smooth_Operators
                             GameProperties.MenuTmpIndex = PCButtons.MouseOver("HRReport");
 
                             #region ~_MOUSE AND KEYBOARD STUFF
-                            if (Generals.KeyPressed(Keys.Down) && GameProperties.MenuScrollOffset < MyCallcenter.MyAbsences.Count() - 8)
+                            if (Generals.KeyPressed(Keys.Down) && GameProperties.MenuScrollOffset < MyCallcenter.MyAbsences.Count() - 6)
                             {
                                 GameProperties.MenuScrollOffset++;
                             }
@@ -706,7 +706,7 @@ namespace Smooth_Operators
                                 GameProperties.MenuSelectIndex++;
                             }
 
-                            if (Mouse.GetState().ScrollWheelValue < GameProperties.prevMouse.ScrollWheelValue && GameProperties.MenuScrollOffset < MyCallcenter.MyAbsences.Count() - 8)
+                            if (Mouse.GetState().ScrollWheelValue < GameProperties.prevMouse.ScrollWheelValue && GameProperties.MenuScrollOffset < MyCallcenter.MyAbsences.Count() - 6)
                             {
                                 GameProperties.MenuScrollOffset++;
                                 GameProperties.MenuSelectIndex--;
@@ -837,7 +837,7 @@ namespace Smooth_Operators
                             GameProperties.MenuTmpIndex = PCButtons.MouseOver("Requests");
 
                             #region ~_MOUSE AND KEYBOARD STUFF
-                            if (Generals.KeyPressed(Keys.Down) && GameProperties.MenuScrollOffset < MyCallcenter.MyVacationRequests.Count() - 8)
+                            if (Generals.KeyPressed(Keys.Down) && GameProperties.MenuScrollOffset < MyCallcenter.MyVacationRequests.Count() - 6)
                             {
                                 GameProperties.MenuScrollOffset++;
                             }
@@ -856,7 +856,7 @@ namespace Smooth_Operators
                                 GameProperties.MenuSelectIndex++;
                             }
 
-                            if (Mouse.GetState().ScrollWheelValue < GameProperties.prevMouse.ScrollWheelValue && GameProperties.MenuScrollOffset < MyCallcenter.MyVacationRequests.Count() - 8)
+                            if (Mouse.GetState().ScrollWheelValue < GameProperties.prevMouse.ScrollWheelValue && GameProperties.MenuScrollOffset < MyCallcenter.MyVacationRequests.Count() - 6)
                             {
                                 GameProperties.MenuScrollOffset++;
                                 GameProperties.MenuSelectIndex--;
@@ -1022,7 +1022,7 @@ namespace Smooth_Operators
                                 }
 
                                 int VisibleIndex = 0;
-                                for (int i = 0; i < 42; i++)
+                                for (int i = 0; i < Generals.WorkerTypeString.Length; i++)
                                 {
                                     if (Generals.WorkerTypeString[i] != string.Empty)
                                     {

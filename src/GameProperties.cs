@@ -164,8 +164,8 @@ namespace Smooth_Operators
 
             MyEmp_Filer_WorkerType = new List<int>();
             // Only worker types with a non-empty name in WorkerTypeString are offered in the
-            // filter; this expects that array to hold at least 42 entries.
-            for (int i = 0; i < 42; i++)
+            // filter; the loop covers every entry of that array.
+            for (int i = 0; i < Generals.WorkerTypeString.Length; i++)
             {
                 if (Generals.WorkerTypeString[i] != string.Empty)
                     MyEmp_Filer_WorkerType.Add(i);
@@ -453,7 +453,7 @@ namespace Smooth_Operators
             }
 
             MyEmp_Filer_WorkerType = new List<int>();
-            for (int i = 0; i < 42; i++)
+            for (int i = 0; i < Generals.WorkerTypeString.Length; i++)
             {
                 if (Generals.WorkerTypeString[i] != string.Empty)
                     MyEmp_Filer_WorkerType.Add(i);

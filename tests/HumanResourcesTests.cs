@@ -44,12 +44,16 @@ public class HumanResourcesTests : IDisposable
         WorkerTests.Hire(2, 0, 3, 0); // IB agent, client 1
         WorkerTests.Hire(2, 2, 3, 1); // BO agent, client 1
         WorkerTests.Hire(3, 2, 1, 0); // Human Resources
+        ShopMenu.ShopName_ItemIsUnlocked[4][2] = true;
+        Assert.True(ShopMenuTests.Buy(0, 1, 4510, 500)); // Service, building 4, columns 28-31
+        WorkerTests.Hire(4, 2, 4, 0); // Handyman, the last worker type
         WorkerTests.Hire(2, 0, 3, 2).QuitPermanent(true);
 
         MyEmployees();
         Button(1); // Filter
         Input.Click(330, 165); // client 0 off
         Input.Click(660, 245); // the third title, BO Agent, off
+        Input.Click(660, 605); // the twelfth and last title, Handyman, off
         Input.Click(640, 675); // Set Filter
         Assert.Equal(Generals.PlayStates.MyEmployees, GameProperties.PlayState);
         // Staff beyond the agents pass any chosen client.
@@ -60,6 +64,15 @@ public class HumanResourcesTests : IDisposable
         Button(0); // Properties
         Assert.Equal(Generals.PlayStates.ShowingProperties_Worker, GameProperties.PlayState);
         Assert.Equal(3, GameProperties.Show_Index[0]);
+
+        Input.Click(640, 675); // Close, back to My Employees
+        Button(1); // Filter
+        Input.Click(660, 605); // Handyman back on
+        Input.Click(640, 675); // Set Filter
+        Assert.Equal(new[] { 1, 3, 4 }, GameProperties.tmpEmployeeList.Select(w => w.WorkerIndex));
+        Row(2, 41);
+        Button(0); // Properties
+        Assert.Equal(4, GameProperties.Show_Index[0]);
     }
 
     [Fact]
@@ -89,6 +102,15 @@ public class HumanResourcesTests : IDisposable
         Row(1, 54);
         Input.Click(512, 675); // Locate
         Assert.Equal(sick.WorkerIndex, GameProperties.Show_Index[0]);
+
+        // Eight absences, six rows drawn: Down stops where the oldest is the last row.
+        cc.MyAbsences.InsertRange(0, Enumerable.Range(0, 6).Select(_ => new AbcenceItem { WorkerID = fired.WorkerIndex, Day = cc.Day }));
+        Input.Click(640, 675); // Close
+        for (int i = 0; i < 3; i++)
+            Input.Frame(Keys.Down);
+        Row(5, 54);
+        Input.Click(512, 675); // Locate
+        Assert.Equal((Generals.PlayStates.ShowingProperties_Worker, sick.WorkerIndex), (GameProperties.PlayState, GameProperties.Show_Index[0]));
     }
 
     // Two workers due to ask for vacation, and a frame of play at this time of day.
@@ -110,17 +132,23 @@ public class HumanResourcesTests : IDisposable
         Assert.InRange(length, 2, 4);
         Assert.InRange(ws[0].Day_RequestVacation, cc.Day + 20, cc.Day + 59);
 
+        // Eight requests, six rows drawn: Down stops where the oldest is the last row.
+        int oldest = cc.MyVacationRequests[1].Length;
+        cc.MyVacationRequests.InsertRange(0, Enumerable.Range(0, 6).Select(_ => new VacationRequestItem { WorkerID = ws[1].WorkerIndex, RequestDay = cc.Day, Length = 9 }));
         Input.Click(1100, 180); // the requests on the HUD
-        Row(1, 54);
-        float mood = ws[0].Mood;
-        Button(1); // Deny
-        Assert.Equal(mood - 0.25f, ws[0].Mood, 3);
-        Assert.Equal("JUST GIMME VACATION!", ws[0].ThoughtList[0].ThoughtText);
-
-        Row(0, 54);
+        for (int i = 0; i < 3; i++)
+            Input.Frame(Keys.Down);
+        Row(5, 54);
         Button(0); // Grant
-        Assert.Equal(length, ws[1].VacationDays);
-        Assert.Empty(cc.MyVacationRequests);
+        Assert.Equal(oldest, ws[0].VacationDays);
+
+        Row(4, 54); // now the oldest, the second worker's own request
+        float mood = ws[1].Mood;
+        Button(1); // Deny
+        Assert.Equal(mood - 0.25f, ws[1].Mood, 3);
+        Assert.Equal("JUST GIMME VACATION!", ws[1].ThoughtList[0].ThoughtText);
+        Assert.Equal(0, ws[1].VacationDays);
+        Assert.Equal(6, cc.MyVacationRequests.Count);
     }
 
     [Fact]
