@@ -106,15 +106,15 @@ namespace Steam
         }
 
         /// <summary>
-        /// The callback objects are not kept in fields. Steam reports their results to the handlers
-        /// below.
+        /// The callback objects are kept in fields so they are not collected. Steam reports their
+        /// results to the handlers below.
         /// </summary>
         public SteamStats()
         {
             gameID = new CGameID(SteamUtils.GetAppID());
-            new Callback<UserStatsReceived_t>(OnUserStatsReceived);
-            new Callback<UserStatsStored_t>(OnUserStatsStored);
-            new Callback<UserAchievementStored_t>(OnAchievementStored);
+            userStatsReceived = new Callback<UserStatsReceived_t>(OnUserStatsReceived);
+            userStatsStored = new Callback<UserStatsStored_t>(OnUserStatsStored);
+            achievementStored = new Callback<UserAchievementStored_t>(OnAchievementStored);
         }
 
         /// <summary>
@@ -136,7 +136,7 @@ namespace Steam
                 bool success = SteamUserStats.RequestCurrentStats();
 
                 SteamAPICall_t pRequest = SteamUserStats.FindLeaderboard("LeaderboardName");
-                new CallResult<LeaderboardFindResult_t>(OnLeaderboardFindResult, pRequest);
+                leaderboardFindResult = new CallResult<LeaderboardFindResult_t>(OnLeaderboardFindResult, pRequest);
 
                 // If RequestCurrentStats fails, the next Update requests again, and another
                 // leaderboard search is issued too.
@@ -217,6 +217,14 @@ namespace Steam
         private bool statsValid;
         public bool StoreStats;
 
+        private Callback<UserStatsReceived_t> userStatsReceived;
+        private Callback<UserStatsStored_t> userStatsStored;
+        private Callback<UserAchievementStored_t> achievementStored;
+        private CallResult<LeaderboardFindResult_t> leaderboardFindResult;
+        private CallResult<LeaderboardScoresDownloaded_t> leaderboardReplaceIfBetter;
+        private CallResult<LeaderboardScoreUploaded_t> leaderboardUploadScore;
+        private CallResult<LeaderboardScoresDownloaded_t> leaderboardDownloadScores;
+
         private Nullable<SteamLeaderboard_t> leaderboard;
 
         private void OnLeaderboardFindResult(LeaderboardFindResult_t pCallback, bool failed)
@@ -244,7 +252,7 @@ namespace Steam
             if (!leaderboard.HasValue) return false;
             newScore = score;
             SteamAPICall_t hSteamAPICall = SteamUserStats.DownloadLeaderboardEntries(leaderboard.Value, ELeaderboardDataRequest.k_ELeaderboardDataRequestGlobalAroundUser, 0, 0);
-            new CallResult<LeaderboardScoresDownloaded_t>(OnLeaderboardReplaceIfBetter, hSteamAPICall);
+            leaderboardReplaceIfBetter = new CallResult<LeaderboardScoresDownloaded_t>(OnLeaderboardReplaceIfBetter, hSteamAPICall);
             return true;
         }
 
@@ -253,14 +261,17 @@ namespace Steam
         {
             if (!failed)
             {
-                // The previous score is never read from the download; any positive score is
-                // force-uploaded.
+                // The previous score is read from the download (0 if the user has none); only a
+                // better score is force-uploaded.
                 int oldScore = 0;
+                LeaderboardEntry_t entry;
+                if (pCallback.m_cEntryCount > 0 && SteamUserStats.GetDownloadedLeaderboardEntry(pCallback.m_hSteamLeaderboardEntries, 0, out entry, null, 0))
+                    oldScore = entry.m_nScore;
 
                 if (newScore > oldScore)
                 {
                     SteamAPICall_t hSteamAPICall = SteamUserStats.UploadLeaderboardScore(leaderboard.Value, ELeaderboardUploadScoreMethod.k_ELeaderboardUploadScoreMethodForceUpdate, newScore, null, 0);
-                    new CallResult<LeaderboardScoreUploaded_t>(OnLeaderboardUploadScore, hSteamAPICall);
+                    leaderboardUploadScore = new CallResult<LeaderboardScoreUploaded_t>(OnLeaderboardUploadScore, hSteamAPICall);
                 }
                 else
                 {
@@ -290,7 +301,7 @@ namespace Steam
             // go below 0; for example, from 20 with -1 it moves to 10.
             rangeStart = (pageUpDown == 0) ? 0 : Math.Max(rangeStart + pageUpDown * 10, 0);
             SteamAPICall_t hSteamAPICall = SteamUserStats.DownloadLeaderboardEntries(leaderboard.Value, ELeaderboardDataRequest.k_ELeaderboardDataRequestGlobal, rangeStart, rangeStart + 10);
-            new CallResult<LeaderboardScoresDownloaded_t>(OnLeaderboardDownloadScores, hSteamAPICall);
+            leaderboardDownloadScores = new CallResult<LeaderboardScoresDownloaded_t>(OnLeaderboardDownloadScores, hSteamAPICall);
             return true;
         }
 
@@ -300,7 +311,7 @@ namespace Steam
             getPlayerScore = true;
             // Asks for four ranks above the user through five below.
             SteamAPICall_t hSteamAPICall = SteamUserStats.DownloadLeaderboardEntries(leaderboard.Value, ELeaderboardDataRequest.k_ELeaderboardDataRequestGlobalAroundUser, -4, 5);
-            new CallResult<LeaderboardScoresDownloaded_t>(OnLeaderboardDownloadScores, hSteamAPICall);
+            leaderboardDownloadScores = new CallResult<LeaderboardScoresDownloaded_t>(OnLeaderboardDownloadScores, hSteamAPICall);
             return true;
         }
 
@@ -309,7 +320,7 @@ namespace Steam
             if (!leaderboard.HasValue) return false;
             rangeStart = (pageUpDown == 0) ? 0 : Math.Max(rangeStart + pageUpDown * 10, 0);
             SteamAPICall_t hSteamAPICall = SteamUserStats.DownloadLeaderboardEntries(leaderboard.Value, ELeaderboardDataRequest.k_ELeaderboardDataRequestFriends, rangeStart, rangeStart + 10);
-            new CallResult<LeaderboardScoresDownloaded_t>(OnLeaderboardDownloadScores, hSteamAPICall);
+            leaderboardDownloadScores = new CallResult<LeaderboardScoresDownloaded_t>(OnLeaderboardDownloadScores, hSteamAPICall);
             return true;
         }
 
@@ -317,9 +328,11 @@ namespace Steam
         {
             if (!failed)
             {
-                // The count is capped at the array size, but the entries themselves are not copied
-                // into LeaderboardEntries here.
+                // The count is capped at the array size, and that many entries are copied into
+                // LeaderboardEntries.
                 NumLeaderboardEntries = Math.Min(pCallback.m_cEntryCount, LeaderboardEntries.Length);
+                for (int i = 0; i < NumLeaderboardEntries; i++)
+                    SteamUserStats.GetDownloadedLeaderboardEntry(pCallback.m_hSteamLeaderboardEntries, i, out LeaderboardEntries[i], null, 0);
                 // when getting the user's score, it may be the case that the user doesn't have a score on the board
                 // if so, pull down the the top 10
                 if (getPlayerScore && NumLeaderboardEntries == 0)
@@ -331,8 +344,8 @@ namespace Steam
                 if (getPlayerScore && NumLeaderboardEntries > 0)
                 {
                     getPlayerScore = false;
-                    // This uses LeaderboardEntries[0] as it already stands, since this handler
-                    // does not fill the array.
+                    // The page starts at the global rank of the first entry downloaded around the
+                    // user.
                     rangeStart = LeaderboardEntries[0].m_nGlobalRank;
                 }
             }

@@ -51,34 +51,47 @@ namespace Steamworks
     }
 
     /// <summary>
-    /// Stays registered for the whole run, whether or not the caller keeps the object.
+    /// Stays registered only while the caller keeps the object: it is held here by a weak
+    /// reference, so once collected it gets no more answers.
     /// </summary>
     public class Callback<T>
     {
-        private static List<Action<T>> handlers = new List<Action<T>>();
+        private static List<WeakReference<Callback<T>>> registered = new List<WeakReference<Callback<T>>>();
+        private Action<T> handler;
 
-        public Callback(Action<T> handler) { handlers.Add(handler); }
+        public Callback(Action<T> handler) { this.handler = handler; registered.Add(new WeakReference<Callback<T>>(this)); }
 
-        internal static void Post(T data) { SteamAPI.Post(() => handlers.ForEach(handler => handler(data))); }
+        internal static void Post(T data)
+        {
+            SteamAPI.Post(() => registered.ForEach(reference =>
+            {
+                Callback<T> callback;
+                if (reference.TryGetTarget(out callback))
+                    callback.handler(data);
+            }));
+        }
     }
 
     /// <summary>
-    /// Gets the answer to one call, once.
+    /// Gets the answer to one call, once, if the caller still keeps the object (it is held here
+    /// by a weak reference).
     /// </summary>
     public class CallResult<T>
     {
-        private static Dictionary<ulong, Action<T, bool>> waiting = new Dictionary<ulong, Action<T, bool>>();
+        private static Dictionary<ulong, WeakReference<CallResult<T>>> waiting = new Dictionary<ulong, WeakReference<CallResult<T>>>();
+        private Action<T, bool> handler;
 
-        public CallResult(Action<T, bool> handler, SteamAPICall_t call) { waiting[call.m_SteamAPICall] = handler; }
+        public CallResult(Action<T, bool> handler, SteamAPICall_t call) { this.handler = handler; waiting[call.m_SteamAPICall] = new WeakReference<CallResult<T>>(this); }
 
         internal static SteamAPICall_t Post(T data)
         {
             SteamAPICall_t call = SteamAPI.NewCall();
             SteamAPI.Post(() =>
             {
-                Action<T, bool> handler;
-                if (waiting.Remove(call.m_SteamAPICall, out handler))
-                    handler(data, false);
+                WeakReference<CallResult<T>> reference;
+                CallResult<T> result;
+                if (waiting.Remove(call.m_SteamAPICall, out reference) && reference.TryGetTarget(out result))
+                    result.handler(data, false);
             });
             return call;
         }

@@ -10,7 +10,9 @@ namespace Steamworks
 
     public struct SteamLeaderboard_t { internal ulong m_SteamLeaderboard; }
 
-    public struct LeaderboardEntry_t { public int m_nGlobalRank; }
+    public struct SteamLeaderboardEntries_t { internal ulong m_SteamLeaderboardEntries; }
+
+    public struct LeaderboardEntry_t { public int m_nGlobalRank; public int m_nScore; }
 
     public struct UserStatsReceived_t { public ulong m_nGameID; public EResult m_eResult; }
 
@@ -26,7 +28,7 @@ namespace Steamworks
 
     public struct LeaderboardFindResult_t { public SteamLeaderboard_t m_hSteamLeaderboard; public byte m_bLeaderboardFound; }
 
-    public struct LeaderboardScoresDownloaded_t { public int m_cEntryCount; }
+    public struct LeaderboardScoresDownloaded_t { public SteamLeaderboardEntries_t m_hSteamLeaderboardEntries; public int m_cEntryCount; }
 
     public struct LeaderboardScoreUploaded_t { public byte m_bSuccess; }
 
@@ -39,6 +41,8 @@ namespace Steamworks
         private static List<string> leaderboards = new List<string>();
         // This machine's score on each leaderboard, by handle.
         private static Dictionary<ulong, int> scores = new Dictionary<ulong, int>();
+        // The entries of each download, by handle less one.
+        private static List<LeaderboardEntry_t[]> downloads = new List<LeaderboardEntry_t[]>();
 
         private static ulong GameID { get { return (ulong)new CGameID(SteamUtils.GetAppID()); } }
 
@@ -101,7 +105,19 @@ namespace Steamworks
         {
             int rank = request == ELeaderboardDataRequest.k_ELeaderboardDataRequestGlobalAroundUser ? 0 : 1;
             bool listed = scores.ContainsKey(board.m_SteamLeaderboard) && start <= rank && rank <= end;
-            return CallResult<LeaderboardScoresDownloaded_t>.Post(new LeaderboardScoresDownloaded_t { m_cEntryCount = listed ? 1 : 0 });
+            downloads.Add(listed ? new[] { new LeaderboardEntry_t { m_nGlobalRank = 1, m_nScore = scores[board.m_SteamLeaderboard] } } : new LeaderboardEntry_t[0]);
+            SteamLeaderboardEntries_t entries = new SteamLeaderboardEntries_t { m_SteamLeaderboardEntries = (ulong)downloads.Count };
+            return CallResult<LeaderboardScoresDownloaded_t>.Post(new LeaderboardScoresDownloaded_t { m_hSteamLeaderboardEntries = entries, m_cEntryCount = listed ? 1 : 0 });
+        }
+
+        /// <summary>
+        /// False, and an empty entry, past the end of the download.
+        /// </summary>
+        public static bool GetDownloadedLeaderboardEntry(SteamLeaderboardEntries_t hSteamLeaderboardEntries, int index, out LeaderboardEntry_t pLeaderboardEntry, int[] pDetails, int cDetailsMax)
+        {
+            LeaderboardEntry_t[] entries = downloads[(int)hSteamLeaderboardEntries.m_SteamLeaderboardEntries - 1];
+            pLeaderboardEntry = index < entries.Length ? entries[index] : new LeaderboardEntry_t();
+            return index < entries.Length;
         }
 
         public static SteamAPICall_t UploadLeaderboardScore(SteamLeaderboard_t board, ELeaderboardUploadScoreMethod method, int score, int[] details, int detailsCount)
