@@ -62,13 +62,12 @@ namespace Smooth_Operators
         }
 
         /// <summary>
-        /// Resets the block for reuse at a grid position. str_BuildingIndex is built from the
-        /// upgrade level before BuildingUpgrade is set back to Level1, so it carries the previous
-        /// level.
+        /// Resets the block for reuse at a grid position. str_BuildingIndex is built from Level1,
+        /// the upgrade level BuildingUpgrade is set back to.
         /// </summary>
         public void Fix(Vector2 GridPos, Generals.BuildingTypes bt)
         {
-            str_BuildingIndex = ((int)bt).ToString() + ((int)BuildingUpgrade).ToString();
+            str_BuildingIndex = ((int)bt).ToString() + ((int)Generals.Upgrades.Level1).ToString();
             Door_Open = false;
             Door_Width = 1f;
             Custs = 0;
@@ -308,9 +307,8 @@ namespace Smooth_Operators
             {
                 try
                 {
-                    // Index 0 fails this check and is treated as no worker. Any lookup exception
-                    // also counts as no worker.
-                    if (WorkerListIndex > 0)
+                    // -1 is no worker. Any lookup exception also counts as no worker.
+                    if (WorkerListIndex >= 0)
                     {
                         if (Game1.MyCallcenter.MyWorkers[WorkerListIndex].WorkerState == Generals.WorkerStates.Working)
                         {

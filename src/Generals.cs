@@ -1297,7 +1297,7 @@ namespace Smooth_Operators
             OpenSpritebatch.DrawString(Font, Text, Pos + new Vector2(0, 3), Color.Black);
             OpenSpritebatch.DrawString(Font, Text, Pos + new Vector2(0, -3), Color.Black);
             OpenSpritebatch.DrawString(Font, Text, Pos + new Vector2(3, 0), Color.Black);
-            OpenSpritebatch.DrawString(Font, Text, Pos + new Vector2(-3, 3), Color.Black);
+            OpenSpritebatch.DrawString(Font, Text, Pos + new Vector2(-3, 0), Color.Black);
 
             OpenSpritebatch.DrawString(Font, Text, Pos, Color.Yellow);
         }
@@ -2204,7 +2204,7 @@ namespace Smooth_Operators
                                 {
                                     return true;
                                 }
-                                if (kbState.GetPressedKeys()[i] == Keys.Space)
+                                if (kbState.GetPressedKeys()[i] == Keys.Space && GameProperties.EnterTextString.Length < _maxChars)
                                 {
                                     GameProperties.EnterTextString += " ";
                                 }
@@ -2513,9 +2513,9 @@ namespace Smooth_Operators
         }
 
         /// <summary>
-        /// Returns the first slot whose Activated is false. Every loop bounded by it assumes
-        /// activated clients fill the slots from 0 with no gaps, and a gap hides every client after
-        /// it. MyClients must hold at least 10 entries.
+        /// Returns the first slot whose Activated is false, or 10 when all ten are. Every loop
+        /// bounded by it assumes activated clients fill the slots from 0 with no gaps, and a gap
+        /// hides every client after it. MyClients must hold at least 10 entries.
         /// </summary>
         public static int GetTopClientIndex()
         {
@@ -2526,7 +2526,7 @@ namespace Smooth_Operators
                     return i;
                 }
             }
-            return 9;
+            return 10;
         }
 
 

@@ -364,7 +364,7 @@ namespace Smooth_Operators
                         MyClients[i].Stats[0].Offered_Outbound = MyClients[i].Stats[0].Baseline_Outbound;
 
                         //Backoffice left over from the day before is carried over to the next day
-                        MyClients[i].Stats[0].Offered_Backoffice = MyClients[i].Stats[1].Offered_Backoffice;
+                        MyClients[i].Stats[0].Offered_Backoffice += MyClients[i].Stats[1].Offered_Backoffice;
 
                         #region Inbound and Outbound Bonus
                         // Cross-channel carry: inbound gains 40% of yesterday's open backoffice, a
@@ -743,6 +743,7 @@ namespace Smooth_Operators
                     {
                         MyWorkers[MyVacationRequests[i].WorkerID].SetMood(-0.25f, "JUST GIMME VACATION!", Generals.WorkerEmotions.Angry);
                         MyVacationRequests.RemoveAt(i);
+                        i--;
                     }
                 }
             }
@@ -1597,13 +1598,11 @@ namespace Smooth_Operators
                     {
                         DoorInRight = false;
                         DoorInLeft = false;
-                        // This reads the bottom floor's layout for every floor, so all teleport
-                        // segments pick the same door sprite.
-                        if (MyMap.layout[MyTeleports[i].BottomFloor * 2][(int)MyTeleports[i].Position.X / 150 - 1] == 2)
+                        if (MyMap.layout[i2 * 2][(int)MyTeleports[i].Position.X / 150 - 1] == 2)
                         {
                             DoorInRight = true;
                         }
-                        if (MyMap.layout[MyTeleports[i].BottomFloor * 2][(int)MyTeleports[i].Position.X / 150 + 1] == 2)
+                        if (MyMap.layout[i2 * 2][(int)MyTeleports[i].Position.X / 150 + 1] == 2)
                         {
                             DoorInLeft = true;
                         }
@@ -1956,7 +1955,7 @@ namespace Smooth_Operators
                 spriteBatch.DrawString(Assets.Font_14, Game_CompanyName, MyBuildings[0].Position + new Vector2(385 - Assets.Font_14.MeasureString(Game_CompanyName).X / 2, 7) + new Vector2(0, 3), Color.Black * 0.8f);
                 spriteBatch.DrawString(Assets.Font_14, Game_CompanyName, MyBuildings[0].Position + new Vector2(385 - Assets.Font_14.MeasureString(Game_CompanyName).X / 2, 7) + new Vector2(0, -3), Color.Black * 0.8f);
                 spriteBatch.DrawString(Assets.Font_14, Game_CompanyName, MyBuildings[0].Position + new Vector2(385 - Assets.Font_14.MeasureString(Game_CompanyName).X / 2, 7) + new Vector2(3, 0), Color.Black * 0.8f);
-                spriteBatch.DrawString(Assets.Font_14, Game_CompanyName, MyBuildings[0].Position + new Vector2(385 - Assets.Font_14.MeasureString(Game_CompanyName).X / 2, 7) + new Vector2(-3, 3), Color.Black * 0.8f);
+                spriteBatch.DrawString(Assets.Font_14, Game_CompanyName, MyBuildings[0].Position + new Vector2(385 - Assets.Font_14.MeasureString(Game_CompanyName).X / 2, 7) + new Vector2(-3, 0), Color.Black * 0.8f);
                 spriteBatch.DrawString(Assets.Font_14, Game_CompanyName, MyBuildings[0].Position + new Vector2(385 - Assets.Font_14.MeasureString(Game_CompanyName).X / 2, 7), Color.Yellow * 0.8f);
                 Assets.Font_14.Spacing = 0;
 
@@ -2264,10 +2263,7 @@ namespace Smooth_Operators
                         _tmpTopMax2 = MyBuildings[i].PositionGrid.X;
                     }
 
-                    if (MyBuildings[i].Floor == TopFloor)
-                    {
-                        MyBuildings[i].IsTop = true;
-                    }
+                    MyBuildings[i].IsTop = MyBuildings[i].Floor == TopFloor;
 
                     if (MyBuildings[i].Floor == MyBuildings[MyBuildings.Count - 1].Floor)
                     {

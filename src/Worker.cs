@@ -1377,7 +1377,7 @@ namespace Smooth_Operators
                             if (Game1.MyCallcenter.MyBuildings[BuildingIndex].Deteriorate > 0.4) Efficiency_Drag_Seconds += 45;
                             if (Game1.MyCallcenter.MyBuildings[BuildingIndex].Deteriorate > 0.6) Efficiency_Drag_Seconds += 45;
                             if (Game1.MyCallcenter.MyBuildings[BuildingIndex].Deteriorate > 0.8) Efficiency_Drag_Seconds += 45;
-                            Mood -= (Efficiency_Drag_Seconds / 10000);
+                            Mood -= (Efficiency_Drag_Seconds / 10000f);
                             if (this.Mood < 0.8f) Efficiency_Drag_Seconds += 45;
                             if (this.Mood < 0.5) Efficiency_Drag_Seconds += 45;
 
@@ -2068,6 +2068,7 @@ namespace Smooth_Operators
                     tmpa = Position - Game1.MyCallcenter.MyBuildings[i].Position;
                     if (Math.Abs(tmpa.Length()) < Math.Abs(HomeVec.Length()))
                     {
+                        HomeVec = tmpa;
                         Reception_BuildingID = i;
                     }
                 }

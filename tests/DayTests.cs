@@ -69,6 +69,25 @@ public class DayTests : IDisposable
     }
 
     [Fact]
+    public void MidnightCarriesOpenBackofficeOverAndCountsAllTenClients()
+    {
+        for (int i = 1; i < 10; i++)
+        {
+            cc.MyClients[i].Activated = true;
+            cc.MyClients[i].Stats.Add(new StatsObject());
+        }
+        cc.MyClients[0].Stats[0].Baseline_Backoffice = 100;
+        cc.MyClients[0].Stats[0].Offered_Backoffice = 30; // left open
+        cc.MyClients[9].Stats[0].Done_Inbound = 50;
+
+        PlayTests.Midnight();
+
+        Assert.Equal(100 + 30, cc.MyClients[0].Stats[0].Offered_Backoffice);
+        Assert.Equal(50, cc.MyClients[9].Stats[1].Done_Inbound);
+        Assert.Equal(50, Generals.GetDone_Inbound(1)); // the daily report's total
+    }
+
+    [Fact]
     public void NightIsSkippedToTheEarliestShiftOnlyWhileEveryoneSleeps()
     {
         Room(Generals.BuildingTypes.Operations, 1800);

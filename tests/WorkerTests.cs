@@ -183,4 +183,20 @@ public class WorkerTests : IDisposable
         PlayTests.Midnight(); // the daily recount skips the fired
         Assert.False(cc.HasHR);
     }
+
+    [Fact]
+    public void JanitorCleansTheDirtyDeskNobodyIsWorkingAt()
+    {
+        Worker agent = Hire(2, 0, 2, 0); // worker 0
+        ShopMenu.ShopName_ItemIsUnlocked[4][0] = true;
+        Assert.True(ShopMenuTests.Buy(0, 1, 4510, 500)); // Service, building 3
+        Worker janitor = Hire(4, 0, 3, 0);
+        agent.WorkerState = janitor.WorkerState = Generals.WorkerStates.Working;
+        cc.MyBuildings[2].Workstations[0].TrashAmount = cc.MyBuildings[2].Workstations[1].TrashAmount = 5;
+
+        Input.Frame();
+
+        Assert.False(cc.MyBuildings[2].Workstations[0].JanitorAssigned); // the agent is at it
+        Assert.True(cc.MyBuildings[2].Workstations[1].JanitorAssigned);
+    }
 }
