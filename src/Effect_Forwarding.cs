@@ -38,9 +38,9 @@ namespace Smooth_Operators
                     new Rectangle((int)MyForwarding[i].Position.X, (int)MyForwarding[i].Position.Y, 20, 20).
                     Intersects(new Rectangle((int)MyForwarding[i].EndPos.X, (int)MyForwarding[i].EndPos.Y, 20, 20)))
                 {
-                    // RemoveAt shifts the next item into index i, which the loop then skips until
-                    // the next Update.
+                    // RemoveAt shifts the next item into index i, which the loop then visits again.
                     MyForwarding.RemoveAt(i);
+                    i--;
                 }
             }
         }

@@ -121,7 +121,7 @@ namespace Smooth_Operators
                              spriteBatch.Draw(Assets.Background_Misc[0], new Vector2(-250, 558), Color.White);
                              spriteBatch.Draw(Assets.Background_Misc[1], new Vector2(-250 + Assets.Background_Misc[0].Width - 1, 558), Color.White);
                              spriteBatch.Draw(Assets.Background_Misc[2], new Vector2(-250 + Assets.Background_Misc[0].Width + Assets.Background_Misc[1].Width - 2, 558), Color.White);
-                             spriteBatch.Draw(Assets.Background_Misc[3], new Vector2(-250 + Assets.Background_Misc[0].Width + Assets.Background_Misc[1].Width + Assets.Background_Misc[3].Width - 4, 558), Color.White);
+                             spriteBatch.Draw(Assets.Background_Misc[3], new Vector2(-250 + Assets.Background_Misc[0].Width + Assets.Background_Misc[1].Width + Assets.Background_Misc[2].Width - 4, 558), Color.White);
                          }
                          #endregion
 
@@ -876,15 +876,15 @@ namespace Smooth_Operators
                              // offered work among offered plus done. For example, 30 offered and
                              // 70 done gives 100/100 * 30 = 30 pixels.
                              double racio = 100;
-                             racio /= Generals.GetOffered_Inbound(0) + Generals.GetDone_Inbound(0);
+                             racio /= Math.Max(1, Generals.GetOffered_Inbound(0) + Generals.GetDone_Inbound(0));
                              spriteBatch.Draw(Assets.WorkloadMeter, new Rectangle(1035, 45, (int)(racio * Generals.GetOffered_Inbound(0)), 11), new Rectangle(0, 0, (int)(racio * Generals.GetOffered_Inbound(0)), 11), Color.White);
 
                              racio = 100;
-                             racio /= Generals.GetOffered_Outbound(0) + Generals.GetDone_Outbound(0);
+                             racio /= Math.Max(1, Generals.GetOffered_Outbound(0) + Generals.GetDone_Outbound(0));
                              spriteBatch.Draw(Assets.WorkloadMeter, new Rectangle(1035, 57, (int)(racio * Generals.GetOffered_Outbound(0)), 11), new Rectangle(0, 0, (int)(racio * Generals.GetOffered_Outbound(0)), 11), Color.White);
 
                              racio = 100;
-                             racio /= Generals.GetOffered_Backoffice(0) + Generals.GetDone_Backoffice(0);
+                             racio /= Math.Max(1, Generals.GetOffered_Backoffice(0) + Generals.GetDone_Backoffice(0));
                              spriteBatch.Draw(Assets.WorkloadMeter, new Rectangle(1035, 69, (int)(racio * Generals.GetOffered_Backoffice(0)), 11), new Rectangle(0, 0, (int)(racio * Generals.GetOffered_Backoffice(0)), 11), Color.White);
 
                              //Upper Texts
@@ -1985,7 +1985,7 @@ namespace Smooth_Operators
                                          }
                                          else if (MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].Day_Absence_Vacation_Duration > 0)
                                          {
-                                             Generals.DrawStringOutlined(spriteBatch, new Vector2(800, 165), MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].Name + " is on vacation" + MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].VacationDays + " more days", Assets.Font_14, true);
+                                             Generals.DrawStringOutlined(spriteBatch, new Vector2(800, 165), MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].Name + " is on vacation" + MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].Day_Absence_Vacation_Duration + " more days", Assets.Font_14, true);
                                          }
                                          else if (MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].Day_Absence_Sick_Duration > 0)
                                          {

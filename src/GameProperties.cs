@@ -206,7 +206,7 @@ namespace Smooth_Operators
             try
             {
                 var errLogName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
-                    "SOCCC", "ErrorLogs", DateTime.Now.Date.ToShortDateString() + " " + DateTime.Now.ToString("HH_mm_ss") +
+                    "SOCCC", "ErrorLogs", DateTime.Now.Date.ToShortDateString().Replace("/", "-") + " " + DateTime.Now.ToString("HH_mm_ss") +
                     ".txt");
 
                 using (StreamWriter s = new StreamWriter(errLogName))
@@ -339,7 +339,7 @@ namespace Smooth_Operators
                 }
                 else
                 {
-                    spriteBatch.Draw(Assets.Worker_Shadow, WalkersList[i].Position + new Vector2(-44f, 5 + WalkerYOffset) +
+                    spriteBatch.Draw(Assets.Worker_Shadow, WalkersList[i].Position + new Vector2(-44f, 5 + WalkerYOffset + Menu.camera.Position.Y / 2.5f) +
                         new Vector2(30, 95), Color.White);
 
                     int movOffset = 0;

@@ -465,7 +465,7 @@ namespace Smooth_Operators
                                 // alphanumeric set.
                                 for (int i = 0; i < 5; i++)
                                 {
-                                    Game1.MyCallcenter.CallcenterID += "abcdefghijklmnopqrstuvwxyz0123456789".Substring(Generals.rnd.Next(0, 35), 1);
+                                    Game1.MyCallcenter.CallcenterID += "abcdefghijklmnopqrstuvwxyz0123456789".Substring(Generals.rnd.Next(0, 36), 1);
                                 }
 
                                 Objectives.LoadObjectives();
@@ -491,7 +491,7 @@ namespace Smooth_Operators
 
                                 for (int i = 0; i < 5; i++)
                                 {
-                                    Game1.MyCallcenter.CallcenterID += "abcdefghijklmnopqrstuvwxyz0123456789".Substring(Generals.rnd.Next(0, 35), 1);
+                                    Game1.MyCallcenter.CallcenterID += "abcdefghijklmnopqrstuvwxyz0123456789".Substring(Generals.rnd.Next(0, 36), 1);
                                 }
 
                                 GameProperties.PlayState = Generals.PlayStates.Tutorial;

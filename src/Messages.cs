@@ -183,10 +183,10 @@ namespace Smooth_Operators
                 };
             }
 
-            // Non-persistent notices jump to the front of the queue, while persistent ones wait
-            // behind everything already queued. Index 0 is always the notice that Update and Draw
-            // work on.
-            if (persistant == false) MessageList.Insert(0, m);
+            // Non-persistent notices jump to the front of the queue, behind the notice being shown,
+            // while persistent ones wait behind everything already queued. Index 0 is always the
+            // notice that Update and Draw work on.
+            if (persistant == false) MessageList.Insert(ShowingMessage ? 1 : 0, m);
             else MessageList.Add(m);
         }
 
@@ -344,7 +344,7 @@ namespace Smooth_Operators
                 spriteBatch.Draw(Assets.MessageTextures[0], MessagePos + new Vector2(0, (int)MessageList[0].Offset), Color.White * Alpha);
                 spriteBatch.Draw(Assets.MessageTextures[0], new Vector2(DownerRight.X, MessagePos.Y + (int)MessageList[0].Offset), null, Color.White * Alpha, 0.0f, Vector2.Zero, 1.0f, SpriteEffects.FlipHorizontally, 0.0f);
                 spriteBatch.Draw(Assets.MessageTextures[1], new Vector2(MessagePos.X, DownerRight.Y + (int)MessageList[0].Offset), null, Color.White * Alpha, 0.0f, Vector2.Zero, 1.0f, SpriteEffects.FlipHorizontally, 0.0f);
-                spriteBatch.Draw(Assets.MessageTextures[1], new Vector2(DownerRight.X, MessagePos.Y + (int)MessageList[0].Offset), Color.White * Alpha);
+                spriteBatch.Draw(Assets.MessageTextures[1], new Vector2(DownerRight.X, DownerRight.Y + (int)MessageList[0].Offset), Color.White * Alpha);
 
                 // Draw Edges
                 spriteBatch.Draw(

@@ -682,11 +682,12 @@ namespace Smooth_Operators
                 GameProperties.MenuTmpIndex = -1;
             }
 
-            if (PCButtons.isClicked("Objectives"))
+            // Escape is read once, since KeyPressed takes the press, and closes the screen as the
+            // close button does.
+            bool escape = Generals.KeyPressed(Keys.Escape);
+            if (PCButtons.isClicked("Objectives") || escape)
             {
-                // Checked only inside a click. Escape closes the screen only if it is pressed in
-                // the same frame as a click.
-                if (PCButtons.MouseOver("Objectives") == 10 || Generals.KeyPressed(Keys.Escape))
+                if (PCButtons.MouseOver("Objectives") == 10 || escape)
                 {
                     // Clearing the buttons here makes the next open rebuild them through
                     // CategoryExist.
@@ -696,12 +697,12 @@ namespace Smooth_Operators
             }
 
             // The arrow keys move ActiveIndex and the offset together, so the highlight stays on
-            // the same screen row while the list moves under it. The offset is not clamped here
-            // the way the wheel clamps it.
+            // the same screen row while the list moves under it. Up stops the offset at 0, as the
+            // wheel does; Down does not clamp it the way the wheel clamps it.
             if (Generals.KeyPressed(Keys.Up, Buttons.DPadUp) && ActiveIndex > 0)
             {
                 ActiveIndex--;
-                GameProperties.MenuScrollOffset--;
+                if (GameProperties.MenuScrollOffset > 0) GameProperties.MenuScrollOffset--;
             }
             // The upper bound keeps ActiveIndex on a real entry, at most Count - 1.
             if (Generals.KeyPressed(Keys.Down, Buttons.DPadDown) && ActiveIndex < (ObjectiveList.Count - 1))

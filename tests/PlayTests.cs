@@ -15,12 +15,13 @@ public class PlayTests : IDisposable
 
     /// <summary>
     /// A fresh Normal call center in play at this time: no message, dialog button or bird about,
-    /// the shop as at a start and the sounds silent.
+    /// no tip of the day to come, the shop as at a start and the sounds silent.
     /// </summary>
     internal static MyCallcenters NewGame(DateTime time)
     {
         Assets.SFX_Error = Assets.SFX_CashRegister = Assets.SFX_Building = Assets.SFX_Message = Assets.SFX_Gunshot = new SoundEffect(new byte[4], 22050, AudioChannels.Mono);
         NoMessage();
+        Array.Fill(DailyTips.isShown, true);
         ShopMenu.Reset();
         GameProperties.GameState = Generals.GameStates.Playing;
         GameProperties.PlayState = Generals.PlayStates.Playing;
@@ -93,6 +94,27 @@ public class PlayTests : IDisposable
         GameProperties.PlayState = Generals.PlayStates.Playing; // shop closed
         Messages.Update(Input.Tick);
         Assert.Equal(Generals.PlayStates.ShowingMessage, GameProperties.PlayState);
+    }
+
+    [Fact]
+    public void TimedMessageAddedWhileAnotherIsShownComesNextWithItsWholeTime()
+    {
+        Messages.AddMessage("Locked!", "You can't hire this yet.", 2, false, false, "Shopping", Generals.WorkerType.None);
+        for (int i = 0; i < 30; i++)
+        {
+            Input.Frame();
+        }
+        Messages.AddMessage("Sorry", "You have no free workstation.", 2, false, false, "Shopping", Generals.WorkerType.None);
+        Input.Frame();
+        Assert.Equal("Locked!", Messages.MessageList[0].Header);
+
+        for (int i = 0; i < 150 && Messages.MessageList[0].Header == "Locked!"; i++)
+        {
+            Input.Frame();
+        }
+        Assert.Equal("Sorry", Assert.Single(Messages.MessageList).Header);
+        Assert.True(Messages.ShowingMessage);
+        Assert.Equal(TimeSpan.Zero, Messages.ShowTimer);
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Smooth_Operators;
@@ -25,6 +26,19 @@ public class SaveTests
         Game1.MyCallcenter.Initialize();
         Game1.MyCallcenter.CallcenterID = "t" + Guid.NewGuid().ToString("N").Substring(0, 4);
         return Game1.MyCallcenter;
+    }
+
+    [Fact]
+    public void ErrorIsLoggedUnderADateWithSlashes()
+    {
+        string dir = NewAppData();
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture; // short date MM/dd/yyyy
+        GameProperties.LogError("Error code: U8");
+        CultureInfo.CurrentCulture = culture;
+
+        string log = Assert.Single(Directory.GetFiles(Path.Combine(dir, "SOCCC", "ErrorLogs")));
+        Assert.Equal("Error code: U8", File.ReadAllText(log).Trim());
     }
 
     [Fact]
