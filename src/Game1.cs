@@ -888,6 +888,20 @@ namespace Smooth_Operators
                                     GameProperties.MenuSelectIndex = GameProperties.MenuTmpIndex;
                                 }
 
+                                // A granted or denied request leaves the list: the rows are rebuilt for the shorter
+                                // list, the window scrolls back to stay full and the selection stays on a request.
+                                if (GameProperties.MenuTmpIndex == 15 || GameProperties.MenuTmpIndex == 16)
+                                {
+                                    PCButtons.ClearButtons("Requests");
+                                    if (GameProperties.MenuSelectIndex > 0 && GameProperties.MenuScrollOffset + GameProperties.MenuSelectIndex >= MyCallcenter.MyVacationRequests.Count)
+                                        GameProperties.MenuSelectIndex--;
+                                    if (GameProperties.MenuScrollOffset > 0 && GameProperties.MenuScrollOffset > MyCallcenter.MyVacationRequests.Count - 6)
+                                    {
+                                        GameProperties.MenuScrollOffset--;
+                                        GameProperties.MenuSelectIndex++;
+                                    }
+                                }
+
                                 GameProperties.prevMouse = Mouse.GetState();
                             }
                             #endregion

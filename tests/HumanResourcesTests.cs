@@ -142,13 +142,22 @@ public class HumanResourcesTests : IDisposable
         Button(0); // Grant
         Assert.Equal(oldest, ws[0].VacationDays);
 
-        Row(4, 54); // now the oldest, the second worker's own request
+        // No row clicked: the selection steps back to the new oldest, the second worker's own request.
         float mood = ws[1].Mood;
         Button(1); // Deny
         Assert.Equal(mood - 0.25f, ws[1].Mood, 3);
         Assert.Equal("JUST GIMME VACATION!", ws[1].ThoughtList[0].ThoughtText);
         Assert.Equal(0, ws[1].VacationDays);
         Assert.Equal(6, cc.MyVacationRequests.Count);
+        Assert.All(cc.MyVacationRequests, r => Assert.Equal(9, r.Length));
+
+        // The window scrolled back, so the sixth row is the sixth request; with five left, it is no row.
+        for (int left = 5; left >= 4; left--)
+        {
+            Row(5, 54);
+            Button(0); // Grant
+            Assert.Equal(left, cc.MyVacationRequests.Count);
+        }
     }
 
     [Fact]
