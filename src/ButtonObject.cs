@@ -1,9 +1,4 @@
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Input.Touch;
-
-
-
-
 
 namespace Smooth_Operators
 {
