@@ -36,7 +36,7 @@ namespace Smooth_Operators
         /// <summary>
         /// Only resets the accumulated time; totalTime is not used.
         /// </summary>
-        public void Print(double totalTime)
+        public void Reset(double totalTime)
         {
             this.elapsedTime = 0;
         }
@@ -63,7 +63,7 @@ namespace Smooth_Operators
             {
                 foreach (Profiler p in Profiler.AllProfilers)
                 {
-                    p.Print(totalTime);
+                    p.Reset(totalTime);
                 }
                 totalTime = 0d;
             }
