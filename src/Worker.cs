@@ -504,7 +504,7 @@ namespace Smooth_Operators
                             {
                                 //Er det VORES RETNING
                                 Generals.ElevatorOrder tmp_CurrentOrder = Game1.MyCallcenter.MyElevators[WalkingTargets[0].ElevatorOrder.ElevatorIndex].CartList[WalkingTargets[0].ElevatorOrder.ElevatorCartIndex].TransportOrders[0];
-                                bool tmp_Checkstuff = false;
+                                bool tmp_SameDirection = false;
                                 // The cart's direction is judged from its first order. The worker
                                 // boards only if their own trip goes the same way. A first order
                                 // that ends on this floor counts as "down".
@@ -513,7 +513,7 @@ namespace Smooth_Operators
                                     //Vi vil OP -> Er den op
                                     if (WalkingTargets[0].ElevatorOrder.EndFloor > this.Floor())
                                     {
-                                        tmp_Checkstuff = true;
+                                        tmp_SameDirection = true;
                                     }
                                 }
                                 else
@@ -521,10 +521,10 @@ namespace Smooth_Operators
                                     //Vi VIl NED -> Er den NED
                                     if (WalkingTargets[0].ElevatorOrder.EndFloor < this.Floor())
                                     {
-                                        tmp_Checkstuff = true;
+                                        tmp_SameDirection = true;
                                     }
                                 }
-                                if (tmp_Checkstuff == true)
+                                if (tmp_SameDirection == true)
                                 {
                                     // Resetting StopTimer holds the cart at the floor while
                                     // someone boards.
@@ -710,10 +710,10 @@ namespace Smooth_Operators
                 // pixels alpha is distance/100, so at home the worker is invisible.
                 if (!this.IsInBuilding)
                 {
-                    float tmp_AlphaBuffer = Math.Abs(this.PosX_Home - this.Position.X);
-                    if (tmp_AlphaBuffer < 100f)
+                    float tmp_DistanceFromHome = Math.Abs(this.PosX_Home - this.Position.X);
+                    if (tmp_DistanceFromHome < 100f)
                     {
-                        this.Alpha = tmp_AlphaBuffer / 100f;
+                        this.Alpha = tmp_DistanceFromHome / 100f;
                     }
                     else
                     {
@@ -900,9 +900,9 @@ namespace Smooth_Operators
                                 {
                                     if (Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii] >= 0)
                                     {
-                                        float tmp_asd = 0.1f + Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii];
-                                        tmp_asd /= 50;
-                                        SetMood(tmp_asd, ShopMenu.ShopName_Items[5][Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii]] + "s are nice!", Generals.WorkerEmotions.None);
+                                        float tmp_AccessoryMood = 0.1f + Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii];
+                                        tmp_AccessoryMood /= 50;
+                                        SetMood(tmp_AccessoryMood, ShopMenu.ShopName_Items[5][Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii]] + "s are nice!", Generals.WorkerEmotions.None);
 
                                     }
                                 }
@@ -949,9 +949,9 @@ namespace Smooth_Operators
                             {
                                 if (Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii] >= 0)
                                 {
-                                    float tmp_asd = 0.1f + Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii];
-                                    tmp_asd /= 50;
-                                    this.SetMood(tmp_asd, "This " + ShopMenu.ShopName_Items[5][Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii]] + " was nice!", Generals.WorkerEmotions.Happy);
+                                    float tmp_AccessoryMood = 0.1f + Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii];
+                                    tmp_AccessoryMood /= 50;
+                                    this.SetMood(tmp_AccessoryMood, "This " + ShopMenu.ShopName_Items[5][Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii]] + " was nice!", Generals.WorkerEmotions.Happy);
 
                                 }
                             }
@@ -978,9 +978,9 @@ namespace Smooth_Operators
                                 {
                                     if (Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii] >= 0)
                                     {
-                                        float tmp_asd = 0.1f + Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii];
-                                        tmp_asd /= 50;
-                                        this.SetMood(tmp_asd, "This " + ShopMenu.ShopName_Items[5][Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii]] + " was nice!", Generals.WorkerEmotions.None);
+                                        float tmp_AccessoryMood = 0.1f + Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii];
+                                        tmp_AccessoryMood /= 50;
+                                        this.SetMood(tmp_AccessoryMood, "This " + ShopMenu.ShopName_Items[5][Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii]] + " was nice!", Generals.WorkerEmotions.None);
                                     }
                                 }
                                 float Deteriorate_Mood = Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Deteriorate / 10;
@@ -1274,11 +1274,11 @@ namespace Smooth_Operators
                         {
                             // A thief takes 1/20 of the absolute cash balance. Example: 10000 cash
                             // loses 500. Mood is raised to the cap.
-                            long tmp = (Math.Abs(Game1.MyCallcenter.Game_Cash) / 20);
-                            Stats_CostLifetime += tmp;
-                            Game1.MyCallcenter.Game_Cash -= tmp;
+                            long tmp_Stolen = (Math.Abs(Game1.MyCallcenter.Game_Cash) / 20);
+                            Stats_CostLifetime += tmp_Stolen;
+                            Game1.MyCallcenter.Game_Cash -= tmp_Stolen;
                             SetMood(1.0f, "They wont notice it missing!", Generals.WorkerEmotions.Happy);
-                            Messages.AddMessage("Message from Human Resources", "The accountants are saying there is $" + tmp + " missing.\nYou have a thief amongst your employees.\n\nYou have to find him/her.", 2, false, true, "Thief", Generals.WorkerType.OfficeStaff_HumanResources);
+                            Messages.AddMessage("Message from Human Resources", "The accountants are saying there is $" + tmp_Stolen + " missing.\nYou have a thief amongst your employees.\n\nYou have to find him/her.", 2, false, true, "Thief", Generals.WorkerType.OfficeStaff_HumanResources);
                         }
                         
                         Game1.MyCallcenter.Game_Cash -= Salary_Total();
@@ -1309,13 +1309,13 @@ namespace Smooth_Operators
                     {
                         // Mood step per item is (4 - 0.75 × upgrade)/120. Examples: upgrade 0
                         // gives 0.0333, upgrade 2 gives 0.0208.
-                        float tmp_Calc_1 = 4 - (int)WorkerUpgrade*0.75f;
-                        tmp_Calc_1 /= 120;
+                        float tmp_MoodStep = 4 - (int)WorkerUpgrade*0.75f;
+                        tmp_MoodStep /= 120;
 
                         // Next(0,21) gives 0..20. 17..20 is a good item (4 in 21). Below 3 is a
                         // bad one (3 in 21), or 0..4 for backoffice (5 in 21).
                         int tmp_RndMood = Generals.rnd.Next(0, 21);
-                        int tmpint = Generals.rnd.Next(0, 5);
+                        int tmp_ThoughtIndex = Generals.rnd.Next(0, 5);
                         Game1.MyCallcenter.MyBuildings[BuildingIndex].Deteriorate+=0.00025f;
                         if (Game1.MyCallcenter.MyBuildings[BuildingIndex].Workstations[WorkstationIndex].Health > 0)
                         {
@@ -1324,8 +1324,8 @@ namespace Smooth_Operators
                                 if (Game1.MyCallcenter.MyClients[ClientID()].Stats[0].Offered_Inbound > 0)
                                 {
                                     if (tmp_RndMood >= 17)
-                                        SetMood(tmp_Calc_1, Generals.Thoughts_Inbound_Good[tmpint], Generals.WorkerEmotions.Happy);
-                                    else if (tmp_RndMood < 3) SetMood(-tmp_Calc_1, Generals.Thoughts_Inbound_Bad[tmpint], Generals.WorkerEmotions.Sad);
+                                        SetMood(tmp_MoodStep, Generals.Thoughts_Inbound_Good[tmp_ThoughtIndex], Generals.WorkerEmotions.Happy);
+                                    else if (tmp_RndMood < 3) SetMood(-tmp_MoodStep, Generals.Thoughts_Inbound_Bad[tmp_ThoughtIndex], Generals.WorkerEmotions.Sad);
                                     GetPaid();   
                                 }
                                 else
@@ -1340,9 +1340,9 @@ namespace Smooth_Operators
                                 if (Game1.MyCallcenter.MyClients[ClientID()].Stats[0].Offered_Outbound > 0)
                                 {
                                     if (tmp_RndMood >= 17)
-                                        SetMood(tmp_Calc_1, Generals.Thoughts_Outbound_Good[tmpint], Generals.WorkerEmotions.Happy);
+                                        SetMood(tmp_MoodStep, Generals.Thoughts_Outbound_Good[tmp_ThoughtIndex], Generals.WorkerEmotions.Happy);
                                     else if (tmp_RndMood < 3)
-                                        SetMood(-tmp_Calc_1, Generals.Thoughts_Outbound_Bad[tmpint], Generals.WorkerEmotions.Sad);
+                                        SetMood(-tmp_MoodStep, Generals.Thoughts_Outbound_Bad[tmp_ThoughtIndex], Generals.WorkerEmotions.Sad);
                                     GetPaid();   
                                 }
                                 else
@@ -1357,9 +1357,9 @@ namespace Smooth_Operators
                                 if (Game1.MyCallcenter.MyClients[ClientID()].Stats[0].Offered_Backoffice > 0)
                                 {
                                     if (tmp_RndMood >= 17)
-                                        SetMood(tmp_Calc_1, Generals.Thoughts_Backoffice_Good[tmpint], Generals.WorkerEmotions.Happy);
+                                        SetMood(tmp_MoodStep, Generals.Thoughts_Backoffice_Good[tmp_ThoughtIndex], Generals.WorkerEmotions.Happy);
                                     else if (tmp_RndMood <= 4)
-                                        SetMood(-tmp_Calc_1, Generals.Thoughts_Backoffice_Bad[tmpint], Generals.WorkerEmotions.Sad);
+                                        SetMood(-tmp_MoodStep, Generals.Thoughts_Backoffice_Bad[tmp_ThoughtIndex], Generals.WorkerEmotions.Sad);
                                     GetPaid();
                                 }
                                 else
