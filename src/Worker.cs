@@ -2037,13 +2037,13 @@ namespace Smooth_Operators
                 // Four-argument TimeSpan: the next break is 3..7 days plus 0..23 hours and 0..58
                 // minutes away.
                 Time_Recreation_Duration_Until_Next_Visit = new System.TimeSpan(Generals.rnd.Next(3, 8), Generals.rnd.Next(0, 24), Generals.rnd.Next(0, 59), 0);
-                System.DateTime tmp_GameTime = Timer_Recreation_Timestamp.Add(Time_Recreation_Duration_Until_Next_Visit);
+                System.DateTime tmp_NextRecreation = Timer_Recreation_Timestamp.Add(Time_Recreation_Duration_Until_Next_Visit);
                 // If the next break would land outside shift hours, it is redrawn once with 5..9
                 // days. The redrawn time is not checked again.
-                if (tmp_GameTime.TimeOfDay < Time_StartWork.TimeOfDay || tmp_GameTime.TimeOfDay > Time_EndsWork.TimeOfDay)
+                if (tmp_NextRecreation.TimeOfDay < Time_StartWork.TimeOfDay || tmp_NextRecreation.TimeOfDay > Time_EndsWork.TimeOfDay)
                 {
                     Time_Recreation_Duration_Until_Next_Visit = new System.TimeSpan(Generals.rnd.Next(5, 10), Generals.rnd.Next(0, 24), Generals.rnd.Next(0, 59), 0);
-                    tmp_GameTime = Timer_Recreation_Timestamp.Add(Time_Recreation_Duration_Until_Next_Visit);
+                    tmp_NextRecreation = Timer_Recreation_Timestamp.Add(Time_Recreation_Duration_Until_Next_Visit);
                 }
             }
 
@@ -2055,20 +2055,20 @@ namespace Smooth_Operators
         {
             bool isInside = false;
             int Reception_BuildingID = 0;
-            Vector2 tmpa = new Vector2();
+            Vector2 tmp_ReceptionVec = new Vector2();
 
 
 
             //Get Closest Reception
-            Vector2 HomeVec = Position - Game1.MyCallcenter.MyBuildings[0].Position;
+            Vector2 ReceptionVec = Position - Game1.MyCallcenter.MyBuildings[0].Position;
             for (int i = 0; i < Game1.MyCallcenter.MyBuildings.Count; i++)
             {
                 if (Game1.MyCallcenter.MyBuildings[i].BuildingType == Generals.BuildingTypes.Reception)
                 {
-                    tmpa = Position - Game1.MyCallcenter.MyBuildings[i].Position;
-                    if (Math.Abs(tmpa.Length()) < Math.Abs(HomeVec.Length()))
+                    tmp_ReceptionVec = Position - Game1.MyCallcenter.MyBuildings[i].Position;
+                    if (Math.Abs(tmp_ReceptionVec.Length()) < Math.Abs(ReceptionVec.Length()))
                     {
-                        HomeVec = tmpa;
+                        ReceptionVec = tmp_ReceptionVec;
                         Reception_BuildingID = i;
                     }
                 }
@@ -2139,16 +2139,16 @@ namespace Smooth_Operators
                     {
                         if (Game1.MyCallcenter.MyBuildings[i].Alive)
                         {
-                            float tmp_Buffer1;
-                            float tmp_Buffer2;
-                            Vector2 tmptmp = Position - (Game1.MyCallcenter.MyBuildings[i].PositionGrid + new Vector2(45, 0));
+                            float tmp_FacilityDistance;
+                            float tmp_TargetDistance;
+                            Vector2 tmp_FacilityVec = Position - (Game1.MyCallcenter.MyBuildings[i].PositionGrid + new Vector2(45, 0));
 
-                            tmp_Buffer1 = Math.Abs(tmptmp.Length());
+                            tmp_FacilityDistance = Math.Abs(tmp_FacilityVec.Length());
                             // Starts from the home-side vector, so a facility is only chosen when
                             // it is closer than home. The nearest live building of the wanted type
                             // wins.
-                            tmp_Buffer2 = Math.Abs((Position - tmp_TargetV).Length());
-                            if (tmp_Buffer1 < tmp_Buffer2)
+                            tmp_TargetDistance = Math.Abs((Position - tmp_TargetV).Length());
+                            if (tmp_FacilityDistance < tmp_TargetDistance)
                             {
                                 //If Closer Than Existing
                                 tmp_TargetV = Game1.MyCallcenter.MyBuildings[i].PositionGrid + new Vector2(45, 0);
@@ -2258,17 +2258,17 @@ namespace Smooth_Operators
                 // first, then flow tubes, then teleports. Strict "<" means a tie keeps the earlier
                 // type. Transports marked WillDeconstruct are never chosen. If none exist, no
                 // floor change is queued.
-                int tmp_Bufferint = 1000000;
+                int tmp_TransportDistance = 1000000;
                 int tmp_Transport_ID = -1;
                 for (int i = 0; i < Game1.MyCallcenter.MyElevators.Count; i++)
                 {
-                    if (Math.Abs(Game1.MyCallcenter.MyElevators[i].PositionBottom.X - tmp_TargetX) < tmp_Bufferint ||
+                    if (Math.Abs(Game1.MyCallcenter.MyElevators[i].PositionBottom.X - tmp_TargetX) < tmp_TransportDistance ||
                         tmp_Transport_ID == -1)
                     {
                         if (!Game1.MyCallcenter.MyElevators[i].WillDeconstruct)
                         {
                             tmp_Transport_ID = i;
-                            tmp_Bufferint =
+                            tmp_TransportDistance =
                                 Math.Abs((int) Game1.MyCallcenter.MyElevators[i].PositionBottom.X - tmp_TargetX);
                             tmp_Transporttype = "Elevator";
                         }
@@ -2276,26 +2276,26 @@ namespace Smooth_Operators
                 }
                 for (int i = 0; i < Game1.MyCallcenter.MyFlowTubes.Count; i++)
                 {
-                    if (Math.Abs(Game1.MyCallcenter.MyFlowTubes[i].Position.X - tmp_TargetX) < tmp_Bufferint ||
+                    if (Math.Abs(Game1.MyCallcenter.MyFlowTubes[i].Position.X - tmp_TargetX) < tmp_TransportDistance ||
                         tmp_Transport_ID == -1)
                     {
                         if (!Game1.MyCallcenter.MyFlowTubes[i].WillDeconstruct)
                         {
                             tmp_Transport_ID = i;
-                            tmp_Bufferint = Math.Abs((int) Game1.MyCallcenter.MyFlowTubes[i].Position.X - tmp_TargetX);
+                            tmp_TransportDistance = Math.Abs((int) Game1.MyCallcenter.MyFlowTubes[i].Position.X - tmp_TargetX);
                             tmp_Transporttype = "FlowTube";
                         }
                     }
                 }
                 for (int i = 0; i < Game1.MyCallcenter.MyTeleports.Count; i++)
                 {
-                    if (Math.Abs(Game1.MyCallcenter.MyTeleports[i].Position.X - tmp_TargetX) < tmp_Bufferint ||
+                    if (Math.Abs(Game1.MyCallcenter.MyTeleports[i].Position.X - tmp_TargetX) < tmp_TransportDistance ||
                         tmp_Transport_ID == -1)
                     {
                         if (!Game1.MyCallcenter.MyTeleports[i].WillDeconstruct)
                         {
                             tmp_Transport_ID = i;
-                            tmp_Bufferint = Math.Abs((int) Game1.MyCallcenter.MyTeleports[i].Position.X - tmp_TargetX);
+                            tmp_TransportDistance = Math.Abs((int) Game1.MyCallcenter.MyTeleports[i].Position.X - tmp_TargetX);
                             tmp_Transporttype = "Teleport";
                         }
                     }
@@ -2521,9 +2521,9 @@ namespace Smooth_Operators
                     if (Game1.MyCallcenter.MyBuildings[i].Floor >= (Floor() - 1) &&
                         Game1.MyCallcenter.MyBuildings[i].Floor <= (Floor() + 1))
                     {
-                        int tmp_buffer_1 = (int) Game1.MyCallcenter.MyBuildings[BuildingIndex].PositionGrid.X/150;
-                        int tmp_buffer_2 = (int) Game1.MyCallcenter.MyBuildings[i].PositionGrid.X/150;
-                        if (tmp_buffer_2 <= tmp_buffer_1 + 6 && tmp_buffer_2 >= tmp_buffer_1 - 6)
+                        int tmp_OwnColumn = (int) Game1.MyCallcenter.MyBuildings[BuildingIndex].PositionGrid.X/150;
+                        int tmp_BuildingColumn = (int) Game1.MyCallcenter.MyBuildings[i].PositionGrid.X/150;
+                        if (tmp_BuildingColumn <= tmp_OwnColumn + 6 && tmp_BuildingColumn >= tmp_OwnColumn - 6)
                         {
                             // Building types below 3 are the ones with staffed workstations. Only
                             // those hold agents to manage.
@@ -2908,14 +2908,14 @@ namespace Smooth_Operators
             Generals.AbsenceStates tmp_Reason = Generals.AbsenceStates.Quit;
             if (Fired) tmp_Reason = Generals.AbsenceStates.Fired;
             //Slet deres vacation request;
-            int tmp;
+            int i;
             // Removes only the first vacation request of this worker. The break stops after one
             // match.
-            for (tmp = 0; tmp < Game1.MyCallcenter.MyVacationRequests.Count; tmp++)
+            for (i = 0; i < Game1.MyCallcenter.MyVacationRequests.Count; i++)
             {
-                if (Game1.MyCallcenter.MyVacationRequests[tmp].WorkerID == this.WorkerIndex)
+                if (Game1.MyCallcenter.MyVacationRequests[i].WorkerID == this.WorkerIndex)
                 {
-                    Game1.MyCallcenter.MyVacationRequests.RemoveAt(tmp);
+                    Game1.MyCallcenter.MyVacationRequests.RemoveAt(i);
                     break;
                 }
             }
@@ -2924,20 +2924,20 @@ namespace Smooth_Operators
 
             // Clears any handyman claim and any manager or coach link held by this worker, so
             // buildings and agents do not stay locked to someone who left.
-            for (tmp = 0; tmp < Game1.MyCallcenter.MyBuildings.Count; tmp++)
+            for (i = 0; i < Game1.MyCallcenter.MyBuildings.Count; i++)
             {
-                if (Game1.MyCallcenter.MyBuildings[tmp].HandyMan_AssignedID == this.WorkerIndex)
+                if (Game1.MyCallcenter.MyBuildings[i].HandyMan_AssignedID == this.WorkerIndex)
                 {
-                    Game1.MyCallcenter.MyBuildings[tmp].HandyMan_AssignedID = -1;
+                    Game1.MyCallcenter.MyBuildings[i].HandyMan_AssignedID = -1;
                 }
             }
-            for (tmp = 0; tmp < Game1.MyCallcenter.MyWorkers.Count; tmp++)
+            for (i = 0; i < Game1.MyCallcenter.MyWorkers.Count; i++)
             {
-                if (Game1.MyCallcenter.MyWorkers[tmp].BeingManagedOrCoachedBy_Index == this.WorkerIndex)
+                if (Game1.MyCallcenter.MyWorkers[i].BeingManagedOrCoachedBy_Index == this.WorkerIndex)
                 {
-                    Game1.MyCallcenter.MyWorkers[tmp].IsBeingCoached = false;
-                    Game1.MyCallcenter.MyWorkers[tmp].IsBeingManaged = false;
-                    Game1.MyCallcenter.MyWorkers[tmp].BeingManagedOrCoachedBy_Index = -1;
+                    Game1.MyCallcenter.MyWorkers[i].IsBeingCoached = false;
+                    Game1.MyCallcenter.MyWorkers[i].IsBeingManaged = false;
+                    Game1.MyCallcenter.MyWorkers[i].BeingManagedOrCoachedBy_Index = -1;
                 }
             }
         }
@@ -2964,8 +2964,8 @@ namespace Smooth_Operators
             tmp_Salary += 10 * (int)WorkerUpgrade;
             // Seniority pay uses integer division: +1 per full 10 days employed. Example: 37 days
             // gives +3.
-            int buffer = (Stats_EmployedForDays / 10);
-            return tmp_Salary + buffer;
+            int tmp_SeniorityPay = (Stats_EmployedForDays / 10);
+            return tmp_Salary + tmp_SeniorityPay;
         }
         public int Salary_GetChange()
         {
@@ -3037,12 +3037,12 @@ namespace Smooth_Operators
 
         public Microsoft.Xna.Framework.Vector2 GetCategoryAndItem()
         {
-            Microsoft.Xna.Framework.Vector2 tmp = Microsoft.Xna.Framework.Vector2.Zero;
+            Microsoft.Xna.Framework.Vector2 tmp_CategoryAndItem = Microsoft.Xna.Framework.Vector2.Zero;
             // Convert.ToInt16 throws if the code string is not numeric. A one-character code
             // leaves Substring(1) empty, which ToInt16 cannot parse.
-            tmp.X = System.Convert.ToInt16(Generals.StringNumbers[(int)this.WorkerType].Substring(0, 1));
-            tmp.Y = System.Convert.ToInt16(Generals.StringNumbers[(int)this.WorkerType].Substring(1));
-            return tmp;
+            tmp_CategoryAndItem.X = System.Convert.ToInt16(Generals.StringNumbers[(int)this.WorkerType].Substring(0, 1));
+            tmp_CategoryAndItem.Y = System.Convert.ToInt16(Generals.StringNumbers[(int)this.WorkerType].Substring(1));
+            return tmp_CategoryAndItem;
         }
 
         public long GetRevenue()
@@ -3062,8 +3062,8 @@ namespace Smooth_Operators
                 // total. The extra takes its sign from Salary_Additional alone, so with a raise
                 // even a negative change gets a positive extra: mood -0.1 becomes -0.1 + 0.02 =
                 // -0.08.
-                float tmp_asd = mood / Salary_Base();
-                tmp_MoodToAdd = tmp_asd*Salary_Additional;
+                float tmp_MoodPerSalary = mood / Salary_Base();
+                tmp_MoodToAdd = tmp_MoodPerSalary*Salary_Additional;
                 tmp_MoodToAdd = Math.Abs(tmp_MoodToAdd);
                 if (Salary_Additional < 0) tmp_MoodToAdd = -tmp_MoodToAdd;
             }
