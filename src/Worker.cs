@@ -504,7 +504,7 @@ namespace Smooth_Operators
                             {
                                 //Er det VORES RETNING
                                 Generals.ElevatorOrder tmp_CurrentOrder = Game1.MyCallcenter.MyElevators[WalkingTargets[0].ElevatorOrder.ElevatorIndex].CartList[WalkingTargets[0].ElevatorOrder.ElevatorCartIndex].TransportOrders[0];
-                                bool tmp_Checkstuff = false;
+                                bool tmp_SameDirection = false;
                                 // The cart's direction is judged from its first order. The worker
                                 // boards only if their own trip goes the same way. A first order
                                 // that ends on this floor counts as "down".
@@ -513,7 +513,7 @@ namespace Smooth_Operators
                                     //Vi vil OP -> Er den op
                                     if (WalkingTargets[0].ElevatorOrder.EndFloor > this.Floor())
                                     {
-                                        tmp_Checkstuff = true;
+                                        tmp_SameDirection = true;
                                     }
                                 }
                                 else
@@ -521,10 +521,10 @@ namespace Smooth_Operators
                                     //Vi VIl NED -> Er den NED
                                     if (WalkingTargets[0].ElevatorOrder.EndFloor < this.Floor())
                                     {
-                                        tmp_Checkstuff = true;
+                                        tmp_SameDirection = true;
                                     }
                                 }
-                                if (tmp_Checkstuff == true)
+                                if (tmp_SameDirection == true)
                                 {
                                     // Resetting StopTimer holds the cart at the floor while
                                     // someone boards.
@@ -710,10 +710,10 @@ namespace Smooth_Operators
                 // pixels alpha is distance/100, so at home the worker is invisible.
                 if (!this.IsInBuilding)
                 {
-                    float tmp_AlphaBuffer = Math.Abs(this.PosX_Home - this.Position.X);
-                    if (tmp_AlphaBuffer < 100f)
+                    float tmp_DistanceFromHome = Math.Abs(this.PosX_Home - this.Position.X);
+                    if (tmp_DistanceFromHome < 100f)
                     {
-                        this.Alpha = tmp_AlphaBuffer / 100f;
+                        this.Alpha = tmp_DistanceFromHome / 100f;
                     }
                     else
                     {
@@ -900,9 +900,9 @@ namespace Smooth_Operators
                                 {
                                     if (Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii] >= 0)
                                     {
-                                        float tmp_asd = 0.1f + Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii];
-                                        tmp_asd /= 50;
-                                        SetMood(tmp_asd, ShopMenu.ShopName_Items[5][Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii]] + "s are nice!", Generals.WorkerEmotions.None);
+                                        float tmp_AccessoryMood = 0.1f + Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii];
+                                        tmp_AccessoryMood /= 50;
+                                        SetMood(tmp_AccessoryMood, ShopMenu.ShopName_Items[5][Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii]] + "s are nice!", Generals.WorkerEmotions.None);
 
                                     }
                                 }
@@ -949,9 +949,9 @@ namespace Smooth_Operators
                             {
                                 if (Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii] >= 0)
                                 {
-                                    float tmp_asd = 0.1f + Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii];
-                                    tmp_asd /= 50;
-                                    this.SetMood(tmp_asd, "This " + ShopMenu.ShopName_Items[5][Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii]] + " was nice!", Generals.WorkerEmotions.Happy);
+                                    float tmp_AccessoryMood = 0.1f + Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii];
+                                    tmp_AccessoryMood /= 50;
+                                    this.SetMood(tmp_AccessoryMood, "This " + ShopMenu.ShopName_Items[5][Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii]] + " was nice!", Generals.WorkerEmotions.Happy);
 
                                 }
                             }
@@ -978,9 +978,9 @@ namespace Smooth_Operators
                                 {
                                     if (Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii] >= 0)
                                     {
-                                        float tmp_asd = 0.1f + Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii];
-                                        tmp_asd /= 50;
-                                        this.SetMood(tmp_asd, "This " + ShopMenu.ShopName_Items[5][Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii]] + " was nice!", Generals.WorkerEmotions.None);
+                                        float tmp_AccessoryMood = 0.1f + Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii];
+                                        tmp_AccessoryMood /= 50;
+                                        this.SetMood(tmp_AccessoryMood, "This " + ShopMenu.ShopName_Items[5][Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Acc[ii]] + " was nice!", Generals.WorkerEmotions.None);
                                     }
                                 }
                                 float Deteriorate_Mood = Game1.MyCallcenter.MyBuildings[WalkingTargets[0].BuildingID].Deteriorate / 10;
@@ -1274,11 +1274,11 @@ namespace Smooth_Operators
                         {
                             // A thief takes 1/20 of the absolute cash balance. Example: 10000 cash
                             // loses 500. Mood is raised to the cap.
-                            long tmp = (Math.Abs(Game1.MyCallcenter.Game_Cash) / 20);
-                            Stats_CostLifetime += tmp;
-                            Game1.MyCallcenter.Game_Cash -= tmp;
+                            long tmp_Stolen = (Math.Abs(Game1.MyCallcenter.Game_Cash) / 20);
+                            Stats_CostLifetime += tmp_Stolen;
+                            Game1.MyCallcenter.Game_Cash -= tmp_Stolen;
                             SetMood(1.0f, "They wont notice it missing!", Generals.WorkerEmotions.Happy);
-                            Messages.AddMessage("Message from Human Resources", "The accountants are saying there is $" + tmp + " missing.\nYou have a thief amongst your employees.\n\nYou have to find him/her.", 2, false, true, "Thief", Generals.WorkerType.OfficeStaff_HumanResources);
+                            Messages.AddMessage("Message from Human Resources", "The accountants are saying there is $" + tmp_Stolen + " missing.\nYou have a thief amongst your employees.\n\nYou have to find him/her.", 2, false, true, "Thief", Generals.WorkerType.OfficeStaff_HumanResources);
                         }
                         
                         Game1.MyCallcenter.Game_Cash -= Salary_Total();
@@ -1309,13 +1309,13 @@ namespace Smooth_Operators
                     {
                         // Mood step per item is (4 - 0.75 × upgrade)/120. Examples: upgrade 0
                         // gives 0.0333, upgrade 2 gives 0.0208.
-                        float tmp_Calc_1 = 4 - (int)WorkerUpgrade*0.75f;
-                        tmp_Calc_1 /= 120;
+                        float tmp_MoodStep = 4 - (int)WorkerUpgrade*0.75f;
+                        tmp_MoodStep /= 120;
 
                         // Next(0,21) gives 0..20. 17..20 is a good item (4 in 21). Below 3 is a
                         // bad one (3 in 21), or 0..4 for backoffice (5 in 21).
                         int tmp_RndMood = Generals.rnd.Next(0, 21);
-                        int tmpint = Generals.rnd.Next(0, 5);
+                        int tmp_ThoughtIndex = Generals.rnd.Next(0, 5);
                         Game1.MyCallcenter.MyBuildings[BuildingIndex].Deteriorate+=0.00025f;
                         if (Game1.MyCallcenter.MyBuildings[BuildingIndex].Workstations[WorkstationIndex].Health > 0)
                         {
@@ -1324,8 +1324,8 @@ namespace Smooth_Operators
                                 if (Game1.MyCallcenter.MyClients[ClientID()].Stats[0].Offered_Inbound > 0)
                                 {
                                     if (tmp_RndMood >= 17)
-                                        SetMood(tmp_Calc_1, Generals.Thoughts_Inbound_Good[tmpint], Generals.WorkerEmotions.Happy);
-                                    else if (tmp_RndMood < 3) SetMood(-tmp_Calc_1, Generals.Thoughts_Inbound_Bad[tmpint], Generals.WorkerEmotions.Sad);
+                                        SetMood(tmp_MoodStep, Generals.Thoughts_Inbound_Good[tmp_ThoughtIndex], Generals.WorkerEmotions.Happy);
+                                    else if (tmp_RndMood < 3) SetMood(-tmp_MoodStep, Generals.Thoughts_Inbound_Bad[tmp_ThoughtIndex], Generals.WorkerEmotions.Sad);
                                     GetPaid();   
                                 }
                                 else
@@ -1340,9 +1340,9 @@ namespace Smooth_Operators
                                 if (Game1.MyCallcenter.MyClients[ClientID()].Stats[0].Offered_Outbound > 0)
                                 {
                                     if (tmp_RndMood >= 17)
-                                        SetMood(tmp_Calc_1, Generals.Thoughts_Outbound_Good[tmpint], Generals.WorkerEmotions.Happy);
+                                        SetMood(tmp_MoodStep, Generals.Thoughts_Outbound_Good[tmp_ThoughtIndex], Generals.WorkerEmotions.Happy);
                                     else if (tmp_RndMood < 3)
-                                        SetMood(-tmp_Calc_1, Generals.Thoughts_Outbound_Bad[tmpint], Generals.WorkerEmotions.Sad);
+                                        SetMood(-tmp_MoodStep, Generals.Thoughts_Outbound_Bad[tmp_ThoughtIndex], Generals.WorkerEmotions.Sad);
                                     GetPaid();   
                                 }
                                 else
@@ -1357,9 +1357,9 @@ namespace Smooth_Operators
                                 if (Game1.MyCallcenter.MyClients[ClientID()].Stats[0].Offered_Backoffice > 0)
                                 {
                                     if (tmp_RndMood >= 17)
-                                        SetMood(tmp_Calc_1, Generals.Thoughts_Backoffice_Good[tmpint], Generals.WorkerEmotions.Happy);
+                                        SetMood(tmp_MoodStep, Generals.Thoughts_Backoffice_Good[tmp_ThoughtIndex], Generals.WorkerEmotions.Happy);
                                     else if (tmp_RndMood <= 4)
-                                        SetMood(-tmp_Calc_1, Generals.Thoughts_Backoffice_Bad[tmpint], Generals.WorkerEmotions.Sad);
+                                        SetMood(-tmp_MoodStep, Generals.Thoughts_Backoffice_Bad[tmp_ThoughtIndex], Generals.WorkerEmotions.Sad);
                                     GetPaid();
                                 }
                                 else
@@ -2037,13 +2037,13 @@ namespace Smooth_Operators
                 // Four-argument TimeSpan: the next break is 3..7 days plus 0..23 hours and 0..58
                 // minutes away.
                 Time_Recreation_Duration_Until_Next_Visit = new System.TimeSpan(Generals.rnd.Next(3, 8), Generals.rnd.Next(0, 24), Generals.rnd.Next(0, 59), 0);
-                System.DateTime tmp_GameTime = Timer_Recreation_Timestamp.Add(Time_Recreation_Duration_Until_Next_Visit);
+                System.DateTime tmp_NextRecreation = Timer_Recreation_Timestamp.Add(Time_Recreation_Duration_Until_Next_Visit);
                 // If the next break would land outside shift hours, it is redrawn once with 5..9
                 // days. The redrawn time is not checked again.
-                if (tmp_GameTime.TimeOfDay < Time_StartWork.TimeOfDay || tmp_GameTime.TimeOfDay > Time_EndsWork.TimeOfDay)
+                if (tmp_NextRecreation.TimeOfDay < Time_StartWork.TimeOfDay || tmp_NextRecreation.TimeOfDay > Time_EndsWork.TimeOfDay)
                 {
                     Time_Recreation_Duration_Until_Next_Visit = new System.TimeSpan(Generals.rnd.Next(5, 10), Generals.rnd.Next(0, 24), Generals.rnd.Next(0, 59), 0);
-                    tmp_GameTime = Timer_Recreation_Timestamp.Add(Time_Recreation_Duration_Until_Next_Visit);
+                    tmp_NextRecreation = Timer_Recreation_Timestamp.Add(Time_Recreation_Duration_Until_Next_Visit);
                 }
             }
 
@@ -2055,20 +2055,20 @@ namespace Smooth_Operators
         {
             bool isInside = false;
             int Reception_BuildingID = 0;
-            Vector2 tmpa = new Vector2();
+            Vector2 tmp_ReceptionVec = new Vector2();
 
 
 
             //Get Closest Reception
-            Vector2 HomeVec = Position - Game1.MyCallcenter.MyBuildings[0].Position;
+            Vector2 ReceptionVec = Position - Game1.MyCallcenter.MyBuildings[0].Position;
             for (int i = 0; i < Game1.MyCallcenter.MyBuildings.Count; i++)
             {
                 if (Game1.MyCallcenter.MyBuildings[i].BuildingType == Generals.BuildingTypes.Reception)
                 {
-                    tmpa = Position - Game1.MyCallcenter.MyBuildings[i].Position;
-                    if (Math.Abs(tmpa.Length()) < Math.Abs(HomeVec.Length()))
+                    tmp_ReceptionVec = Position - Game1.MyCallcenter.MyBuildings[i].Position;
+                    if (Math.Abs(tmp_ReceptionVec.Length()) < Math.Abs(ReceptionVec.Length()))
                     {
-                        HomeVec = tmpa;
+                        ReceptionVec = tmp_ReceptionVec;
                         Reception_BuildingID = i;
                     }
                 }
@@ -2139,16 +2139,16 @@ namespace Smooth_Operators
                     {
                         if (Game1.MyCallcenter.MyBuildings[i].Alive)
                         {
-                            float tmp_Buffer1;
-                            float tmp_Buffer2;
-                            Vector2 tmptmp = Position - (Game1.MyCallcenter.MyBuildings[i].PositionGrid + new Vector2(45, 0));
+                            float tmp_FacilityDistance;
+                            float tmp_TargetDistance;
+                            Vector2 tmp_FacilityVec = Position - (Game1.MyCallcenter.MyBuildings[i].PositionGrid + new Vector2(45, 0));
 
-                            tmp_Buffer1 = Math.Abs(tmptmp.Length());
+                            tmp_FacilityDistance = Math.Abs(tmp_FacilityVec.Length());
                             // Starts from the home-side vector, so a facility is only chosen when
                             // it is closer than home. The nearest live building of the wanted type
                             // wins.
-                            tmp_Buffer2 = Math.Abs((Position - tmp_TargetV).Length());
-                            if (tmp_Buffer1 < tmp_Buffer2)
+                            tmp_TargetDistance = Math.Abs((Position - tmp_TargetV).Length());
+                            if (tmp_FacilityDistance < tmp_TargetDistance)
                             {
                                 //If Closer Than Existing
                                 tmp_TargetV = Game1.MyCallcenter.MyBuildings[i].PositionGrid + new Vector2(45, 0);
@@ -2258,17 +2258,17 @@ namespace Smooth_Operators
                 // first, then flow tubes, then teleports. Strict "<" means a tie keeps the earlier
                 // type. Transports marked WillDeconstruct are never chosen. If none exist, no
                 // floor change is queued.
-                int tmp_Bufferint = 1000000;
+                int tmp_TransportDistance = 1000000;
                 int tmp_Transport_ID = -1;
                 for (int i = 0; i < Game1.MyCallcenter.MyElevators.Count; i++)
                 {
-                    if (Math.Abs(Game1.MyCallcenter.MyElevators[i].PositionBottom.X - tmp_TargetX) < tmp_Bufferint ||
+                    if (Math.Abs(Game1.MyCallcenter.MyElevators[i].PositionBottom.X - tmp_TargetX) < tmp_TransportDistance ||
                         tmp_Transport_ID == -1)
                     {
                         if (!Game1.MyCallcenter.MyElevators[i].WillDeconstruct)
                         {
                             tmp_Transport_ID = i;
-                            tmp_Bufferint =
+                            tmp_TransportDistance =
                                 Math.Abs((int) Game1.MyCallcenter.MyElevators[i].PositionBottom.X - tmp_TargetX);
                             tmp_Transporttype = "Elevator";
                         }
@@ -2276,26 +2276,26 @@ namespace Smooth_Operators
                 }
                 for (int i = 0; i < Game1.MyCallcenter.MyFlowTubes.Count; i++)
                 {
-                    if (Math.Abs(Game1.MyCallcenter.MyFlowTubes[i].Position.X - tmp_TargetX) < tmp_Bufferint ||
+                    if (Math.Abs(Game1.MyCallcenter.MyFlowTubes[i].Position.X - tmp_TargetX) < tmp_TransportDistance ||
                         tmp_Transport_ID == -1)
                     {
                         if (!Game1.MyCallcenter.MyFlowTubes[i].WillDeconstruct)
                         {
                             tmp_Transport_ID = i;
-                            tmp_Bufferint = Math.Abs((int) Game1.MyCallcenter.MyFlowTubes[i].Position.X - tmp_TargetX);
+                            tmp_TransportDistance = Math.Abs((int) Game1.MyCallcenter.MyFlowTubes[i].Position.X - tmp_TargetX);
                             tmp_Transporttype = "FlowTube";
                         }
                     }
                 }
                 for (int i = 0; i < Game1.MyCallcenter.MyTeleports.Count; i++)
                 {
-                    if (Math.Abs(Game1.MyCallcenter.MyTeleports[i].Position.X - tmp_TargetX) < tmp_Bufferint ||
+                    if (Math.Abs(Game1.MyCallcenter.MyTeleports[i].Position.X - tmp_TargetX) < tmp_TransportDistance ||
                         tmp_Transport_ID == -1)
                     {
                         if (!Game1.MyCallcenter.MyTeleports[i].WillDeconstruct)
                         {
                             tmp_Transport_ID = i;
-                            tmp_Bufferint = Math.Abs((int) Game1.MyCallcenter.MyTeleports[i].Position.X - tmp_TargetX);
+                            tmp_TransportDistance = Math.Abs((int) Game1.MyCallcenter.MyTeleports[i].Position.X - tmp_TargetX);
                             tmp_Transporttype = "Teleport";
                         }
                     }
@@ -2521,9 +2521,9 @@ namespace Smooth_Operators
                     if (Game1.MyCallcenter.MyBuildings[i].Floor >= (Floor() - 1) &&
                         Game1.MyCallcenter.MyBuildings[i].Floor <= (Floor() + 1))
                     {
-                        int tmp_buffer_1 = (int) Game1.MyCallcenter.MyBuildings[BuildingIndex].PositionGrid.X/150;
-                        int tmp_buffer_2 = (int) Game1.MyCallcenter.MyBuildings[i].PositionGrid.X/150;
-                        if (tmp_buffer_2 <= tmp_buffer_1 + 6 && tmp_buffer_2 >= tmp_buffer_1 - 6)
+                        int tmp_OwnColumn = (int) Game1.MyCallcenter.MyBuildings[BuildingIndex].PositionGrid.X/150;
+                        int tmp_BuildingColumn = (int) Game1.MyCallcenter.MyBuildings[i].PositionGrid.X/150;
+                        if (tmp_BuildingColumn <= tmp_OwnColumn + 6 && tmp_BuildingColumn >= tmp_OwnColumn - 6)
                         {
                             // Building types below 3 are the ones with staffed workstations. Only
                             // those hold agents to manage.
@@ -2908,14 +2908,14 @@ namespace Smooth_Operators
             Generals.AbsenceStates tmp_Reason = Generals.AbsenceStates.Quit;
             if (Fired) tmp_Reason = Generals.AbsenceStates.Fired;
             //Slet deres vacation request;
-            int tmp;
+            int i;
             // Removes only the first vacation request of this worker. The break stops after one
             // match.
-            for (tmp = 0; tmp < Game1.MyCallcenter.MyVacationRequests.Count; tmp++)
+            for (i = 0; i < Game1.MyCallcenter.MyVacationRequests.Count; i++)
             {
-                if (Game1.MyCallcenter.MyVacationRequests[tmp].WorkerID == this.WorkerIndex)
+                if (Game1.MyCallcenter.MyVacationRequests[i].WorkerID == this.WorkerIndex)
                 {
-                    Game1.MyCallcenter.MyVacationRequests.RemoveAt(tmp);
+                    Game1.MyCallcenter.MyVacationRequests.RemoveAt(i);
                     break;
                 }
             }
@@ -2924,20 +2924,20 @@ namespace Smooth_Operators
 
             // Clears any handyman claim and any manager or coach link held by this worker, so
             // buildings and agents do not stay locked to someone who left.
-            for (tmp = 0; tmp < Game1.MyCallcenter.MyBuildings.Count; tmp++)
+            for (i = 0; i < Game1.MyCallcenter.MyBuildings.Count; i++)
             {
-                if (Game1.MyCallcenter.MyBuildings[tmp].HandyMan_AssignedID == this.WorkerIndex)
+                if (Game1.MyCallcenter.MyBuildings[i].HandyMan_AssignedID == this.WorkerIndex)
                 {
-                    Game1.MyCallcenter.MyBuildings[tmp].HandyMan_AssignedID = -1;
+                    Game1.MyCallcenter.MyBuildings[i].HandyMan_AssignedID = -1;
                 }
             }
-            for (tmp = 0; tmp < Game1.MyCallcenter.MyWorkers.Count; tmp++)
+            for (i = 0; i < Game1.MyCallcenter.MyWorkers.Count; i++)
             {
-                if (Game1.MyCallcenter.MyWorkers[tmp].BeingManagedOrCoachedBy_Index == this.WorkerIndex)
+                if (Game1.MyCallcenter.MyWorkers[i].BeingManagedOrCoachedBy_Index == this.WorkerIndex)
                 {
-                    Game1.MyCallcenter.MyWorkers[tmp].IsBeingCoached = false;
-                    Game1.MyCallcenter.MyWorkers[tmp].IsBeingManaged = false;
-                    Game1.MyCallcenter.MyWorkers[tmp].BeingManagedOrCoachedBy_Index = -1;
+                    Game1.MyCallcenter.MyWorkers[i].IsBeingCoached = false;
+                    Game1.MyCallcenter.MyWorkers[i].IsBeingManaged = false;
+                    Game1.MyCallcenter.MyWorkers[i].BeingManagedOrCoachedBy_Index = -1;
                 }
             }
         }
@@ -2964,8 +2964,8 @@ namespace Smooth_Operators
             tmp_Salary += 10 * (int)WorkerUpgrade;
             // Seniority pay uses integer division: +1 per full 10 days employed. Example: 37 days
             // gives +3.
-            int buffer = (Stats_EmployedForDays / 10);
-            return tmp_Salary + buffer;
+            int tmp_SeniorityPay = (Stats_EmployedForDays / 10);
+            return tmp_Salary + tmp_SeniorityPay;
         }
         public int Salary_GetChange()
         {
@@ -3037,12 +3037,12 @@ namespace Smooth_Operators
 
         public Microsoft.Xna.Framework.Vector2 GetCategoryAndItem()
         {
-            Microsoft.Xna.Framework.Vector2 tmp = Microsoft.Xna.Framework.Vector2.Zero;
+            Microsoft.Xna.Framework.Vector2 tmp_CategoryAndItem = Microsoft.Xna.Framework.Vector2.Zero;
             // Convert.ToInt16 throws if the code string is not numeric. A one-character code
             // leaves Substring(1) empty, which ToInt16 cannot parse.
-            tmp.X = System.Convert.ToInt16(Generals.StringNumbers[(int)this.WorkerType].Substring(0, 1));
-            tmp.Y = System.Convert.ToInt16(Generals.StringNumbers[(int)this.WorkerType].Substring(1));
-            return tmp;
+            tmp_CategoryAndItem.X = System.Convert.ToInt16(Generals.StringNumbers[(int)this.WorkerType].Substring(0, 1));
+            tmp_CategoryAndItem.Y = System.Convert.ToInt16(Generals.StringNumbers[(int)this.WorkerType].Substring(1));
+            return tmp_CategoryAndItem;
         }
 
         public long GetRevenue()
@@ -3062,8 +3062,8 @@ namespace Smooth_Operators
                 // total. The extra takes its sign from Salary_Additional alone, so with a raise
                 // even a negative change gets a positive extra: mood -0.1 becomes -0.1 + 0.02 =
                 // -0.08.
-                float tmp_asd = mood / Salary_Base();
-                tmp_MoodToAdd = tmp_asd*Salary_Additional;
+                float tmp_MoodPerSalary = mood / Salary_Base();
+                tmp_MoodToAdd = tmp_MoodPerSalary*Salary_Additional;
                 tmp_MoodToAdd = Math.Abs(tmp_MoodToAdd);
                 if (Salary_Additional < 0) tmp_MoodToAdd = -tmp_MoodToAdd;
             }
