@@ -85,7 +85,7 @@ namespace Smooth_Operators
 
         protected override void Update(GameTime gameTime)
         {
-            #region UPDATE GAME 1_?
+            #region UPDATE GAME
 #if Steam
             SteamManager.Update();
 #endif
