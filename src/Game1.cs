@@ -2345,7 +2345,7 @@ namespace Smooth_Operators
                     {
                         if (GameProperties.PlayState == Generals.PlayStates.ChangeSchedule)
                         {
-                            float DisPerMin = 5.218978f;
+                            float MinutesPerPixel = 5.218978f;
 
                             if (PCButtons.CategoryExist("Schedule") == false)
                             {
@@ -2399,7 +2399,7 @@ namespace Smooth_Operators
                             {
                                 int DragXPos = Mouse.GetState().X - 503;
 
-                                int newPos = (int)(DragXPos * DisPerMin);
+                                int newPos = (int)(DragXPos * MinutesPerPixel);
 
                                 double EndTimeMins = MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].Time_EndsWork.TimeOfDay.TotalMinutes;
                                 double StartTimeMins = MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].Time_StartWork.TimeOfDay.TotalMinutes;
