@@ -1438,7 +1438,7 @@ namespace Smooth_Operators
 
                                 if (GameProperties.ChoseClient_Change == false)
                                 {
-                                    MyCallcenter.MyClients[GameProperties.ChoseClientIndex].Stats[0].Expenses_Buildings -= (int)ShopMenu.ShopName_ItemPrice[ShopMenu.ActiveCategory][ShopMenu.ActiveItem];
+                                    MyCallcenter.MyClients[GameProperties.ChoseClientIndex].Stats[0].Expenses_Buildings -= ShopMenu.ShopName_ItemPrice[ShopMenu.ActiveCategory][ShopMenu.ActiveItem];
                                     MyCallcenter.MyClients[GameProperties.ChoseClientIndex].Stats[0].Built_Buildings++;
                                 }
                                 GameProperties.ChoseClient_Change = false;
