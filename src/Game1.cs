@@ -85,7 +85,7 @@ namespace Smooth_Operators
 
         protected override void Update(GameTime gameTime)
         {
-            #region UPDATE GAME 1_?
+            #region UPDATE GAME
 #if Steam
             SteamManager.Update();
 #endif
@@ -1438,7 +1438,7 @@ namespace Smooth_Operators
 
                                 if (GameProperties.ChoseClient_Change == false)
                                 {
-                                    MyCallcenter.MyClients[GameProperties.ChoseClientIndex].Stats[0].Expenses_Buildings -= (int)ShopMenu.ShopName_ItemPrice[ShopMenu.ActiveCategory][ShopMenu.ActiveItem];
+                                    MyCallcenter.MyClients[GameProperties.ChoseClientIndex].Stats[0].Expenses_Buildings -= ShopMenu.ShopName_ItemPrice[ShopMenu.ActiveCategory][ShopMenu.ActiveItem];
                                     MyCallcenter.MyClients[GameProperties.ChoseClientIndex].Stats[0].Built_Buildings++;
                                 }
                                 GameProperties.ChoseClient_Change = false;
@@ -2345,7 +2345,7 @@ namespace Smooth_Operators
                     {
                         if (GameProperties.PlayState == Generals.PlayStates.ChangeSchedule)
                         {
-                            float DisPerMin = 5.218978f;
+                            float MinutesPerPixel = 5.218978f;
 
                             if (PCButtons.CategoryExist("Schedule") == false)
                             {
@@ -2399,7 +2399,7 @@ namespace Smooth_Operators
                             {
                                 int DragXPos = Mouse.GetState().X - 503;
 
-                                int newPos = (int)(DragXPos * DisPerMin);
+                                int newPos = (int)(DragXPos * MinutesPerPixel);
 
                                 double EndTimeMins = MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].Time_EndsWork.TimeOfDay.TotalMinutes;
                                 double StartTimeMins = MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].Time_StartWork.TimeOfDay.TotalMinutes;
