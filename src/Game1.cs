@@ -283,7 +283,7 @@ namespace Smooth_Operators
 
 
                     #region SPEED CONTROL
-                    if (GameProperties.tmpSpeedBool == false)
+                    if (GameProperties.isDraggingSpeedSlider == false)
                     {
                         GameProperties.SpeedPos = GameProperties.Game_Speed * 25 + 95;
                     }
@@ -294,21 +294,21 @@ namespace Smooth_Operators
                     {
                         if (GameProperties.PCMouseRect.Intersects(GameProperties.SpeedRect))
                         {
-                            GameProperties.tmpSpeedBool = true;
+                            GameProperties.isDraggingSpeedSlider = true;
                         }
                     }
 
-                    if (GameProperties.tmpSpeedBool)
+                    if (GameProperties.isDraggingSpeedSlider)
                     {
                         GameProperties.prevMouse = Mouse.GetState();
                     }
 
                     if (Mouse.GetState().LeftButton == ButtonState.Released)
                     {
-                        GameProperties.tmpSpeedBool = false;
+                        GameProperties.isDraggingSpeedSlider = false;
                     }
 
-                    if (GameProperties.tmpSpeedBool)
+                    if (GameProperties.isDraggingSpeedSlider)
                     {
                         float XPoS = Mouse.GetState().X;
                         if (XPoS >= 95 && XPoS <= 221)
@@ -2357,13 +2357,13 @@ namespace Smooth_Operators
                             {
                                 if (GameProperties.PCMouseRect.Intersects(GameProperties.Schedule_Rect))
                                 {
-                                    GameProperties.tmpBool = true;
+                                    GameProperties.isDraggingSlider = true;
                                 }
                             }
 
                             if (Mouse.GetState().LeftButton == ButtonState.Released)
                             {
-                                GameProperties.tmpBool = false;
+                                GameProperties.isDraggingSlider = false;
                             }
 
                             if (Generals.KeyPressed(Keys.Escape))
@@ -2395,7 +2395,7 @@ namespace Smooth_Operators
                                 GameProperties.prevMouse = Mouse.GetState();
                             }
 
-                            if (GameProperties.tmpBool)
+                            if (GameProperties.isDraggingSlider)
                             {
                                 int DragXPos = Mouse.GetState().X - 503;
 
@@ -2482,12 +2482,12 @@ namespace Smooth_Operators
                             {
                                 if (GameProperties.PCMouseRect.Intersects(GameProperties.Salary_Rect))
                                 {
-                                    GameProperties.tmpBool = true;
+                                    GameProperties.isDraggingSlider = true;
                                 }
                             }
 
 
-                            if (GameProperties.tmpBool)
+                            if (GameProperties.isDraggingSlider)
                             {
                                 float newPos = Mouse.GetState().X - 503;
                                 newPos /= 100;
@@ -2505,7 +2505,7 @@ namespace Smooth_Operators
 
                             if (Mouse.GetState().LeftButton == ButtonState.Released)
                             {
-                                GameProperties.tmpBool = false;
+                                GameProperties.isDraggingSlider = false;
                             }
 
                             if (Generals.KeyPressed(Keys.Escape))

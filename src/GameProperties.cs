@@ -84,8 +84,8 @@ namespace Smooth_Operators
         public static Rectangle SpeedRect = 
             new Rectangle(0, 0, 0, 0);
         public static int SpeedPos = 0;
-        public static bool tmpBool = false;
-        public static bool tmpSpeedBool = false;
+        public static bool isDraggingSlider = false;
+        public static bool isDraggingSpeedSlider = false;
 
         public static Rectangle Options_Music_Rect = 
             new Rectangle(0, 0, 0, 0);
@@ -228,7 +228,7 @@ namespace Smooth_Operators
         public static void LoadWalkers()
         {
             // Walkers are drawn only from these worker type values.
-            int[] genArr = new int[] { 20, 21, 22, 23, 24, 30, 31, 32, 40, 41 };
+            int[] walkerTypes = new int[] { 20, 21, 22, 23, 24, 30, 31, 32, 40, 41 };
 
             // Three lanes at Y 364, 374 and 384 with 15 walkers each give 45 walkers per call;
             // calling it again appends another 45.
@@ -247,7 +247,7 @@ namespace Smooth_Operators
 
                     walker.Upgrade = Generals.rnd.Next(0, 3);
                     walker.Animation_Walking_Direction = Generals.rnd.Next(0, 2);
-                    walker.wType = (Generals.WorkerType)genArr[Generals.rnd.Next(0, 10)];
+                    walker.wType = (Generals.WorkerType)walkerTypes[Generals.rnd.Next(0, 10)];
 
                     // These two types pick hair from indices 14 to 19 and all others from 0 to 13.
                     if (walker.wType == Generals.WorkerType.OperationalStaff_Coach ||
