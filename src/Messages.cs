@@ -378,31 +378,31 @@ namespace Smooth_Operators
                 // The header is drawn eight times in black, shifted 3 px in each direction, to
                 // give an outline. The yellow header is then drawn on top.
                 spriteBatch.DrawString(Assets.ShopMenu_Categories_Font, MessageList[0].Header,
-                    new Vector2(640 - Assets.ShopMenu_Categories_Font.MeasureString(MessageList[0].Message).X / 2, MessagePos.Y + 15 + (int)MessageList[0].Offset) + new Vector2(-3.0f, -3.0f), Color.Black * (float)Alpha);
+                    new Vector2(640 - Assets.ShopMenu_Categories_Font.MeasureString(MessageList[0].Message).X / 2, MessagePos.Y + 15 + (int)MessageList[0].Offset) + new Vector2(-3.0f, -3.0f), Color.Black * Alpha);
 
                 spriteBatch.DrawString(Assets.ShopMenu_Categories_Font, MessageList[0].Header,
-                    new Vector2(640 - Assets.ShopMenu_Categories_Font.MeasureString(MessageList[0].Message).X / 2, MessagePos.Y + 15 + (int)MessageList[0].Offset) + new Vector2(-3.0f, 0), Color.Black * (float)Alpha);
+                    new Vector2(640 - Assets.ShopMenu_Categories_Font.MeasureString(MessageList[0].Message).X / 2, MessagePos.Y + 15 + (int)MessageList[0].Offset) + new Vector2(-3.0f, 0), Color.Black * Alpha);
 
                 spriteBatch.DrawString(Assets.ShopMenu_Categories_Font, MessageList[0].Header,
-                    new Vector2(640 - Assets.ShopMenu_Categories_Font.MeasureString(MessageList[0].Message).X / 2, MessagePos.Y + 15 + (int)MessageList[0].Offset) + new Vector2(-3.0f, 3.0f), Color.Black * (float)Alpha);
+                    new Vector2(640 - Assets.ShopMenu_Categories_Font.MeasureString(MessageList[0].Message).X / 2, MessagePos.Y + 15 + (int)MessageList[0].Offset) + new Vector2(-3.0f, 3.0f), Color.Black * Alpha);
 
                 spriteBatch.DrawString(Assets.ShopMenu_Categories_Font, MessageList[0].Header,
-                    new Vector2(640 - Assets.ShopMenu_Categories_Font.MeasureString(MessageList[0].Message).X / 2, MessagePos.Y + 15 + (int)MessageList[0].Offset) + new Vector2(0, 3.0f), Color.Black * (float)Alpha);
+                    new Vector2(640 - Assets.ShopMenu_Categories_Font.MeasureString(MessageList[0].Message).X / 2, MessagePos.Y + 15 + (int)MessageList[0].Offset) + new Vector2(0, 3.0f), Color.Black * Alpha);
 
                 spriteBatch.DrawString(Assets.ShopMenu_Categories_Font, MessageList[0].Header,
-                    new Vector2(640 - Assets.ShopMenu_Categories_Font.MeasureString(MessageList[0].Message).X / 2, MessagePos.Y + 15 + (int)MessageList[0].Offset) + new Vector2(3.0f, 3.0f), Color.Black * (float)Alpha);
+                    new Vector2(640 - Assets.ShopMenu_Categories_Font.MeasureString(MessageList[0].Message).X / 2, MessagePos.Y + 15 + (int)MessageList[0].Offset) + new Vector2(3.0f, 3.0f), Color.Black * Alpha);
 
                 spriteBatch.DrawString(Assets.ShopMenu_Categories_Font, MessageList[0].Header,
-                    new Vector2(640 - Assets.ShopMenu_Categories_Font.MeasureString(MessageList[0].Message).X / 2, MessagePos.Y + 15 + (int)MessageList[0].Offset) + new Vector2(3.0f, 0), Color.Black * (float)Alpha);
+                    new Vector2(640 - Assets.ShopMenu_Categories_Font.MeasureString(MessageList[0].Message).X / 2, MessagePos.Y + 15 + (int)MessageList[0].Offset) + new Vector2(3.0f, 0), Color.Black * Alpha);
 
                 spriteBatch.DrawString(Assets.ShopMenu_Categories_Font, MessageList[0].Header,
-                    new Vector2(640 - Assets.ShopMenu_Categories_Font.MeasureString(MessageList[0].Message).X / 2, MessagePos.Y + 15 + (int)MessageList[0].Offset) + new Vector2(3.0f, -3.0f), Color.Black * (float)Alpha);
+                    new Vector2(640 - Assets.ShopMenu_Categories_Font.MeasureString(MessageList[0].Message).X / 2, MessagePos.Y + 15 + (int)MessageList[0].Offset) + new Vector2(3.0f, -3.0f), Color.Black * Alpha);
 
                 spriteBatch.DrawString(Assets.ShopMenu_Categories_Font, MessageList[0].Header,
-                    new Vector2(640 - Assets.ShopMenu_Categories_Font.MeasureString(MessageList[0].Message).X / 2, MessagePos.Y + 15  + (int)MessageList[0].Offset) + new Vector2(0, -3.0f), Color.Black * (float)Alpha);
+                    new Vector2(640 - Assets.ShopMenu_Categories_Font.MeasureString(MessageList[0].Message).X / 2, MessagePos.Y + 15  + (int)MessageList[0].Offset) + new Vector2(0, -3.0f), Color.Black * Alpha);
 
                 spriteBatch.DrawString(Assets.ShopMenu_Categories_Font, MessageList[0].Header,
-                    new Vector2(640 - Assets.ShopMenu_Categories_Font.MeasureString(MessageList[0].Message).X / 2, MessagePos.Y + 15 + (int)MessageList[0].Offset), Color.Yellow * (float)Alpha);
+                    new Vector2(640 - Assets.ShopMenu_Categories_Font.MeasureString(MessageList[0].Message).X / 2, MessagePos.Y + 15 + (int)MessageList[0].Offset), Color.Yellow * Alpha);
 
                 // The message body is centred horizontally on its own measured width, 60 px below
                 // the top of the box.
