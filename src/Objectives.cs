@@ -262,20 +262,20 @@ namespace Smooth_Operators
             // order.
             for (int i = 0; i < ObjectiveList.Count; i++)
                 {
-                bool noaccess = false;
+                bool alreadyRecorded = false;
                 // A goal already present in MyObjectives is skipped entirely, so its reward is
                 // paid at most once per company.
                 for (int i2 = 0; i2 < Game1.MyCallcenter.MyObjectives.Count; i2++)
                 {
                     if (Game1.MyCallcenter.MyObjectives[i2].Index == i)
                     {
-                        noaccess = true;
+                        alreadyRecorded = true;
                         break;
                     }
                 }
                 // Several goals can be recorded in one pass. AddObjective rechecks for duplicates,
                 // so reaching the same goal through two branches pays once.
-                if (!noaccess)
+                if (!alreadyRecorded)
                 {
                     // Unlike every other branch, this one returns after recording. The goals after
                     // it in the list are not checked until the next call.
