@@ -654,8 +654,7 @@ namespace Smooth_Operators
             // Wheel movement is detected by comparing against GameProperties.prevMouse. The offset
             // only moves while it stays between 0 and max_index. For example, with 54 goals and 6
             // rows, max_index is 48.
-            MouseState curMouse = Mouse.GetState();
-            if (curMouse.ScrollWheelValue < GameProperties.prevMouse.ScrollWheelValue && GameProperties.MenuScrollOffset < max_index)
+            if (Mouse.GetState().ScrollWheelValue < GameProperties.prevMouse.ScrollWheelValue && GameProperties.MenuScrollOffset < max_index)
             {
                 GameProperties.MenuScrollOffset++;
             }
@@ -831,8 +830,7 @@ namespace Smooth_Operators
         {
             for (int i = 0; i < Game1.MyCallcenter.MyObjectives.Count; i++)
             {
-                AchievementType type = ObjectiveList[Game1.MyCallcenter.MyObjectives[i].Index].A_Type;
-                Steam.SteamManager.Stats.UnlockAchievement(type);
+                Steam.SteamManager.Stats.UnlockAchievement(ObjectiveList[Game1.MyCallcenter.MyObjectives[i].Index].A_Type);
             }
         }
 
