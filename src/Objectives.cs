@@ -262,20 +262,20 @@ namespace Smooth_Operators
             // order.
             for (int i = 0; i < ObjectiveList.Count; i++)
                 {
-                bool noaccess = false;
+                bool alreadyRecorded = false;
                 // A goal already present in MyObjectives is skipped entirely, so its reward is
                 // paid at most once per company.
                 for (int i2 = 0; i2 < Game1.MyCallcenter.MyObjectives.Count; i2++)
                 {
                     if (Game1.MyCallcenter.MyObjectives[i2].Index == i)
                     {
-                        noaccess = true;
+                        alreadyRecorded = true;
                         break;
                     }
                 }
                 // Several goals can be recorded in one pass. AddObjective rechecks for duplicates,
                 // so reaching the same goal through two branches pays once.
-                if (!noaccess)
+                if (!alreadyRecorded)
                 {
                     // Unlike every other branch, this one returns after recording. The goals after
                     // it in the list are not checked until the next call.
@@ -654,8 +654,7 @@ namespace Smooth_Operators
             // Wheel movement is detected by comparing against GameProperties.prevMouse. The offset
             // only moves while it stays between 0 and max_index. For example, with 54 goals and 6
             // rows, max_index is 48.
-            MouseState curMouse = Mouse.GetState();
-            if (curMouse.ScrollWheelValue < GameProperties.prevMouse.ScrollWheelValue && GameProperties.MenuScrollOffset < max_index)
+            if (Mouse.GetState().ScrollWheelValue < GameProperties.prevMouse.ScrollWheelValue && GameProperties.MenuScrollOffset < max_index)
             {
                 GameProperties.MenuScrollOffset++;
             }
@@ -831,8 +830,7 @@ namespace Smooth_Operators
         {
             for (int i = 0; i < Game1.MyCallcenter.MyObjectives.Count; i++)
             {
-                AchievementType type = ObjectiveList[Game1.MyCallcenter.MyObjectives[i].Index].A_Type;
-                Steam.SteamManager.Stats.UnlockAchievement(type);
+                Steam.SteamManager.Stats.UnlockAchievement(ObjectiveList[Game1.MyCallcenter.MyObjectives[i].Index].A_Type);
             }
         }
 
