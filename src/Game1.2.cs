@@ -489,7 +489,7 @@ namespace Smooth_Operators
                          if (GameProperties.PlayState == Generals.PlayStates.MyEmployees)
                          {
                              spriteBatch.Begin();
-                             Generals.ritaemp(spriteBatch);
+                             Generals.DrawMyEmployees(spriteBatch);
                              spriteBatch.End();
                          }
                          #endregion
@@ -542,7 +542,7 @@ namespace Smooth_Operators
                          {
                              spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, SamplerState.PointClamp, null, null, null);
 
-                             Generals.ritaskit(spriteBatch);
+                             Generals.DrawReport(spriteBatch);
 
                              spriteBatch.End();
                          }

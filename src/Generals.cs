@@ -1013,7 +1013,7 @@ namespace Smooth_Operators
         /// Draws one page of the employee list: up to 8 rows starting at MenuScrollOffset, each 41
         /// px apart. The count check means a short or empty list just draws fewer rows.
         /// </summary>
-        public static void ritaemp(SpriteBatch spriteBatch)
+        public static void DrawMyEmployees(SpriteBatch spriteBatch)
         {
             spriteBatch.Draw(Assets.MyWorkers_Background[0], Vector2.Zero, Color.White);
             for (int i = 0; i < 8; i++)
@@ -1438,7 +1438,7 @@ namespace Smooth_Operators
         /// by (20, 20) as a shadow, then the visible sprites, which must come after so they cover
         /// the shadow. Everything slides with Hud_Sub_Offset.
         /// </summary>
-        public static void Testar(SpriteBatch spriteBatch)
+        public static void DrawTutorialCharacter(SpriteBatch spriteBatch)
         {
             spriteBatch.Draw(Assets.Character_Standing, new Vector2(-150 + GameProperties.Hud_Sub_Offset, 70) + new Vector2(20, 20), Assets.Character_Standing_Pos["32_0"], Color.Black * 0.5f, 0, Vector2.Zero, 5, SpriteEffects.None, 0);
             spriteBatch.Draw(Assets.Character_Hair_Walk[0, 19], new Vector2(10 + GameProperties.Hud_Sub_Offset, 140) + new Vector2(20, 20), null, Color.Black * 0.5f, 0, Vector2.Zero, 5, SpriteEffects.None, 0);
@@ -1490,7 +1490,7 @@ namespace Smooth_Operators
         /// ReportIndex -1 shows the company and all clients; any other value must be a valid
         /// MyClients index.
         /// </summary>
-        public static void ritaskit(SpriteBatch spriteBatch)
+        public static void DrawReport(SpriteBatch spriteBatch)
         {
             if (GameProperties.Report_IsRTM == true)
             {
@@ -2260,7 +2260,7 @@ namespace Smooth_Operators
         /// <summary>
         /// Report aggregates like this one sum Stats[day] over client slots 0 to
         /// GetTopClientIndex()-1. day is how many days back: 0 is the current day and 1 the one
-        /// before, as ritaskit's objective count shows with Day - offset_day.
+        /// before, as DrawReport's objective count shows with Day - offset_day.
         /// </summary>
         public static int GetIncome_Inbound(int day)
         {
