@@ -1020,12 +1020,12 @@ namespace Smooth_Operators
             {
                 if (GameProperties.tmpEmployeeList.Count > (i + GameProperties.MenuScrollOffset))
                 {
-                    Color tmp_w = Color.Yellow;
+                    Color tmp_TextColor = Color.Yellow;
                     // Quit or fired workers are listed in Tomato.
                     if (GameProperties.tmpEmployeeList[i + GameProperties.MenuScrollOffset].Quitted ||
                        GameProperties.tmpEmployeeList[i + GameProperties.MenuScrollOffset].Fired)
                     {
-                        tmp_w = Color.Tomato;
+                        tmp_TextColor = Color.Tomato;
                     }
 
                     
@@ -1036,7 +1036,7 @@ namespace Smooth_Operators
                         spriteBatch.Draw(Assets.MyWorkers_Buttons[1], new Vector2(215, 220 + i * 41), Color.White);
                         // Highlighted rows switch to black text over the lit button. This replaces
                         // the Tomato of a quit or fired worker.
-                        tmp_w = Color.Black;
+                        tmp_TextColor = Color.Black;
                       }
                     else
                     {
@@ -1046,7 +1046,7 @@ namespace Smooth_Operators
 
                     // The cast WorkerType is used as an index into WorkerTypeString, so it must be
                     // in 0..42. None (-1) would be out of range.
-                    spriteBatch.DrawString(Assets.Font_13, WorkerTypeString[(int)GameProperties.tmpEmployeeList[i + GameProperties.MenuScrollOffset].WorkerType], new Vector2(230, 225 + i * 41), tmp_w);
+                    spriteBatch.DrawString(Assets.Font_13, WorkerTypeString[(int)GameProperties.tmpEmployeeList[i + GameProperties.MenuScrollOffset].WorkerType], new Vector2(230, 225 + i * 41), tmp_TextColor);
                     Generals.WorkerType Wt = GameProperties.tmpEmployeeList[i + GameProperties.MenuScrollOffset].WorkerType;
                     // Only these four agent types get a client column. Their ClientID() must be a
                     // valid MyClients index.
@@ -1055,18 +1055,18 @@ namespace Smooth_Operators
                         Wt == Generals.WorkerType.OperationalStaff_TelemarketingAgent ||
                         Wt == Generals.WorkerType.OperationalStaff_SecondLine)
                     {
-                        spriteBatch.DrawString(Assets.Font_13, Game1.MyCallcenter.MyClients[GameProperties.tmpEmployeeList[i + GameProperties.MenuScrollOffset].ClientID()].ClientName, new Vector2(350, 225 + i * 41), tmp_w);
+                        spriteBatch.DrawString(Assets.Font_13, Game1.MyCallcenter.MyClients[GameProperties.tmpEmployeeList[i + GameProperties.MenuScrollOffset].ClientID()].ClientName, new Vector2(350, 225 + i * 41), tmp_TextColor);
                     }
-                    spriteBatch.DrawString(Assets.Font_13, GameProperties.tmpEmployeeList[i + GameProperties.MenuScrollOffset].Name, new Vector2(630, 225 + i * 41), tmp_w);
+                    spriteBatch.DrawString(Assets.Font_13, GameProperties.tmpEmployeeList[i + GameProperties.MenuScrollOffset].Name, new Vector2(630, 225 + i * 41), tmp_TextColor);
 
                     // Revenue of exactly 0 is drawn in Tomato, the same as a loss.
                     if (GameProperties.tmpEmployeeList[i + GameProperties.MenuScrollOffset].GetRevenue() > 0)
                     {
-                        tmp_w = Color.LightGreen;
+                        tmp_TextColor = Color.LightGreen;
                     }
-                    else { tmp_w = Color.Tomato; }
+                    else { tmp_TextColor = Color.Tomato; }
 
-                    spriteBatch.DrawString(Assets.Font_13, GameProperties.tmpEmployeeList[i + GameProperties.MenuScrollOffset].GetRevenue().ToString(), new Vector2(930, 225 + i * 41), tmp_w);
+                    spriteBatch.DrawString(Assets.Font_13, GameProperties.tmpEmployeeList[i + GameProperties.MenuScrollOffset].GetRevenue().ToString(), new Vector2(930, 225 + i * 41), tmp_TextColor);
 
 
                     // The fill width is the meter texture width times Mood, so Mood 0.5 on a 100
@@ -1497,12 +1497,12 @@ namespace Smooth_Operators
                 spriteBatch.Draw(Assets.Stats_Background[1], new Vector2(1280 / 2 - Assets.Stats_Background[1].Width / 2, 720 / 2 - Assets.Stats_Background[1].Height / 2), Color.White);
             }
             else { spriteBatch.Draw(Assets.Stats_Background[0], new Vector2(1280 / 2 - Assets.Stats_Background[0].Width / 2, 720 / 2 - Assets.Stats_Background[0].Height / 2), Color.White); }
-            int os = 0;
+            int offset_y = 0;
 
             int offset_day = 1;
             if (GameProperties.Report_IsRTM)
             {
-                os = 60;
+                offset_y = 60;
                 offset_day = 0;
             }
 
@@ -1512,9 +1512,9 @@ namespace Smooth_Operators
             {
                 #region header left column
                 {
-                    int op = 0;
-                    int of = 0;
-                    int os2 = 0;
+                    int workers_operational = 0;
+                    int workers_service = 0;
+                    int workers_office = 0;
                     // Categories come from GetCategoryAndItem().X. Category 2 is drawn on the
                     // operational row (Y 170), 3 on the office row (190) and 4 on the service row
                     // (210). Quit and fired workers are left out.
@@ -1524,15 +1524,15 @@ namespace Smooth_Operators
                         {
                             if (Game1.MyCallcenter.MyWorkers[i].GetCategoryAndItem().X == 2)
                             {
-                                op++;
+                                workers_operational++;
                             }
                             if (Game1.MyCallcenter.MyWorkers[i].GetCategoryAndItem().X == 3)
                             {
-                                os2++;
+                                workers_office++;
                             }
                             if (Game1.MyCallcenter.MyWorkers[i].GetCategoryAndItem().X == 4)
                             {
-                                of++;
+                                workers_service++;
                             }
                         }
                     }
@@ -1542,25 +1542,25 @@ namespace Smooth_Operators
 
                     // The bracketed hire count adds the company figure to the per-client sum. The
                     // office and service rows use the company figure only.
-                    spriteBatch.DrawString(Assets.Font_Retro12, op.ToString() + " ( " + (Game1.MyCallcenter.CompanyStats[offset_day].Hired_Operational + GetHired_Operational(offset_day)).ToString() + " )", new Vector2(425, 170 + os), Color.White);
-                    spriteBatch.DrawString(Assets.Font_Retro12, os2.ToString() + "  ( " + Game1.MyCallcenter.CompanyStats[offset_day].Hired_Office + " )", new Vector2(425, 190 + os), Color.White);
-                    spriteBatch.DrawString(Assets.Font_Retro12, of.ToString() + "  ( " + Game1.MyCallcenter.CompanyStats[offset_day].Hired_Service + " )", new Vector2(425, 210 + os), Color.White);
+                    spriteBatch.DrawString(Assets.Font_Retro12, workers_operational.ToString() + " ( " + (Game1.MyCallcenter.CompanyStats[offset_day].Hired_Operational + GetHired_Operational(offset_day)).ToString() + " )", new Vector2(425, 170 + offset_y), Color.White);
+                    spriteBatch.DrawString(Assets.Font_Retro12, workers_office.ToString() + "  ( " + Game1.MyCallcenter.CompanyStats[offset_day].Hired_Office + " )", new Vector2(425, 190 + offset_y), Color.White);
+                    spriteBatch.DrawString(Assets.Font_Retro12, workers_service.ToString() + "  ( " + Game1.MyCallcenter.CompanyStats[offset_day].Hired_Service + " )", new Vector2(425, 210 + offset_y), Color.White);
                     // The first number counts every building, elevator, flow tube and teleport in
                     // the lists, including any that are flagged WillDeconstruct. CountTransports
                     // skips those.
-                    spriteBatch.DrawString(Assets.Font_Retro12, (Game1.MyCallcenter.MyBuildings.Count + Game1.MyCallcenter.MyElevators.Count + Game1.MyCallcenter.MyFlowTubes.Count + Game1.MyCallcenter.MyTeleports.Count).ToString() + "  ( " + (Game1.MyCallcenter.CompanyStats[offset_day].Built_Buildings + GetBuild_Buildings(offset_day)) + " )", new Vector2(425, 230 + os), Color.White);
+                    spriteBatch.DrawString(Assets.Font_Retro12, (Game1.MyCallcenter.MyBuildings.Count + Game1.MyCallcenter.MyElevators.Count + Game1.MyCallcenter.MyFlowTubes.Count + Game1.MyCallcenter.MyTeleports.Count).ToString() + "  ( " + (Game1.MyCallcenter.CompanyStats[offset_day].Built_Buildings + GetBuild_Buildings(offset_day)) + " )", new Vector2(425, 230 + offset_y), Color.White);
                     // Counts objectives whose Day is the day being reported. For the daily report
                     // that is Day - 1, and for Report_IsRTM it is Day.
-                    int tmph = 0;
+                    int objectives_onDay = 0;
                     for (int i = 0; i < Game1.MyCallcenter.MyObjectives.Count; i++)
                     {
                         if (Game1.MyCallcenter.MyObjectives[i].Day == (Game1.MyCallcenter.Day - offset_day))
                         {
-                            tmph += 1;
+                            objectives_onDay += 1;
                         }
                     }
-                    spriteBatch.DrawString(Assets.Font_Retro12, Game1.MyCallcenter.MyObjectives.Count.ToString() + "  ( " + tmph + " / " + Objectives.ObjectiveList.Count + " )", new Vector2(425, 250 + os), Color.White);
-                    spriteBatch.DrawString(Assets.Font_Retro12, "3", new Vector2(425, 270 + os), Color.White);
+                    spriteBatch.DrawString(Assets.Font_Retro12, Game1.MyCallcenter.MyObjectives.Count.ToString() + "  ( " + objectives_onDay + " / " + Objectives.ObjectiveList.Count + " )", new Vector2(425, 250 + offset_y), Color.White);
+                    spriteBatch.DrawString(Assets.Font_Retro12, "3", new Vector2(425, 270 + offset_y), Color.White);
                 }
                 #endregion
                 #region header right column
@@ -1577,7 +1577,7 @@ namespace Smooth_Operators
                     }
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
-                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(570, 170 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(570, 170 + offset_y), tmp_c);
                     tmp = Game1.MyCallcenter.CompanyStats[offset_day].Expenses_Office;
                     if (tmp > 0)
                     {
@@ -1585,7 +1585,7 @@ namespace Smooth_Operators
                     }
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
-                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(570, 190 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(570, 190 + offset_y), tmp_c);
                     tmp = Game1.MyCallcenter.CompanyStats[offset_day].Expenses_Service;
                     if (tmp > 0)
                     {
@@ -1593,7 +1593,7 @@ namespace Smooth_Operators
                     }
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
-                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(570, 210 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(570, 210 + offset_y), tmp_c);
                     tmp = (int)Game1.MyCallcenter.CompanyStats[offset_day].Expenses_Buildings + GetExpenses_Buildings(offset_day);
                     if (tmp > 0)
                     {
@@ -1601,7 +1601,7 @@ namespace Smooth_Operators
                     }
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
-                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(570, 230 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(570, 230 + offset_y), tmp_c);
                     tmp = GetExpenses_Salary_Operational(offset_day);
                     if (tmp > 0)
                     {
@@ -1609,7 +1609,7 @@ namespace Smooth_Operators
                     }
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
-                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(680, 170 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(680, 170 + offset_y), tmp_c);
                     tmp = Game1.MyCallcenter.CompanyStats[offset_day].Expenses_Salary_Office;
                     if (tmp > 0)
                     {
@@ -1617,7 +1617,7 @@ namespace Smooth_Operators
                     }
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
-                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(680, 190 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(680, 190 + offset_y), tmp_c);
                     tmp = Game1.MyCallcenter.CompanyStats[offset_day].Expenses_Salary_Service;
                     if (tmp > 0)
                     {
@@ -1625,7 +1625,7 @@ namespace Smooth_Operators
                     }
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
-                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(680, 210 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(680, 210 + offset_y), tmp_c);
                     // Income adds the company-level fields to the per-client sums for inbound,
                     // outbound and backoffice.
                     tmp = Game1.MyCallcenter.CompanyStats[offset_day].Income_Inbound +
@@ -1640,10 +1640,10 @@ namespace Smooth_Operators
                     }
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
-                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(823, 170 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(823, 170 + offset_y), tmp_c);
                     // The office and service income cells are always drawn as a literal "0".
-                    spriteBatch.DrawString(Assets.Font_Retro12, "0", new Vector2(823, 190 + os), Color.White);
-                    spriteBatch.DrawString(Assets.Font_Retro12, "0", new Vector2(823, 210 + os), Color.White);
+                    spriteBatch.DrawString(Assets.Font_Retro12, "0", new Vector2(823, 190 + offset_y), Color.White);
+                    spriteBatch.DrawString(Assets.Font_Retro12, "0", new Vector2(823, 210 + offset_y), Color.White);
                     tmp = Game1.MyCallcenter.CompanyStats[offset_day].Income_Lunch;
                     if (tmp > 0)
                     {
@@ -1652,7 +1652,7 @@ namespace Smooth_Operators
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
 
-                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(823, 230 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(823, 230 + offset_y), tmp_c);
                     tmp = Game1.MyCallcenter.CompanyStats[offset_day].Objective_Bonuses;
                     if (tmp > 0)
                     {
@@ -1660,7 +1660,7 @@ namespace Smooth_Operators
                     }
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
-                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(823, 250 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(823, 250 + offset_y), tmp_c);
                     tmp = GetBonusPenalty_Total(offset_day);
                     if (tmp > 0)
                     {
@@ -1668,7 +1668,7 @@ namespace Smooth_Operators
                     }
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
-                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(823, 270 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(823, 270 + offset_y), tmp_c);
                     tmp = Game1.MyCallcenter.CompanyStats[offset_day].GetOperationalResult()
                             + GetOperational_Result(offset_day);
                     if (tmp > 0)
@@ -1677,7 +1677,7 @@ namespace Smooth_Operators
                     }
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
-                    spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(966, 170 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(966, 170 + offset_y), tmp_c);
                     tmp = Game1.MyCallcenter.CompanyStats[offset_day].GetOfficeResult();
                     if (tmp > 0)
                     {
@@ -1685,7 +1685,7 @@ namespace Smooth_Operators
                     }
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
-                    spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(966, 190 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(966, 190 + offset_y), tmp_c);
                     tmp = Game1.MyCallcenter.CompanyStats[offset_day].GetServiceResult();
                     if (tmp > 0)
                     {
@@ -1693,7 +1693,7 @@ namespace Smooth_Operators
                     }
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
-                    spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(966, 210 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(966, 210 + offset_y), tmp_c);
                     // The buildings result row is building expenses plus lunch income, with the
                     // company and per-client building expenses combined.
                     tmp = (int)Game1.MyCallcenter.CompanyStats[offset_day].Expenses_Buildings +
@@ -1705,7 +1705,7 @@ namespace Smooth_Operators
                     }
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
-                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(966, 230 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(966, 230 + offset_y), tmp_c);
 
                     tmp = Game1.MyCallcenter.CompanyStats[offset_day].Objective_Bonuses;
                     if (tmp > 0)
@@ -1714,7 +1714,7 @@ namespace Smooth_Operators
                     }
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
-                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(966, 250 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(966, 250 + offset_y), tmp_c);
                     tmp = GetBonusPenalty_Total(offset_day);
                     if (tmp > 0)
                     {
@@ -1722,7 +1722,7 @@ namespace Smooth_Operators
                     }
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
-                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(966, 270 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(966, 270 + offset_y), tmp_c);
 
                     // The totals row sits at Y 310. Each total is the company method result plus
                     // the matching per-client sum.
@@ -1734,7 +1734,7 @@ namespace Smooth_Operators
                     }
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
-                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(570, 310 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(570, 310 + offset_y), tmp_c);
 
                     tmp = Game1.MyCallcenter.CompanyStats[offset_day].Total_Salary() +
                           GetTotal_Salary(offset_day);
@@ -1744,7 +1744,7 @@ namespace Smooth_Operators
                     }
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
-                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(680, 310 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(680, 310 + offset_y), tmp_c);
 
                     tmp = Game1.MyCallcenter.CompanyStats[offset_day].Total_Income() +
                             GetTotal_Income(offset_day);
@@ -1754,7 +1754,7 @@ namespace Smooth_Operators
                     }
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
-                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(823, 310 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(823, 310 + offset_y), tmp_c);
 
                     tmp = Game1.MyCallcenter.CompanyStats[offset_day].Total_Result() +
                            GetTotal_Result(offset_day);
@@ -1764,7 +1764,7 @@ namespace Smooth_Operators
                     }
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
-                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(966, 310 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(966, 310 + offset_y), tmp_c);
 
 
                 }
@@ -1778,20 +1778,20 @@ namespace Smooth_Operators
                 }
                 else { DrawStringOutlined(spriteBatch, new Vector2(1280 / 2, 345), "<<          Performance Summary (All Clients)          >>", Assets.Font_16, true); }
                 {
-                    spriteBatch.DrawString(Assets.Font_Retro12, GetDone_Inbound(offset_day).ToString(), new Vector2(425, 400 + os), Color.LightGreen);
-                    spriteBatch.DrawString(Assets.Font_Retro12, GetDone_Outbound(offset_day).ToString(), new Vector2(425, 420 + os), Color.LightGreen);
-                    spriteBatch.DrawString(Assets.Font_Retro12, GetDone_Backoffice(offset_day).ToString(), new Vector2(425, 440 + os), Color.LightGreen);
+                    spriteBatch.DrawString(Assets.Font_Retro12, GetDone_Inbound(offset_day).ToString(), new Vector2(425, 400 + offset_y), Color.LightGreen);
+                    spriteBatch.DrawString(Assets.Font_Retro12, GetDone_Outbound(offset_day).ToString(), new Vector2(425, 420 + offset_y), Color.LightGreen);
+                    spriteBatch.DrawString(Assets.Font_Retro12, GetDone_Backoffice(offset_day).ToString(), new Vector2(425, 440 + offset_y), Color.LightGreen);
                     // The middle column is Done + Offered. The Tomato column shows Offered alone,
                     // so 80 done and 20 offered reads as 100 in total with 20 left.
-                    spriteBatch.DrawString(Assets.Font_Retro12, (GetOffered_Inbound(offset_day) + GetDone_Inbound(offset_day)).ToString(), new Vector2(535, 400 + os), Color.White);
-                    spriteBatch.DrawString(Assets.Font_Retro12, (GetOffered_Outbound(offset_day) + GetDone_Outbound(offset_day)).ToString(), new Vector2(535, 420 + os), Color.White);
-                    spriteBatch.DrawString(Assets.Font_Retro12, (GetOffered_Backoffice(offset_day) + GetDone_Backoffice(offset_day)).ToString(), new Vector2(535, 440 + os), Color.White);
-                    spriteBatch.DrawString(Assets.Font_Retro12, (GetOffered_Inbound(offset_day)).ToString(), new Vector2(675, 400 + os), Color.Tomato);
-                    spriteBatch.DrawString(Assets.Font_Retro12, GetOffered_Outbound(offset_day).ToString(), new Vector2(675, 420 + os), Color.Tomato);
-                    spriteBatch.DrawString(Assets.Font_Retro12, GetOffered_Backoffice(offset_day).ToString(), new Vector2(675, 440 + os), Color.Tomato);
-                    spriteBatch.DrawString(Assets.Font_Retro12, ("$" + GetIncome_Inbound(offset_day)), new Vector2(785, 400 + os), Color.LightGreen);
-                    spriteBatch.DrawString(Assets.Font_Retro12, ("$" + GetIncome_Outbound(offset_day)), new Vector2(785, 420 + os), Color.LightGreen);
-                    spriteBatch.DrawString(Assets.Font_Retro12, ("$" + GetIncome_Backoffice(offset_day)), new Vector2(785, 440 + os), Color.LightGreen);
+                    spriteBatch.DrawString(Assets.Font_Retro12, (GetOffered_Inbound(offset_day) + GetDone_Inbound(offset_day)).ToString(), new Vector2(535, 400 + offset_y), Color.White);
+                    spriteBatch.DrawString(Assets.Font_Retro12, (GetOffered_Outbound(offset_day) + GetDone_Outbound(offset_day)).ToString(), new Vector2(535, 420 + offset_y), Color.White);
+                    spriteBatch.DrawString(Assets.Font_Retro12, (GetOffered_Backoffice(offset_day) + GetDone_Backoffice(offset_day)).ToString(), new Vector2(535, 440 + offset_y), Color.White);
+                    spriteBatch.DrawString(Assets.Font_Retro12, (GetOffered_Inbound(offset_day)).ToString(), new Vector2(675, 400 + offset_y), Color.Tomato);
+                    spriteBatch.DrawString(Assets.Font_Retro12, GetOffered_Outbound(offset_day).ToString(), new Vector2(675, 420 + offset_y), Color.Tomato);
+                    spriteBatch.DrawString(Assets.Font_Retro12, GetOffered_Backoffice(offset_day).ToString(), new Vector2(675, 440 + offset_y), Color.Tomato);
+                    spriteBatch.DrawString(Assets.Font_Retro12, ("$" + GetIncome_Inbound(offset_day)), new Vector2(785, 400 + offset_y), Color.LightGreen);
+                    spriteBatch.DrawString(Assets.Font_Retro12, ("$" + GetIncome_Outbound(offset_day)), new Vector2(785, 420 + offset_y), Color.LightGreen);
+                    spriteBatch.DrawString(Assets.Font_Retro12, ("$" + GetIncome_Backoffice(offset_day)), new Vector2(785, 440 + offset_y), Color.LightGreen);
                     int tmp = GetBonusPenalty_Inbound(offset_day);
                     Color tmp_c;
                     if (tmp > 0)
@@ -1800,7 +1800,7 @@ namespace Smooth_Operators
                     }
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
-                    spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(930, 400 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(930, 400 + offset_y), tmp_c);
                     tmp = GetBonusPenalty_Outbound(offset_day);
                     if (tmp > 0)
                     {
@@ -1808,7 +1808,7 @@ namespace Smooth_Operators
                     }
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
-                    spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(930, 420 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(930, 420 + offset_y), tmp_c);
                     tmp = GetBonusPenalty_Backoffice(offset_day);
                     if (tmp > 0)
                     {
@@ -1817,10 +1817,10 @@ namespace Smooth_Operators
                     else if (tmp < 0) { tmp_c = Color.Tomato; }
                     else { tmp_c = Color.White; }
 
-                    spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(930, 440 + os), tmp_c);
+                    spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(930, 440 + offset_y), tmp_c);
                 
                 // Only in the daily report, a fixed block at Y 544–584 shows Stats[0] offered
-                // volumes, the current day, regardless of offset_day. It ignores os, which is 0 in
+                // volumes, the current day, regardless of offset_day. It ignores offset_y, which is 0 in
                 // this branch.
                 if (GameProperties.Report_IsRTM == false)
                 {
@@ -1837,10 +1837,10 @@ namespace Smooth_Operators
                 #region header left column
                 {
                     // Client view. Only workers whose ClientID() equals ReportIndex are counted,
-                    // and only op is drawn.
-                    int op = 0;
-                    int of = 0;
-                    int os2 = 0;
+                    // and only workers_operational is drawn.
+                    int workers_operational = 0;
+                    int workers_service = 0;
+                    int workers_office = 0;
                     for (int i = 0; i < Game1.MyCallcenter.MyWorkers.Count; i++)
                     {
                         if (Game1.MyCallcenter.MyWorkers[i].Fired == false &&
@@ -1849,35 +1849,35 @@ namespace Smooth_Operators
                         {
                             if (Game1.MyCallcenter.MyWorkers[i].GetCategoryAndItem().X == 2)
                             {
-                                op++;
+                                workers_operational++;
                             }
                             if (Game1.MyCallcenter.MyWorkers[i].GetCategoryAndItem().X == 3)
                             {
-                                os2++;
+                                workers_office++;
                             }
                             if (Game1.MyCallcenter.MyWorkers[i].GetCategoryAndItem().X == 4)
                             {
-                                of++;
+                                workers_service++;
                             }
                         }
                     }
                     
                     // Counts Operations buildings whose ClientListID is this client.
-                    int tmpo = 0;
+                    int operations_buildings = 0;
                     for (int i = 0; i < Game1.MyCallcenter.MyBuildings.Count; i++)
                     {
                         if (Game1.MyCallcenter.MyBuildings[i].BuildingType == Generals.BuildingTypes.Operations &&
                             Game1.MyCallcenter.MyBuildings[i].ClientListID == GameProperties.ReportIndex)
                         {
-                            tmpo++;
+                            operations_buildings++;
                         }
                     }
 
                     Color tmp = Color.White;
                     
-                    spriteBatch.DrawString(Assets.Font_Retro12, op.ToString() + " ( " + (Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Hired_Operational).ToString() + " )", new Vector2(425, 170 + os), Color.White);
-                    spriteBatch.DrawString(Assets.Font_Retro12, tmpo + "  ( " + (Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Built_Buildings).ToString() + " ) ", new Vector2(425, 230 + os), Color.White);
-                    spriteBatch.DrawString(Assets.Font_Retro12, "3", new Vector2(425, 270 + os), Color.White);
+                    spriteBatch.DrawString(Assets.Font_Retro12, workers_operational.ToString() + " ( " + (Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Hired_Operational).ToString() + " )", new Vector2(425, 170 + offset_y), Color.White);
+                    spriteBatch.DrawString(Assets.Font_Retro12, operations_buildings + "  ( " + (Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Built_Buildings).ToString() + " ) ", new Vector2(425, 230 + offset_y), Color.White);
+                    spriteBatch.DrawString(Assets.Font_Retro12, "3", new Vector2(425, 270 + offset_y), Color.White);
                 }
                 #endregion
                 #region header right column
@@ -1892,7 +1892,7 @@ namespace Smooth_Operators
                         }
                         else if (tmp < 0) { tmp_c = Color.Tomato; }
                         else { tmp_c = Color.White; }
-                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(570, 170 + os), tmp_c);
+                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(570, 170 + offset_y), tmp_c);
                         tmp = (int)Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Expenses_Buildings;
                         if (tmp > 0)
                         {
@@ -1900,7 +1900,7 @@ namespace Smooth_Operators
                         }
                         else if (tmp < 0) { tmp_c = Color.Tomato; }
                         else { tmp_c = Color.White; }
-                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(570, 230 + os), tmp_c);
+                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(570, 230 + offset_y), tmp_c);
                         tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Expenses_Salary_Operational;
                         if (tmp > 0)
                         {
@@ -1908,7 +1908,7 @@ namespace Smooth_Operators
                         }
                         else if (tmp < 0) { tmp_c = Color.Tomato; }
                         else { tmp_c = Color.White; }
-                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(680, 170 + os), tmp_c);
+                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(680, 170 + offset_y), tmp_c);
                         tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Income_Inbound +
                                             Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Income_Outbound +
                                             Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Income_Backoffice;
@@ -1918,7 +1918,7 @@ namespace Smooth_Operators
                         }
                         else if (tmp < 0) { tmp_c = Color.Tomato; }
                         else { tmp_c = Color.White; }
-                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(823, 170 + os), tmp_c);
+                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(823, 170 + offset_y), tmp_c);
 
                         tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].BonusOrPenalty();
                         if (tmp > 0)
@@ -1927,7 +1927,7 @@ namespace Smooth_Operators
                         }
                         else if (tmp < 0) { tmp_c = Color.Tomato; }
                         else { tmp_c = Color.White; }
-                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(823, 270 + os), tmp_c);
+                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(823, 270 + offset_y), tmp_c);
                         tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].GetOperationalResult();
                         if (tmp > 0)
                         {
@@ -1935,7 +1935,7 @@ namespace Smooth_Operators
                         }
                         else if (tmp < 0) { tmp_c = Color.Tomato; }
                         else { tmp_c = Color.White; }
-                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(966, 170 + os), tmp_c);
+                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(966, 170 + offset_y), tmp_c);
                         tmp = (int)Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Expenses_Buildings;
                         if (tmp > 0)
                         {
@@ -1943,7 +1943,7 @@ namespace Smooth_Operators
                         }
                         else if (tmp < 0) { tmp_c = Color.Tomato; }
                         else { tmp_c = Color.White; }
-                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(966, 230 + os), tmp_c);
+                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(966, 230 + offset_y), tmp_c);
                         tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].BonusOrPenalty();
                         if (tmp > 0)
                         {
@@ -1951,7 +1951,7 @@ namespace Smooth_Operators
                         }
                         else if (tmp < 0) { tmp_c = Color.Tomato; }
                         else { tmp_c = Color.White; }
-                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(966, 270 + os), tmp_c);
+                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(966, 270 + offset_y), tmp_c);
 
                         tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Total_Expenses();
                         if (tmp > 0)
@@ -1960,7 +1960,7 @@ namespace Smooth_Operators
                         }
                         else if (tmp < 0) { tmp_c = Color.Tomato; }
                         else { tmp_c = Color.White; }
-                        spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(570, 310 + os), tmp_c);
+                        spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(570, 310 + offset_y), tmp_c);
 
                         tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Total_Salary();
                         if (tmp > 0)
@@ -1969,7 +1969,7 @@ namespace Smooth_Operators
                         }
                         else if (tmp < 0) { tmp_c = Color.Tomato; }
                         else { tmp_c = Color.White; }
-                        spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(680, 310 + os), tmp_c);
+                        spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(680, 310 + offset_y), tmp_c);
 
                         tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Total_Income();
                         if (tmp > 0)
@@ -1978,7 +1978,7 @@ namespace Smooth_Operators
                         }
                         else if (tmp < 0) { tmp_c = Color.Tomato; }
                         else { tmp_c = Color.White; }
-                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(823, 310 + os), tmp_c);
+                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(823, 310 + offset_y), tmp_c);
                         tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Total_Result();
                         if (tmp > 0)
                         {
@@ -1986,7 +1986,7 @@ namespace Smooth_Operators
                         }
                         else if (tmp < 0) { tmp_c = Color.Tomato; }
                         else { tmp_c = Color.White; }
-                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(966, 310 + os), tmp_c);
+                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(966, 310 + offset_y), tmp_c);
 
 
                     }
@@ -2026,26 +2026,26 @@ namespace Smooth_Operators
                     }
                     {
                         int tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Done_Inbound;
-                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(425, 400 + os), Color.LightGreen);
+                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(425, 400 + offset_y), Color.LightGreen);
                         tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Done_Outbound;
-                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(425, 420 + os), Color.LightGreen);
+                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(425, 420 + offset_y), Color.LightGreen);
                         tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Done_Backoffice;
-                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(425, 440 + os), Color.LightGreen);
+                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(425, 440 + offset_y), Color.LightGreen);
                         tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Offered_Inbound +
                             Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Done_Inbound;
-                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(535, 400 + os), Color.White);
+                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(535, 400 + offset_y), Color.White);
                         tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Offered_Outbound +
                             Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Done_Outbound;
-                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(535, 420 + os), Color.White);
+                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(535, 420 + offset_y), Color.White);
                         tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Offered_Backoffice +
                             Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Done_Backoffice;
-                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(535, 440 + os), Color.White);
+                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(535, 440 + offset_y), Color.White);
                         tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Offered_Inbound;
-                        spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(675, 400 + os), Color.Tomato);
+                        spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(675, 400 + offset_y), Color.Tomato);
                         tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Offered_Outbound;
-                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(675, 420 + os), Color.Tomato);
+                        spriteBatch.DrawString(Assets.Font_Retro12, tmp.ToString(), new Vector2(675, 420 + offset_y), Color.Tomato);
                         tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Offered_Backoffice;
-                        spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(675, 440 + os), Color.Tomato);
+                        spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(675, 440 + offset_y), Color.Tomato);
                         tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Income_Inbound;
                         // Unlike the summary, income cells here are coloured by sign. Zero income
                         // is drawn in White.
@@ -2056,7 +2056,7 @@ namespace Smooth_Operators
                         }
                         else if (tmp < 0) { tmp_c = Color.Tomato; }
                         else { tmp_c = Color.White; }
-                        spriteBatch.DrawString(Assets.Font_Retro12, ("$" + tmp), new Vector2(785, 400 + os), tmp_c);
+                        spriteBatch.DrawString(Assets.Font_Retro12, ("$" + tmp), new Vector2(785, 400 + offset_y), tmp_c);
                         tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Income_Outbound;
                         if (tmp > 0)
                         {
@@ -2064,7 +2064,7 @@ namespace Smooth_Operators
                         }
                         else if (tmp < 0) { tmp_c = Color.Tomato; }
                         else { tmp_c = Color.White; }
-                        spriteBatch.DrawString(Assets.Font_Retro12, ("$" + tmp), new Vector2(785, 420 + os), tmp_c);
+                        spriteBatch.DrawString(Assets.Font_Retro12, ("$" + tmp), new Vector2(785, 420 + offset_y), tmp_c);
                         tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Income_Backoffice;
                         if (tmp > 0)
                         {
@@ -2072,7 +2072,7 @@ namespace Smooth_Operators
                         }
                         else if (tmp < 0) { tmp_c = Color.Tomato; }
                         else { tmp_c = Color.White; }
-                        spriteBatch.DrawString(Assets.Font_Retro12, ("$" + tmp), new Vector2(785, 440 + os), tmp_c);
+                        spriteBatch.DrawString(Assets.Font_Retro12, ("$" + tmp), new Vector2(785, 440 + offset_y), tmp_c);
                         tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].BonusPenalty_Inbound;
                         if (tmp > 0)
                         {
@@ -2080,7 +2080,7 @@ namespace Smooth_Operators
                         }
                         else if (tmp < 0) { tmp_c = Color.Tomato; }
                         else { tmp_c = Color.White; }
-                        spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(930, 400 + os), tmp_c);
+                        spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(930, 400 + offset_y), tmp_c);
                         tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].BonusPenalty_Outbound;
                         if (tmp > 0)
                         {
@@ -2088,7 +2088,7 @@ namespace Smooth_Operators
                         }
                         else if (tmp < 0) { tmp_c = Color.Tomato; }
                         else { tmp_c = Color.White; }
-                        spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(930, 420 + os), tmp_c);
+                        spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(930, 420 + offset_y), tmp_c);
                         tmp = Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].BonusPenalty_Backoffice;
                         if (tmp > 0)
                         {
@@ -2096,7 +2096,7 @@ namespace Smooth_Operators
                         }
                         else if (tmp < 0) { tmp_c = Color.Tomato; }
                         else { tmp_c = Color.White; }
-                        spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(930, 440 + os), tmp_c);
+                        spriteBatch.DrawString(Assets.Font_Retro12, (tmp).ToString(), new Vector2(930, 440 + offset_y), tmp_c);
                         // Same bottom block as the summary, taken from this client's Stats[0].
                         if (GameProperties.Report_IsRTM == false)
                         {
@@ -2224,7 +2224,7 @@ namespace Smooth_Operators
         /// </summary>
         public static List<ClientItem> CreateClients()
         {
-            string globk = "";
+            string usedNameIndices = "";
             List<ClientItem> Clients = new List<ClientItem>();
             for (int i = 0; i < 10; i++)
             {
@@ -2233,12 +2233,12 @@ namespace Smooth_Operators
                 // past the array, and a smaller one would leave names unused.
                 int tmp = rnd.Next(0, 24);
                 // Numbers are stored wrapped in spaces, so " 1 " cannot match inside " 11 ". After
-                // picking 11, globk is " 11 ", and a draw of 1 is still accepted.
-                while (globk.Contains(" " + tmp + " "))
+                // picking 11, usedNameIndices is " 11 ", and a draw of 1 is still accepted.
+                while (usedNameIndices.Contains(" " + tmp + " "))
                 {
                     tmp = rnd.Next(0, 24);
                 }
-                globk += " " + tmp + " ";
+                usedNameIndices += " " + tmp + " ";
                 Clients[i].ClientID = tmp;
                 Clients[i].ClientName = ClientNames[tmp];
 
