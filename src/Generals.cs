@@ -1537,8 +1537,6 @@ namespace Smooth_Operators
                         }
                     }
 
-                    Color tmp = Color.White;
-
 
                     // The bracketed hire count adds the company figure to the per-client sum. The
                     // office and service rows use the company figure only.
@@ -1873,8 +1871,6 @@ namespace Smooth_Operators
                         }
                     }
 
-                    Color tmp = Color.White;
-                    
                     spriteBatch.DrawString(Assets.Font_Retro12, workers_operational.ToString() + " ( " + (Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Hired_Operational).ToString() + " )", new Vector2(425, 170 + offset_y), Color.White);
                     spriteBatch.DrawString(Assets.Font_Retro12, operations_buildings + "  ( " + (Game1.MyCallcenter.MyClients[GameProperties.ReportIndex].Stats[offset_day].Built_Buildings).ToString() + " ) ", new Vector2(425, 230 + offset_y), Color.White);
                     spriteBatch.DrawString(Assets.Font_Retro12, "3", new Vector2(425, 270 + offset_y), Color.White);
@@ -2374,8 +2370,7 @@ namespace Smooth_Operators
 
         /// <summary>
         /// Sums the float expenses first and truncates once. Three clients at 10.4 give 31.2, which
-        /// becomes 31. GetExpenses_Salary_Operational instead truncates each client, so three
-        /// clients at 10.9 give 30, not 32.
+        /// becomes 31.
         /// </summary>
         public static int GetExpenses_Buildings(int day)
         {
@@ -2398,16 +2393,12 @@ namespace Smooth_Operators
             return (int)Output;
         }
 
-        /// <summary>
-        /// Each client's value is cast to int before adding, so the fractions are lost per client,
-        /// not on the total.
-        /// </summary>
         public static int GetExpenses_Salary_Operational(int day)
         {
             int Output = 0;
             for (int i = 0; i < GetTopClientIndex(); i++)
             {
-                Output += (int)(Game1.MyCallcenter.MyClients[i].Stats[day].Expenses_Salary_Operational);
+                Output += Game1.MyCallcenter.MyClients[i].Stats[day].Expenses_Salary_Operational;
             }
             return Output;
         }

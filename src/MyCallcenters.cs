@@ -385,7 +385,6 @@ namespace Smooth_Operators
 
                         //Bonus/Penalty
                         int BonusPenalty_Modificater = 100;
-                        float Bonus = 0.75f;
                         if (MyClients[i].MyCampaign != null && MyClients[i].MyCampaign.DaysLeft >= 0 && MyClients[i].MyCampaign.DaysGone > 0)
                         {
                             BonusPenalty_Modificater = MyClients[i].MyCampaign.BonusPenalty;
@@ -1002,8 +1001,7 @@ namespace Smooth_Operators
         /// <returns></returns>
         public static CampaignObject GenerateCampaign(int _bas_IB, int _bas_OB, int _bas_BO)
         {
-            CampaignObject _cpo = new CampaignObject();
-            return _cpo;
+            return new CampaignObject();
         }
 
         /// <summary>
@@ -2348,7 +2346,7 @@ namespace Smooth_Operators
             }
 
             // On the next row, any value of 1 in the eight surrounding columns is cleared to 0.
-            for (int i2 = (int)(GameProperties.CursorMapPosition.X - 4); i2 <= (GameProperties.CursorMapPosition.X + 3); i2++)
+            for (int i2 = GameProperties.CursorMapPosition.X - 4; i2 <= (GameProperties.CursorMapPosition.X + 3); i2++)
             {
                 if (Game1.MyCallcenter.MyMap.layout[GameProperties.CursorMapPosition.Y + 2][i2] == 1)
                 {
