@@ -1201,22 +1201,22 @@ namespace Smooth_Operators
                             {
                                 if ((i3 - i2 - 1) < 4 && (i3 - i2 - 1) >= 0)
                                 {
-                                    int Building = (i3 - i2 - 1);
+                                    int BlankSize = (i3 - i2 - 1);
 
                                     #region "Non Buildings"
-                                    if (Building == 3)
+                                    if (BlankSize == 3)
                                     {
                                         spriteBatch.Draw(Assets.AllBuildings, new Vector2(i2 * 150, Generals.GetFloorYPosition(i)), Assets.AllBuildings_Pos["NormBlank"], Color.White);
                                     }
-                                    if (Building == 2)
+                                    if (BlankSize == 2)
                                     {
                                         spriteBatch.Draw(Assets.AllBuildings, new Vector2(i2 * 150, Generals.GetFloorYPosition(i)), Assets.AllBuildings_Pos["LargeBlank"], Color.White);
                                     }
-                                    if (Building == 1)
+                                    if (BlankSize == 1)
                                     {
                                         spriteBatch.Draw(Assets.AllBuildings, new Vector2(i2 * 150, Generals.GetFloorYPosition(i)), Assets.AllBuildings_Pos["MediumBlank"], Color.White);
                                     }
-                                    if (Building == 0)
+                                    if (BlankSize == 0)
                                     {
                                         spriteBatch.Draw(Assets.AllBuildings, new Vector2(i2 * 150, Generals.GetFloorYPosition(i)), Assets.AllBuildings_Pos["SmallBlank"], Color.White);
                                     }
@@ -1307,11 +1307,11 @@ namespace Smooth_Operators
                 // special-building door overlays, so the doors are drawn over them.
                 if (ShouldDraw(MyWorkers[i].Position, false) && MyWorkers[i].IsInSpecialBlock)
                 {
-                    int _tmpArmMove = 0;
+                    int _tmpHeadMove = 0;
                     // Walking frames 0 and 4 raise the hair 2 pixels so it follows the body's bob.
                     if (MyWorkers[i].AnimationFrame == 0 || MyWorkers[i].AnimationFrame == 4)
                     {
-                        _tmpArmMove = -2;
+                        _tmpHeadMove = -2;
                     }
 
                     //NonMovingOverride
@@ -1321,7 +1321,7 @@ namespace Smooth_Operators
 
                         spriteBatch.Draw(Assets.Worker_Shadow, MyWorkers[i].Position + new Vector2(-44, 5) + new Vector2(30, 95), Color.White * MyWorkers[i].Alpha);
                         spriteBatch.Draw(Assets.Character_Standing, MyWorkers[i].Position + new Vector2(-44, 5), Assets.Character_Standing_Pos[(int)(MyWorkers[i].WorkerType) + "_" + (int)(MyWorkers[i].WorkerUpgrade)], Color.White * MyWorkers[i].Alpha);
-                        spriteBatch.Draw(Assets.Character_Hair_Walk[0, MyWorkers[i].HairIndex], MyWorkers[i].Position + new Vector2(-44, 5) + new Vector2(32, 15 + _tmpArmMove), MyWorkers[i].HairColor * MyWorkers[i].Alpha);
+                        spriteBatch.Draw(Assets.Character_Hair_Walk[0, MyWorkers[i].HairIndex], MyWorkers[i].Position + new Vector2(-44, 5) + new Vector2(32, 15 + _tmpHeadMove), MyWorkers[i].HairColor * MyWorkers[i].Alpha);
                     }
                     else
                     {
@@ -1337,7 +1337,7 @@ namespace Smooth_Operators
                             spriteBatch.Draw(Assets.Char_Anim[(int)MyWorkers[i].WorkerType, (int)MyWorkers[i].WorkerUpgrade, 0], MyWorkers[i].Position + new Vector2(-44, 5), Assets.Char_Anim_Pos[(int)MyWorkers[i].WorkerType, (int)MyWorkers[i].WorkerUpgrade, 0]["00" + MyWorkers[i].AnimationFrame],
                                 Color.White * MyWorkers[i].Alpha, 0f, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 0f);
                         }
-                        spriteBatch.Draw(Assets.Character_Hair_Walk[MyWorkers[i].Animation_Walking_Direction, MyWorkers[i].HairIndex], MyWorkers[i].Position + new Vector2(-44, 5) + new Vector2(32, 15 + _tmpArmMove), MyWorkers[i].HairColor * MyWorkers[i].Alpha);
+                        spriteBatch.Draw(Assets.Character_Hair_Walk[MyWorkers[i].Animation_Walking_Direction, MyWorkers[i].HairIndex], MyWorkers[i].Position + new Vector2(-44, 5) + new Vector2(32, 15 + _tmpHeadMove), MyWorkers[i].HairColor * MyWorkers[i].Alpha);
                     }
                 }
             }
@@ -1486,19 +1486,19 @@ namespace Smooth_Operators
                             for (int i3 = 0; i3 < MyElevators[i].CartList[i2].TransportOrders.Count; i3++)
                             {
                                 int _wI = MyElevators[i].CartList[i2].TransportOrders[i3].WorkerIndex;
-                                int _tmpArmMove = 0;
+                                int _tmpHeadMove = 0;
                                 if (MyWorkers[_wI].AnimationFrame == 4 || MyWorkers[_wI].AnimationFrame == 0)
                                 {
-                                    _tmpArmMove = -2;
+                                    _tmpHeadMove = -2;
                                 }
 
                                 //NonMovingOverride
                                 if (MyWorkers[_wI].IsNotMoving)
                                 {
-                                    _tmpArmMove = 0;
+                                    _tmpHeadMove = 0;
                                     spriteBatch.Draw(Assets.Worker_Shadow, MyWorkers[_wI].Position + new Vector2(-44, 5) + new Vector2(30, 95), Color.White * MyWorkers[_wI].Alpha);
                                     spriteBatch.Draw(Assets.Character_Standing, MyWorkers[_wI].Position + new Vector2(-44, 5), Assets.Character_Standing_Pos[(int)(MyWorkers[_wI].WorkerType) + "_" + (int)(MyWorkers[_wI].WorkerUpgrade)], Color.White);
-                                    spriteBatch.Draw(Assets.Character_Hair_Walk[0, MyWorkers[_wI].HairIndex], MyWorkers[_wI].Position + new Vector2(-44, 5) + new Vector2(32, 15 + _tmpArmMove), MyWorkers[_wI].HairColor);
+                                    spriteBatch.Draw(Assets.Character_Hair_Walk[0, MyWorkers[_wI].HairIndex], MyWorkers[_wI].Position + new Vector2(-44, 5) + new Vector2(32, 15 + _tmpHeadMove), MyWorkers[_wI].HairColor);
                                     MyWorkers[_wI].Animation_Walking_Direction = 0;
                                 }
                                 else
@@ -1513,7 +1513,7 @@ namespace Smooth_Operators
                                         spriteBatch.Draw(Assets.Char_Anim[(int)MyWorkers[_wI].WorkerType, (int)MyWorkers[_wI].WorkerUpgrade, 0], MyWorkers[_wI].Position + new Vector2(-44, 5), Assets.Char_Anim_Pos[(int)MyWorkers[_wI].WorkerType, (int)MyWorkers[_wI].WorkerUpgrade, 0]["00" + MyWorkers[_wI].AnimationFrame],
                                             Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 0f);
                                     }
-                                    spriteBatch.Draw(Assets.Character_Hair_Walk[MyWorkers[_wI].Animation_Walking_Direction, MyWorkers[_wI].HairIndex], MyWorkers[_wI].Position + new Vector2(-44, 5) + new Vector2(32, 16 + _tmpArmMove), MyWorkers[_wI].HairColor);
+                                    spriteBatch.Draw(Assets.Character_Hair_Walk[MyWorkers[_wI].Animation_Walking_Direction, MyWorkers[_wI].HairIndex], MyWorkers[_wI].Position + new Vector2(-44, 5) + new Vector2(32, 16 + _tmpHeadMove), MyWorkers[_wI].HairColor);
                                 }
                                 // Workers riding an elevator are recorded so the walking pass
                                 // below does not draw them a second time.
@@ -1728,19 +1728,19 @@ namespace Smooth_Operators
                     {
                         if (MyWorkers[i2].WalkingTargets[0].TargetObject != Generals.TargetObjectType.Floor)
                         {
-                            int _tmpArmMove = 0;
+                            int _tmpHeadMove = 0;
                             if (MyWorkers[i2].AnimationFrame == 4 || MyWorkers[i2].AnimationFrame == 0)
                             {
-                                _tmpArmMove = -2;
+                                _tmpHeadMove = -2;
                             }
 
                             //NonMovingOverride
                             if (MyWorkers[i2].IsNotMoving)
                             {
-                                _tmpArmMove = 0;
+                                _tmpHeadMove = 0;
                                 spriteBatch.Draw(Assets.Worker_Shadow, MyWorkers[i2].Position + new Vector2(-44, 5) + new Vector2(30, 95), Color.White * MyWorkers[i2].Alpha);
                                 spriteBatch.Draw(Assets.Character_Standing, MyWorkers[i2].Position + new Vector2(-44, 5), Assets.Character_Standing_Pos[(int)(MyWorkers[i2].WorkerType) + "_" + (int)(MyWorkers[i2].WorkerUpgrade)], Color.White);
-                                spriteBatch.Draw(Assets.Character_Hair_Walk[0, MyWorkers[i2].HairIndex], MyWorkers[i2].Position + new Vector2(-44, 5) + new Vector2(32, 15 + _tmpArmMove), MyWorkers[i2].HairColor);
+                                spriteBatch.Draw(Assets.Character_Hair_Walk[0, MyWorkers[i2].HairIndex], MyWorkers[i2].Position + new Vector2(-44, 5) + new Vector2(32, 15 + _tmpHeadMove), MyWorkers[i2].HairColor);
                                 MyWorkers[i2].Animation_Walking_Direction = 0;
                             }
                             else
@@ -1755,7 +1755,7 @@ namespace Smooth_Operators
                                     spriteBatch.Draw(Assets.Char_Anim[(int)MyWorkers[i2].WorkerType, (int)MyWorkers[i2].WorkerUpgrade, 0], MyWorkers[i2].Position + new Vector2(-44, 5), Assets.Char_Anim_Pos[(int)MyWorkers[i2].WorkerType, (int)MyWorkers[i2].WorkerUpgrade, 0]["00" + MyWorkers[i2].AnimationFrame],
                                         Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 0f);
                                 }
-                                spriteBatch.Draw(Assets.Character_Hair_Walk[MyWorkers[i2].Animation_Walking_Direction, MyWorkers[i2].HairIndex], MyWorkers[i2].Position + new Vector2(-44, 5) + new Vector2(32, 16 + _tmpArmMove), MyWorkers[i2].HairColor);
+                                spriteBatch.Draw(Assets.Character_Hair_Walk[MyWorkers[i2].Animation_Walking_Direction, MyWorkers[i2].HairIndex], MyWorkers[i2].Position + new Vector2(-44, 5) + new Vector2(32, 16 + _tmpHeadMove), MyWorkers[i2].HairColor);
                             }
                         }
                     }
@@ -1843,22 +1843,22 @@ namespace Smooth_Operators
             {
                 if (ShouldDraw(MyWorkers[i].Position, false) && MyWorkers[i].WorkerState == Generals.WorkerStates.Walking && MyWorkers[i].IsInBuilding && MyWorkers[i].IsInSpecialBlock == false)
                 {
-                    bool NextDraw = false;
+                    bool DrawnInElevator = false;
                     // A worker already drawn inside an elevator cart this frame is skipped.
                     for (int i2 = 0; i2 < DontDrawList.Count; i2++)
                     {
                         if (DontDrawList[i2] == i)
                         {
-                            NextDraw = true;
+                            DrawnInElevator = true;
                         }
                     }
 
-                    if (!NextDraw)
+                    if (!DrawnInElevator)
                     {
-                        int _tmpArmMove = 0;
+                        int _tmpHeadMove = 0;
                         if (MyWorkers[i].AnimationFrame == 0 || MyWorkers[i].AnimationFrame == 4)
                         {
-                            _tmpArmMove = -2;
+                            _tmpHeadMove = -2;
                         }
                         
                         //NonMovingOverride
@@ -1872,7 +1872,7 @@ namespace Smooth_Operators
                             }
 
                             spriteBatch.Draw(Assets.Character_Standing, MyWorkers[i].Position + new Vector2(-44, 5), Assets.Character_Standing_Pos[(int)(MyWorkers[i].WorkerType) + "_" + (int)(MyWorkers[i].WorkerUpgrade)], Color.White * MyWorkers[i].Alpha);
-                            spriteBatch.Draw(Assets.Character_Hair_Walk[0, MyWorkers[i].HairIndex], MyWorkers[i].Position + new Vector2(-44, 5) + new Vector2(32, 15 + _tmpArmMove), MyWorkers[i].HairColor * MyWorkers[i].Alpha);
+                            spriteBatch.Draw(Assets.Character_Hair_Walk[0, MyWorkers[i].HairIndex], MyWorkers[i].Position + new Vector2(-44, 5) + new Vector2(32, 15 + _tmpHeadMove), MyWorkers[i].HairColor * MyWorkers[i].Alpha);
 
                             if (MyWorkers[i].WalkingTargets[0].IsTeleport)
                             {
@@ -1896,7 +1896,7 @@ namespace Smooth_Operators
                                 spriteBatch.Draw(Assets.Char_Anim[(int)MyWorkers[i].WorkerType, (int)MyWorkers[i].WorkerUpgrade, 0], MyWorkers[i].Position + new Vector2(-44, 5), Assets.Char_Anim_Pos[(int)MyWorkers[i].WorkerType, (int)MyWorkers[i].WorkerUpgrade, 0]["00" + MyWorkers[i].AnimationFrame], 
                                     Color.White * MyWorkers[i].Alpha, 0f, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 0f);
                             }
-                            spriteBatch.Draw(Assets.Character_Hair_Walk[MyWorkers[i].Animation_Walking_Direction, MyWorkers[i].HairIndex], MyWorkers[i].Position + new Vector2(-44, 5) + new Vector2(32, 15 + _tmpArmMove), MyWorkers[i].HairColor * MyWorkers[i].Alpha);
+                            spriteBatch.Draw(Assets.Character_Hair_Walk[MyWorkers[i].Animation_Walking_Direction, MyWorkers[i].HairIndex], MyWorkers[i].Position + new Vector2(-44, 5) + new Vector2(32, 15 + _tmpHeadMove), MyWorkers[i].HairColor * MyWorkers[i].Alpha);
                         }
                     }
                 }
@@ -2015,10 +2015,10 @@ namespace Smooth_Operators
                 {
                     spriteBatch.Draw(Assets.Worker_Shadow, MyWorkers[i].Position + new Vector2(-44, 5) + new Vector2(30, 95), Color.White * MyWorkers[i].Alpha);
 
-                    int _tmpArmMove = 0;
+                    int _tmpHeadMove = 0;
                     if (MyWorkers[i].AnimationFrame == 0 || MyWorkers[i].AnimationFrame == 4)
                     {
-                        _tmpArmMove = -2;
+                        _tmpHeadMove = -2;
                     }
 
                     if (MyWorkers[i].Animation_Walking_Direction == 0)
@@ -2030,7 +2030,7 @@ namespace Smooth_Operators
                         spriteBatch.Draw(Assets.Char_Anim[(int)MyWorkers[i].WorkerType, (int)MyWorkers[i].WorkerUpgrade, 0], MyWorkers[i].Position + new Vector2(-44, 5), Assets.Char_Anim_Pos[(int)MyWorkers[i].WorkerType, (int)MyWorkers[i].WorkerUpgrade, 0]["00" + MyWorkers[i].AnimationFrame],
                             Color.White * MyWorkers[i].Alpha, 0f, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 0f);
                     }
-                    spriteBatch.Draw(Assets.Character_Hair_Walk[MyWorkers[i].Animation_Walking_Direction, MyWorkers[i].HairIndex], MyWorkers[i].Position + new Vector2(-44, 5) + new Vector2(32, 15 + _tmpArmMove), MyWorkers[i].HairColor * MyWorkers[i].Alpha);
+                    spriteBatch.Draw(Assets.Character_Hair_Walk[MyWorkers[i].Animation_Walking_Direction, MyWorkers[i].HairIndex], MyWorkers[i].Position + new Vector2(-44, 5) + new Vector2(32, 15 + _tmpHeadMove), MyWorkers[i].HairColor * MyWorkers[i].Alpha);
                 }
             }
             #endregion
@@ -2049,10 +2049,10 @@ namespace Smooth_Operators
                 {
                     spriteBatch.Draw(Assets.Worker_Shadow, MyWorkers[i].Position + new Vector2(-44, 5) + new Vector2(30, 95), Color.White * MyWorkers[i].Alpha);
 
-                    int _tmpArmMove = 0;
+                    int _tmpHeadMove = 0;
                     if (MyWorkers[i].AnimationFrame == 0 || MyWorkers[i].AnimationFrame == 4)
                     {
-                        _tmpArmMove = -2;
+                        _tmpHeadMove = -2;
                     }
 
                     if (MyWorkers[i].Animation_Walking_Direction == 0)
@@ -2064,7 +2064,7 @@ namespace Smooth_Operators
                         spriteBatch.Draw(Assets.Char_Anim[(int)MyWorkers[i].WorkerType, (int)MyWorkers[i].WorkerUpgrade, 0], MyWorkers[i].Position + new Vector2(-44, 5), Assets.Char_Anim_Pos[(int)MyWorkers[i].WorkerType, (int)MyWorkers[i].WorkerUpgrade, 0]["00" + MyWorkers[i].AnimationFrame],
                             Color.White * MyWorkers[i].Alpha, 0f, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 0f);
                     }
-                    spriteBatch.Draw(Assets.Character_Hair_Walk[MyWorkers[i].Animation_Walking_Direction, MyWorkers[i].HairIndex], MyWorkers[i].Position + new Vector2(-44, 5) + new Vector2(32, 15 + _tmpArmMove), MyWorkers[i].HairColor * MyWorkers[i].Alpha);
+                    spriteBatch.Draw(Assets.Character_Hair_Walk[MyWorkers[i].Animation_Walking_Direction, MyWorkers[i].HairIndex], MyWorkers[i].Position + new Vector2(-44, 5) + new Vector2(32, 15 + _tmpHeadMove), MyWorkers[i].HairColor * MyWorkers[i].Alpha);
                 }
             }
             #endregion
