@@ -2212,11 +2212,11 @@ namespace Smooth_Operators
             Building_Far_Right = FarRight;
 
             //Top
-            float _tmpTopMax = 0;
-            float _tmpBottomMaxLeft = 0;
-            float _tmpBottomMaxRight = 0;
-            float _tmpTopMin = MyBuildings[0].PositionGrid.X;
-            float _tmpTopMax2 = MyBuildings[0].PositionGrid.X;
+            float _tmpTopFloorY = 0;
+            float _tmpNewFloorLeftX = 0;
+            float _tmpNewFloorRightX = 0;
+            float _tmpMinX = MyBuildings[0].PositionGrid.X;
+            float _tmpMaxX = MyBuildings[0].PositionGrid.X;
             TopFloor = 0;
             for (int i = 0; i < MyBuildings.Count; i++)
             {
@@ -2225,7 +2225,7 @@ namespace Smooth_Operators
                     if (MyBuildings[i].Floor > TopFloor)
                     {
                         TopFloor = MyBuildings[i].Floor;
-                        _tmpTopMax = MyBuildings[i].PositionGrid.Y;
+                        _tmpTopFloorY = MyBuildings[i].PositionGrid.Y;
                     }
                 }
             }
@@ -2245,20 +2245,20 @@ namespace Smooth_Operators
             #region Far Left and right
             int NewFloorFarLeft = 0;
             int NewFloorFarRight = 0;
-            _tmpBottomMaxRight = MyBuildings[MyBuildings.Count - 1].PositionGrid.X;
-            _tmpBottomMaxLeft = MyBuildings[MyBuildings.Count - 1].PositionGrid.X;
+            _tmpNewFloorRightX = MyBuildings[MyBuildings.Count - 1].PositionGrid.X;
+            _tmpNewFloorLeftX = MyBuildings[MyBuildings.Count - 1].PositionGrid.X;
             for (int i = 0; i < MyBuildings.Count; i++)
             {
                 if (MyBuildings[i].Alive)
                 {
-                    if (MyBuildings[i].PositionGrid.X < _tmpTopMin)
+                    if (MyBuildings[i].PositionGrid.X < _tmpMinX)
                     {
-                        _tmpTopMin = MyBuildings[i].PositionGrid.X;
+                        _tmpMinX = MyBuildings[i].PositionGrid.X;
                     }
 
-                    if (MyBuildings[i].PositionGrid.X > _tmpTopMax2)
+                    if (MyBuildings[i].PositionGrid.X > _tmpMaxX)
                     {
-                        _tmpTopMax2 = MyBuildings[i].PositionGrid.X;
+                        _tmpMaxX = MyBuildings[i].PositionGrid.X;
                     }
 
                     MyBuildings[i].IsTop = MyBuildings[i].Floor == TopFloor;
@@ -2267,16 +2267,16 @@ namespace Smooth_Operators
                     {
                         // Ties resolve toward the later building because the comparisons use <=
                         // and >=.
-                        if (MyBuildings[i].PositionGrid.X <= _tmpBottomMaxLeft)
+                        if (MyBuildings[i].PositionGrid.X <= _tmpNewFloorLeftX)
                         {
                             NewFloorFarLeft = i;
-                            _tmpBottomMaxLeft = MyBuildings[i].PositionGrid.X;
+                            _tmpNewFloorLeftX = MyBuildings[i].PositionGrid.X;
                         }
 
-                        if (MyBuildings[i].PositionGrid.X >= _tmpBottomMaxRight)
+                        if (MyBuildings[i].PositionGrid.X >= _tmpNewFloorRightX)
                         {
                             NewFloorFarRight = i;
-                            _tmpBottomMaxRight = MyBuildings[i].PositionGrid.X;
+                            _tmpNewFloorRightX = MyBuildings[i].PositionGrid.X;
                         }
                     }
                 }
@@ -2310,9 +2310,9 @@ namespace Smooth_Operators
             #region Testing fillers with diagonal lines
             // Fillers form a grid every 240 pixels horizontally, one block past the rightmost
             // building, and every block height from the top floor's Y down to 450.
-            for (int q = (int)_tmpTopMin; q <= _tmpTopMax2 + 240; q += 240)
+            for (int q = (int)_tmpMinX; q <= _tmpMaxX + 240; q += 240)
             {
-                for (int i = (int)_tmpTopMax; i <= 450; i = i + Generals.block_Height)
+                for (int i = (int)_tmpTopFloorY; i <= 450; i = i + Generals.block_Height)
                 {
                     MyFillers.Add(new Vector2(q, i));
                 }
