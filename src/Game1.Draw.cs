@@ -7,7 +7,7 @@ using Microsoft.Xna.Framework.Input;
 
 namespace Smooth_Operators
 {
-      public partial class Game1 : Microsoft.Xna.Framework.Game
+      public partial class Game1 : Game
       {
             protected override void Draw(GameTime gameTime)
             {
