@@ -222,7 +222,7 @@ namespace Smooth_Operators
                              // 280 and its text at 290.
                              for (int i = 0; i < Generals.GetTopClientIndex(); i++)
                              {
-                                 int withIfBoolean = 160 + (i) * 40;
+                                 int rowY = 160 + (i) * 40;
 
                                  // Hover and the active filter both draw the highlighted texture.
                                  // The hover draw runs first, and the filter branch then draws
@@ -230,7 +230,7 @@ namespace Smooth_Operators
                                  // colour.
                                  if (i == GameProperties.MenuTmpIndex)
                                  {
-                                     spriteBatch.Draw(Assets.inGameMenuTextures[2], new Rectangle(320, withIfBoolean, 280, (int)(Assets.inGameMenuTextures[1].Height * 0.8f)), Color.White);
+                                     spriteBatch.Draw(Assets.inGameMenuTextures[2], new Rectangle(320, rowY, 280, (int)(Assets.inGameMenuTextures[1].Height * 0.8f)), Color.White);
                                      spriteBatch.DrawString(Assets.Font_12, MyCallcenter.MyClients[i].ClientName, new Vector2(350, 170 + (i) * 40), Color.Black);
                                  }
 
@@ -239,55 +239,55 @@ namespace Smooth_Operators
                                  // difference.
                                  if (GameProperties.MyEmp_Filter_Clients.FindAll((x) => x == i).Count() > 0)
                                  {
-                                     spriteBatch.Draw(Assets.inGameMenuTextures[2], new Rectangle(320, withIfBoolean, 280, (int)(Assets.inGameMenuTextures[1].Height * 0.8f)), Color.White);
+                                     spriteBatch.Draw(Assets.inGameMenuTextures[2], new Rectangle(320, rowY, 280, (int)(Assets.inGameMenuTextures[1].Height * 0.8f)), Color.White);
                                      spriteBatch.DrawString(Assets.Font_12, MyCallcenter.MyClients[i].ClientName, new Vector2(350, 170 + (i) * 40), Color.Black);
-                                     spriteBatch.Draw(Assets.Pixel, new Rectangle(570, withIfBoolean + 5, 15, (int)(Assets.inGameMenuTextures[1].Height * 0.8f - 20)), Color.LightGreen);
+                                     spriteBatch.Draw(Assets.Pixel, new Rectangle(570, rowY + 5, 15, (int)(Assets.inGameMenuTextures[1].Height * 0.8f - 20)), Color.LightGreen);
                                  }
                                  else
                                  {
-                                     spriteBatch.Draw(Assets.inGameMenuTextures[1], new Rectangle(320, withIfBoolean, 280, (int)(Assets.inGameMenuTextures[1].Height * 0.8f)), Color.White);
+                                     spriteBatch.Draw(Assets.inGameMenuTextures[1], new Rectangle(320, rowY, 280, (int)(Assets.inGameMenuTextures[1].Height * 0.8f)), Color.White);
                                      spriteBatch.DrawString(Assets.Font_12, MyCallcenter.MyClients[i].ClientName, new Vector2(350, 170 + (i) * 40), Color.Yellow);
-                                     spriteBatch.Draw(Assets.Pixel, new Rectangle(570, withIfBoolean + 5, 15, (int)(Assets.inGameMenuTextures[1].Height * 0.8f - 20)), Color.Tomato);
+                                     spriteBatch.Draw(Assets.Pixel, new Rectangle(570, rowY + 5, 15, (int)(Assets.inGameMenuTextures[1].Height * 0.8f - 20)), Color.Tomato);
                                  }
                              }
 
                              // This is a separate row counter. Worker types with an empty label
                              // are skipped without taking a row, so the right-hand list has no
                              // gaps while i still indexes the full type table.
-                             int XYBoolean = 0;
+                             int row = 0;
 
                              // It scans every worker-type slot of WorkerTypeString.
                              for (int i = 0; i < Generals.WorkerTypeString.Length; i++)
                              {
                                  if (Generals.WorkerTypeString[i] != string.Empty)
                                  {
-                                     int withIfBoolean = 160 + (XYBoolean) * 40;
+                                     int rowY = 160 + (row) * 40;
 
                                      // Hover compares MenuTmpIndex against the worker-type index
                                      // i, not the row counter. So the same MenuTmpIndex can
                                      // highlight a row in both columns.
                                      if (i == GameProperties.MenuTmpIndex)
                                      {
-                                         spriteBatch.Draw(Assets.inGameMenuTextures[2], new Rectangle(650, withIfBoolean, 280, (int)(Assets.inGameMenuTextures[1].Height * 0.8f)), Color.White);
-                                         spriteBatch.DrawString(Assets.Font_12, Generals.WorkerTypeString[i], new Vector2(680, 170 + (XYBoolean) * 40), Color.Black);
+                                         spriteBatch.Draw(Assets.inGameMenuTextures[2], new Rectangle(650, rowY, 280, (int)(Assets.inGameMenuTextures[1].Height * 0.8f)), Color.White);
+                                         spriteBatch.DrawString(Assets.Font_12, Generals.WorkerTypeString[i], new Vector2(680, 170 + (row) * 40), Color.Black);
                                      }
 
                                      // Filter membership uses the worker-type index i, so the
                                      // stored filter values are type indices, not row positions.
                                      if (GameProperties.MyEmp_Filer_WorkerType.FindAll((x) => x == i).Count() > 0)
                                      {
-                                         spriteBatch.Draw(Assets.inGameMenuTextures[2], new Rectangle(650, withIfBoolean, 280, (int)(Assets.inGameMenuTextures[1].Height * 0.8f)), Color.White);
-                                         spriteBatch.DrawString(Assets.Font_12, Generals.WorkerTypeString[i], new Vector2(680, 170 + (XYBoolean) * 40), Color.Black);
-                                         spriteBatch.Draw(Assets.Pixel, new Rectangle(900, withIfBoolean + 5, 15, (int)(Assets.inGameMenuTextures[1].Height * 0.8f - 20)), Color.LightGreen);
+                                         spriteBatch.Draw(Assets.inGameMenuTextures[2], new Rectangle(650, rowY, 280, (int)(Assets.inGameMenuTextures[1].Height * 0.8f)), Color.White);
+                                         spriteBatch.DrawString(Assets.Font_12, Generals.WorkerTypeString[i], new Vector2(680, 170 + (row) * 40), Color.Black);
+                                         spriteBatch.Draw(Assets.Pixel, new Rectangle(900, rowY + 5, 15, (int)(Assets.inGameMenuTextures[1].Height * 0.8f - 20)), Color.LightGreen);
                                      }
                                      else
                                      {
-                                         spriteBatch.Draw(Assets.inGameMenuTextures[1], new Rectangle(650, withIfBoolean, 280, (int)(Assets.inGameMenuTextures[1].Height * 0.8f)), Color.White);
-                                         spriteBatch.DrawString(Assets.Font_12, Generals.WorkerTypeString[i], new Vector2(680, 170 + (XYBoolean) * 40), Color.Yellow);
-                                         spriteBatch.Draw(Assets.Pixel, new Rectangle(900, withIfBoolean + 5, 15, (int)(Assets.inGameMenuTextures[1].Height * 0.8f - 20)), Color.Tomato);
+                                         spriteBatch.Draw(Assets.inGameMenuTextures[1], new Rectangle(650, rowY, 280, (int)(Assets.inGameMenuTextures[1].Height * 0.8f)), Color.White);
+                                         spriteBatch.DrawString(Assets.Font_12, Generals.WorkerTypeString[i], new Vector2(680, 170 + (row) * 40), Color.Yellow);
+                                         spriteBatch.Draw(Assets.Pixel, new Rectangle(900, rowY + 5, 15, (int)(Assets.inGameMenuTextures[1].Height * 0.8f - 20)), Color.Tomato);
                                      }
 
-                                     XYBoolean++;
+                                     row++;
                                  }
                              }
 
@@ -591,24 +591,24 @@ namespace Smooth_Operators
                                      // the yellow pass recolours just the label part.
                                      spriteBatch.DrawString(Assets.Font_13, "Attendant:\nClass:\nPurpose:", new Vector2(430, 290), Color.Yellow);
 
-                                     Color ecolor = Color.LightGreen;
+                                     Color priceColor = Color.LightGreen;
 
                                      // Red marks a price the current cash can't cover. An exact
                                      // match counts as affordable.
                                      if (MyCallcenter.Game_Cash < Generals.EducationPrice[GameProperties.Edu_ID, Edu_Index]) //Insufficient Funds
                                      {
-                                         ecolor = Color.Red;
+                                         priceColor = Color.Red;
                                      }
 
-                                     spriteBatch.DrawString(Assets.Font_14, "Price: $" + Generals.EducationPrice[GameProperties.Edu_ID, Edu_Index], new Vector2(430, 490), ecolor);
+                                     spriteBatch.DrawString(Assets.Font_14, "Price: $" + Generals.EducationPrice[GameProperties.Edu_ID, Edu_Index], new Vector2(430, 490), priceColor);
                                  }
                                  else if (GameProperties.PlayState == Generals.PlayStates.UpgradeBuilding)
                                  {
                                      spriteBatch.Draw(Assets.Upgrade_Backgrounds[1], new Vector2(640 - Assets.Upgrade_Backgrounds[0].Width / 2, 360 - Assets.Upgrade_Backgrounds[0].Height / 2), Color.White);
 
-                                     // Bldg is the one-based current level. Upgrade 0 reads "Level
+                                     // buildingLevel is the one-based current level. Upgrade 0 reads "Level
                                      // 1 to Level 2", and its price is UpgradeCost_Building[0].
-                                     int Bldg = (int)MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].BuildingUpgrade + 1;
+                                     int buildingLevel = (int)MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].BuildingUpgrade + 1;
 
                                      if (MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].BuildingType == Generals.BuildingTypes.Cafe)
                                      {
@@ -616,95 +616,95 @@ namespace Smooth_Operators
                                          // white string repeats only the first part on top of it,
                                          // so the description shows white and the bonus lines
                                          // yellow.
-                                         spriteBatch.DrawString(Assets.Font_13, "Upgrading from Level " + Bldg + " to Level " + (Bldg + 1) + " \nallowes more employees to visit \nthe food courts at the same time."
+                                         spriteBatch.DrawString(Assets.Font_13, "Upgrading from Level " + buildingLevel + " to Level " + (buildingLevel + 1) + " \nallowes more employees to visit \nthe food courts at the same time."
                                              + "\n\n+More visitors\n+Mood", new Vector2(430, 280), Color.Yellow);
 
-                                         spriteBatch.DrawString(Assets.Font_13, "Upgrading from Level " + Bldg + " to Level " + (Bldg + 1) + " \nallowes more employees to visit \nthe food courts at the same time.", new Vector2(430, 280), Color.White);
+                                         spriteBatch.DrawString(Assets.Font_13, "Upgrading from Level " + buildingLevel + " to Level " + (buildingLevel + 1) + " \nallowes more employees to visit \nthe food courts at the same time.", new Vector2(430, 280), Color.White);
                                      }
                                      else if (MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].BuildingType == Generals.BuildingTypes.Sanitary)
                                      {
-                                         spriteBatch.DrawString(Assets.Font_13, "Upgrading from Level " + Bldg + " to Level " + (Bldg + 1) + " \nallowes more employees to visit \nsanitary facilities at the same time."
+                                         spriteBatch.DrawString(Assets.Font_13, "Upgrading from Level " + buildingLevel + " to Level " + (buildingLevel + 1) + " \nallowes more employees to visit \nsanitary facilities at the same time."
                                             + "\n\n+More visitors\n+Mood", new Vector2(430, 280), Color.Yellow);
 
-                                         spriteBatch.DrawString(Assets.Font_13, "Upgrading from Level " + Bldg + " to Level " + (Bldg + 1) + " \nallowes more employees to visit \nsanitary facilities at the same time.", new Vector2(430, 280), Color.White);
+                                         spriteBatch.DrawString(Assets.Font_13, "Upgrading from Level " + buildingLevel + " to Level " + (buildingLevel + 1) + " \nallowes more employees to visit \nsanitary facilities at the same time.", new Vector2(430, 280), Color.White);
                                      }
                                      else if (MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].BuildingType == Generals.BuildingTypes.Recreation)
                                      {
-                                         spriteBatch.DrawString(Assets.Font_13, "Upgrading from Level " + Bldg + " to Level " + (Bldg + 1) + " \nincreases the employees mood \ndrastically."
+                                         spriteBatch.DrawString(Assets.Font_13, "Upgrading from Level " + buildingLevel + " to Level " + (buildingLevel + 1) + " \nincreases the employees mood \ndrastically."
                                             + "\n\n+Mood\n+More visitors", new Vector2(430, 280), Color.Yellow);
 
-                                         spriteBatch.DrawString(Assets.Font_13, "Upgrading from Level " + Bldg + " to Level " + (Bldg + 1) + " \nincreases the employees mood \ndrastically.", new Vector2(430, 280), Color.White);
+                                         spriteBatch.DrawString(Assets.Font_13, "Upgrading from Level " + buildingLevel + " to Level " + (buildingLevel + 1) + " \nincreases the employees mood \ndrastically.", new Vector2(430, 280), Color.White);
                                      }
                                      else
                                      {
-                                         spriteBatch.DrawString(Assets.Font_13, "Upgrading from Level " + Bldg + " to Level " + (Bldg + 1) + " \nfreshens up the interior design,\naswell as upgrading the workstation \nhardware."
+                                         spriteBatch.DrawString(Assets.Font_13, "Upgrading from Level " + buildingLevel + " to Level " + (buildingLevel + 1) + " \nfreshens up the interior design,\naswell as upgrading the workstation \nhardware."
                                              + "\n+Efficiency \n+Increased revenue", new Vector2(430, 280), Color.Yellow);
 
-                                         spriteBatch.DrawString(Assets.Font_13, "Upgrading from Level " + Bldg + " to Level " + (Bldg + 1) + " \nfreshens up the interior design,\naswell as upgrading the workstation \nhardware.\n", new Vector2(430, 280), Color.White);
+                                         spriteBatch.DrawString(Assets.Font_13, "Upgrading from Level " + buildingLevel + " to Level " + (buildingLevel + 1) + " \nfreshens up the interior design,\naswell as upgrading the workstation \nhardware.\n", new Vector2(430, 280), Color.White);
                                      }
 
 
 
-                                     Color ecolor = Color.LightGreen;
+                                     Color priceColor = Color.LightGreen;
 
-                                     if (MyCallcenter.Game_Cash < Generals.UpgradeCost_Building[Bldg - 1]) //Insufficient Funds
+                                     if (MyCallcenter.Game_Cash < Generals.UpgradeCost_Building[buildingLevel - 1]) //Insufficient Funds
                                      {
-                                         ecolor = Color.Red;
+                                         priceColor = Color.Red;
                                      }
 
-                                     spriteBatch.DrawString(Assets.Font_14, "Price: $" + Generals.UpgradeCost_Building[Bldg - 1], new Vector2(430, 430), ecolor);
+                                     spriteBatch.DrawString(Assets.Font_14, "Price: $" + Generals.UpgradeCost_Building[buildingLevel - 1], new Vector2(430, 430), priceColor);
                                  }
                                  else if (GameProperties.PlayState == Generals.PlayStates.UpgradeElevator)
                                  {
                                      // Elevator, FlowTube and Teleport prices are indexed by the
                                      // current upgrade value directly, without the +1 used for
                                      // buildings.
-                                     int Elevat = (int)MyCallcenter.MyElevators[GameProperties.Show_Index[0]].Upgrades;
+                                     int elevatorUpgrade = (int)MyCallcenter.MyElevators[GameProperties.Show_Index[0]].Upgrades;
 
                                      spriteBatch.Draw(Assets.Upgrade_Backgrounds[2], new Vector2(640 - Assets.Upgrade_Backgrounds[0].Width / 2, 360 - Assets.Upgrade_Backgrounds[0].Height / 2), Color.White);
                                      spriteBatch.DrawString(Assets.Font_13, "Upgrading the elevator adds \nanother car to the elevator shaft. \nThe max numer of passengers \nincreases, aswell as the speed of \nthe elevator cars.", new Vector2(430, 280), Color.White);
 
-                                     Color ecolor = Color.LightGreen;
+                                     Color priceColor = Color.LightGreen;
 
-                                     if (MyCallcenter.Game_Cash < Generals.UpgradeCost_Elevator[Elevat]) //Insufficient Funds
+                                     if (MyCallcenter.Game_Cash < Generals.UpgradeCost_Elevator[elevatorUpgrade]) //Insufficient Funds
                                      {
-                                         ecolor = Color.Red;
+                                         priceColor = Color.Red;
                                      }
 
-                                     spriteBatch.DrawString(Assets.Font_14, "Price: $" + Generals.UpgradeCost_Elevator[Elevat], new Vector2(430, 430), ecolor);
+                                     spriteBatch.DrawString(Assets.Font_14, "Price: $" + Generals.UpgradeCost_Elevator[elevatorUpgrade], new Vector2(430, 430), priceColor);
                                  }
                                  else if (GameProperties.PlayState == Generals.PlayStates.UpgradeFlowtube)
                                  {
                                      spriteBatch.Draw(Assets.Upgrade_Backgrounds[3], new Vector2(640 - Assets.Upgrade_Backgrounds[0].Width / 2, 360 - Assets.Upgrade_Backgrounds[0].Height / 2), Color.White);
                                      spriteBatch.DrawString(Assets.Font_13, "Upgrading your FlowTube increases \nthe speed of it's passengers.", new Vector2(430, 280), Color.White);
 
-                                     int Flowup = (int)MyCallcenter.MyFlowTubes[GameProperties.Show_Index[0]].Upgrade;
+                                     int flowTubeUpgrade = (int)MyCallcenter.MyFlowTubes[GameProperties.Show_Index[0]].Upgrade;
 
-                                     Color ecolor = Color.LightGreen;
+                                     Color priceColor = Color.LightGreen;
 
-                                     if (MyCallcenter.Game_Cash < Generals.UpgradeCost_FlowTube[Flowup]) //Insufficient Funds
+                                     if (MyCallcenter.Game_Cash < Generals.UpgradeCost_FlowTube[flowTubeUpgrade]) //Insufficient Funds
                                      {
-                                         ecolor = Color.Red;
+                                         priceColor = Color.Red;
                                      }
 
-                                     spriteBatch.DrawString(Assets.Font_14, "Price: $" + Generals.UpgradeCost_FlowTube[Flowup], new Vector2(430, 430), ecolor);
+                                     spriteBatch.DrawString(Assets.Font_14, "Price: $" + Generals.UpgradeCost_FlowTube[flowTubeUpgrade], new Vector2(430, 430), priceColor);
                                  }
                                  else if (GameProperties.PlayState == Generals.PlayStates.UpgradeTeleport)
                                  {
                                      spriteBatch.Draw(Assets.Upgrade_Backgrounds[4], new Vector2(640 - Assets.Upgrade_Backgrounds[0].Width / 2, 360 - Assets.Upgrade_Backgrounds[0].Height / 2), Color.White);
 
-                                     int Teleport = (int)MyCallcenter.MyTeleports[GameProperties.Show_Index[0]].Upgrade;
+                                     int teleportUpgrade = (int)MyCallcenter.MyTeleports[GameProperties.Show_Index[0]].Upgrade;
 
-                                     Color ecolor = Color.LightGreen;
+                                     Color priceColor = Color.LightGreen;
 
-                                     if (MyCallcenter.Game_Cash < Generals.UpgradeCost_Teleport[Teleport]) //Insufficient Funds
+                                     if (MyCallcenter.Game_Cash < Generals.UpgradeCost_Teleport[teleportUpgrade]) //Insufficient Funds
                                      {
-                                         ecolor = Color.Red;
+                                         priceColor = Color.Red;
                                      }
 
                                      spriteBatch.DrawString(Assets.Font_13, "Upgrading your Teleporter speeds \nup the process of picking somebody \napart and assembling them again.", new Vector2(430, 280), Color.White);
 
-                                     spriteBatch.DrawString(Assets.Font_14, "Price: $" + Generals.UpgradeCost_Teleport[Teleport], new Vector2(430, 430), ecolor);
+                                     spriteBatch.DrawString(Assets.Font_14, "Price: $" + Generals.UpgradeCost_Teleport[teleportUpgrade], new Vector2(430, 430), priceColor);
                                  }
                              }
                              catch (Exception) { GameProperties.ResetStuff(); Messages.AddMessage("Recover", "Smooth Operators has tried to recover from a potential error.\n\nPlease contact us by email\nsupport@studio.example\n\nError code: D5", 2, false, true, "Error", Generals.WorkerType.None); }
@@ -772,8 +772,8 @@ namespace Smooth_Operators
                                          // The bar's fill width is the texture width times Mood,
                                          // so Mood is expected in 0..1. With a 40-pixel texture, a
                                          // mood of 0.5 fills 20 pixels.
-                                         float fGYAZ = Assets.Worker_MoodMeter.Width;
-                                         fGYAZ *= MyCallcenter.MyWorkers[Wkr].Mood;
+                                         float moodWidth = Assets.Worker_MoodMeter.Width;
+                                         moodWidth *= MyCallcenter.MyWorkers[Wkr].Mood;
                                          
                                          Point offset = Point.Zero;
 
@@ -793,7 +793,7 @@ namespace Smooth_Operators
                                          // around the coloured fill. The source rectangle is
                                          // stretched from 7 to 11 pixels tall.
                                          spriteBatch.Draw(Assets.Worker_MoodMeter, new Rectangle((int)MyCallcenter.MyWorkers[Wkr].Position.X - 47 + offset.X, (int)MyCallcenter.MyWorkers[Wkr].Position.Y - 7 + offset.Y, Assets.Worker_MoodMeter.Width + 4, 11), new Rectangle(0, 0, Assets.Worker_MoodMeter.Width + 4, 7), Color.Black);
-                                         spriteBatch.Draw(Assets.Worker_MoodMeter, new Rectangle((int)MyCallcenter.MyWorkers[Wkr].Position.X - 45 + offset.X, (int)MyCallcenter.MyWorkers[Wkr].Position.Y - 5 + offset.Y, (int)fGYAZ, 7), new Rectangle(0, 0, (int)fGYAZ, 7), Color.White);
+                                         spriteBatch.Draw(Assets.Worker_MoodMeter, new Rectangle((int)MyCallcenter.MyWorkers[Wkr].Position.X - 45 + offset.X, (int)MyCallcenter.MyWorkers[Wkr].Position.Y - 5 + offset.Y, (int)moodWidth, 7), new Rectangle(0, 0, (int)moodWidth, 7), Color.White);
                                      }
                                  }
                                  spriteBatch.End();
@@ -808,8 +808,8 @@ namespace Smooth_Operators
 
                              try
                              {
-                                 float fGYAZ = Assets.Worker_MoodMeter.Width;
-                                 fGYAZ *= MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].Mood;
+                                 float moodWidth = Assets.Worker_MoodMeter.Width;
+                                 moodWidth *= MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].Mood;
                                  Point offset = Point.Zero;
 
                                  // Offsets depend on the worker's state. Workers neither idle nor
@@ -833,7 +833,7 @@ namespace Smooth_Operators
                                  }
 
                                  spriteBatch.Draw(Assets.Worker_MoodMeter, new Rectangle((int)MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].Position.X - 47 + offset.X, (int)MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].Position.Y - 7 + offset.Y, Assets.Worker_MoodMeter.Width + 4, 11), new Rectangle(0, 0, Assets.Worker_MoodMeter.Width + 4, 7), Color.Black);
-                                 spriteBatch.Draw(Assets.Worker_MoodMeter, new Rectangle((int)MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].Position.X - 45 + offset.X, (int)MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].Position.Y - 5 + offset.Y, (int)fGYAZ, 7), new Rectangle(0, 0, (int)fGYAZ, 7), Color.White);
+                                 spriteBatch.Draw(Assets.Worker_MoodMeter, new Rectangle((int)MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].Position.X - 45 + offset.X, (int)MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].Position.Y - 5 + offset.Y, (int)moodWidth, 7), new Rectangle(0, 0, (int)moodWidth, 7), Color.White);
 
                              }
                              catch (Exception) { GameProperties.ResetStuff(); Messages.AddMessage("Recover", "Smooth Operators has tried to recover from a potential error.\n\nPlease contact us by email\nsupport@studio.example\n\nError code: D7", 2, false, true, "Error", Generals.WorkerType.None); }
@@ -875,17 +875,17 @@ namespace Smooth_Operators
                              // Each workload bar is 100 pixels at most. Its width is the share of
                              // offered work among offered plus done. For example, 30 offered and
                              // 70 done gives 100/100 * 30 = 30 pixels.
-                             double racio = 100;
-                             racio /= Math.Max(1, Generals.GetOffered_Inbound(0) + Generals.GetDone_Inbound(0));
-                             spriteBatch.Draw(Assets.WorkloadMeter, new Rectangle(1035, 45, (int)(racio * Generals.GetOffered_Inbound(0)), 11), new Rectangle(0, 0, (int)(racio * Generals.GetOffered_Inbound(0)), 11), Color.White);
+                             double barScale = 100;
+                             barScale /= Math.Max(1, Generals.GetOffered_Inbound(0) + Generals.GetDone_Inbound(0));
+                             spriteBatch.Draw(Assets.WorkloadMeter, new Rectangle(1035, 45, (int)(barScale * Generals.GetOffered_Inbound(0)), 11), new Rectangle(0, 0, (int)(barScale * Generals.GetOffered_Inbound(0)), 11), Color.White);
 
-                             racio = 100;
-                             racio /= Math.Max(1, Generals.GetOffered_Outbound(0) + Generals.GetDone_Outbound(0));
-                             spriteBatch.Draw(Assets.WorkloadMeter, new Rectangle(1035, 57, (int)(racio * Generals.GetOffered_Outbound(0)), 11), new Rectangle(0, 0, (int)(racio * Generals.GetOffered_Outbound(0)), 11), Color.White);
+                             barScale = 100;
+                             barScale /= Math.Max(1, Generals.GetOffered_Outbound(0) + Generals.GetDone_Outbound(0));
+                             spriteBatch.Draw(Assets.WorkloadMeter, new Rectangle(1035, 57, (int)(barScale * Generals.GetOffered_Outbound(0)), 11), new Rectangle(0, 0, (int)(barScale * Generals.GetOffered_Outbound(0)), 11), Color.White);
 
-                             racio = 100;
-                             racio /= Math.Max(1, Generals.GetOffered_Backoffice(0) + Generals.GetDone_Backoffice(0));
-                             spriteBatch.Draw(Assets.WorkloadMeter, new Rectangle(1035, 69, (int)(racio * Generals.GetOffered_Backoffice(0)), 11), new Rectangle(0, 0, (int)(racio * Generals.GetOffered_Backoffice(0)), 11), Color.White);
+                             barScale = 100;
+                             barScale /= Math.Max(1, Generals.GetOffered_Backoffice(0) + Generals.GetDone_Backoffice(0));
+                             spriteBatch.Draw(Assets.WorkloadMeter, new Rectangle(1035, 69, (int)(barScale * Generals.GetOffered_Backoffice(0)), 11), new Rectangle(0, 0, (int)(barScale * Generals.GetOffered_Backoffice(0)), 11), Color.White);
 
                              //Upper Texts
                              spriteBatch.Draw(Assets.Hud_Texts, new Vector2(0, -1), Color.White);
@@ -1062,14 +1062,14 @@ namespace Smooth_Operators
                                  // The salary knob maps Salary_GetChange over 0..100 onto the
                                  // 274-pixel slider. A change of 50 gives 137, so the knob sits at
                                  // X 640.
-                                 float yyy = MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].Salary_GetChange();
-                                 yyy /= 100;
-                                 yyy *= 274;
-                                 spriteBatch.Draw(Assets.Options_Textures[1], new Vector2(503 + yyy, 472), Color.White);
+                                 float knobOffset = MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].Salary_GetChange();
+                                 knobOffset /= 100;
+                                 knobOffset *= 274;
+                                 spriteBatch.Draw(Assets.Options_Textures[1], new Vector2(503 + knobOffset, 472), Color.White);
 
                                  // The salary hit box is 30 pixels wide, centred on the knob, and
                                  // is refreshed every frame for input.
-                                 GameProperties.Salary_Rect = new Rectangle((int)(503 + yyy) - 15, 472, 30, 40);
+                                 GameProperties.Salary_Rect = new Rectangle((int)(503 + knobOffset) - 15, 472, 30, 40);
                              }
                          }
                          catch (Exception) { GameProperties.ResetStuff(); Messages.AddMessage("Recover", "Smooth Operators has tried to recover from a potential error.\n\nPlease contact us by email\nsupport@studio.example\n\nError code: D12", 2, false, true, "Error", Generals.WorkerType.None); }
@@ -1098,16 +1098,16 @@ namespace Smooth_Operators
                                  // minute maps a full day (1440 minutes) to about 276 pixels. For
                                  // example, 8:00 is 480 minutes, which puts the knob at about 503
                                  // + 92 = 595.
-                                 int ye = (int)MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].Time_StartWork.AddMinutes(MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].Schedule_Change).TimeOfDay.TotalMinutes;
+                                 int startMinutes = (int)MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].Time_StartWork.AddMinutes(MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].Schedule_Change).TimeOfDay.TotalMinutes;
 
-                                 float yyy = 0.19160838f;
-                                 float yes = 503f + yyy * ye;
+                                 float pixelsPerMinute = 0.19160838f;
+                                 float knobX = 503f + pixelsPerMinute * startMinutes;
 
                                  spriteBatch.Draw(Assets.Op_Slider, new Vector2(640 - Assets.Op_Slider.Width / 2, 490), Color.White);
-                                 spriteBatch.Draw(Assets.Options_Textures[1], new Vector2(yes, 472), Color.White);
+                                 spriteBatch.Draw(Assets.Options_Textures[1], new Vector2(knobX, 472), Color.White);
 
                                  // Unlike the salary box, the schedule hit box is 50 pixels wide.
-                                 GameProperties.Schedule_Rect = new Rectangle((int)(yes) - 15, 472, 50, 40);
+                                 GameProperties.Schedule_Rect = new Rectangle((int)(knobX) - 15, 472, 50, 40);
                              }
                          }
                          catch (Exception) { GameProperties.ResetStuff(); Messages.AddMessage("Recover", "Smooth Operators has tried to recover from a potential error.\n\nPlease contact us by email\nsupport@studio.example\n\nError code: D13", 2, false, true, "Error", Generals.WorkerType.None); }
@@ -1387,13 +1387,13 @@ namespace Smooth_Operators
                                  }
                              }
 
-                             Color fgys = Color.Yellow;
+                             Color labelColor = Color.Yellow;
 
                              // Hover index 11 marks the properties action button, so its label
                              // turns black on the highlighted texture.
                              if (GameProperties.MenuTmpIndex == 11)
                              {
-                                 fgys = Color.Black;
+                                 labelColor = Color.Black;
                              }
 
                              // The action label follows the selected properties tab. It is centred
@@ -1401,30 +1401,30 @@ namespace Smooth_Operators
                              switch (Generals.Properties_MenuIndex)
                              {
                                  case 0:
-                                     spriteBatch.DrawString(Assets.Font_13, "Educate", new Vector2(895 - Assets.Font_13.MeasureString("Educate").X / 2, 660 + GameProperties.Hud_Sub_Offset), fgys);
+                                     spriteBatch.DrawString(Assets.Font_13, "Educate", new Vector2(895 - Assets.Font_13.MeasureString("Educate").X / 2, 660 + GameProperties.Hud_Sub_Offset), labelColor);
                                      break;
 
                                  case 1:
                                      break;
 
                                  case 2:
-                                     spriteBatch.DrawString(Assets.Font_13, "Reschedule", new Vector2(895 - Assets.Font_13.MeasureString("Reschedule").X / 2, 660 + GameProperties.Hud_Sub_Offset), fgys);
+                                     spriteBatch.DrawString(Assets.Font_13, "Reschedule", new Vector2(895 - Assets.Font_13.MeasureString("Reschedule").X / 2, 660 + GameProperties.Hud_Sub_Offset), labelColor);
                                      break;
 
                                  case 3:
-                                     spriteBatch.DrawString(Assets.Font_13, "Change Salary", new Vector2(895 - Assets.Font_13.MeasureString("Change Salary").X / 2, 660 + GameProperties.Hud_Sub_Offset), fgys);
+                                     spriteBatch.DrawString(Assets.Font_13, "Change Salary", new Vector2(895 - Assets.Font_13.MeasureString("Change Salary").X / 2, 660 + GameProperties.Hud_Sub_Offset), labelColor);
                                      break;
 
                                  case 4:
-                                     spriteBatch.DrawString(Assets.Font_13, "Move Worker", new Vector2(895 - Assets.Font_13.MeasureString("Move Worker").X / 2, 660 + GameProperties.Hud_Sub_Offset), fgys);
+                                     spriteBatch.DrawString(Assets.Font_13, "Move Worker", new Vector2(895 - Assets.Font_13.MeasureString("Move Worker").X / 2, 660 + GameProperties.Hud_Sub_Offset), labelColor);
                                      break;
 
                                  case 5:
-                                     spriteBatch.DrawString(Assets.Font_13, "Give vacation", new Vector2(895 - Assets.Font_13.MeasureString("Give vacation").X / 2, 660 + GameProperties.Hud_Sub_Offset), fgys);
+                                     spriteBatch.DrawString(Assets.Font_13, "Give vacation", new Vector2(895 - Assets.Font_13.MeasureString("Give vacation").X / 2, 660 + GameProperties.Hud_Sub_Offset), labelColor);
                                      break;
 
                                  case 6:
-                                     spriteBatch.DrawString(Assets.Font_13, "Fire Worker", new Vector2(895 - Assets.Font_13.MeasureString("Fire Worker").X / 2, 660 + GameProperties.Hud_Sub_Offset), fgys);
+                                     spriteBatch.DrawString(Assets.Font_13, "Fire Worker", new Vector2(895 - Assets.Font_13.MeasureString("Fire Worker").X / 2, 660 + GameProperties.Hud_Sub_Offset), labelColor);
                                      break;
                              }
                          }
@@ -1747,58 +1747,58 @@ namespace Smooth_Operators
                                  }
                                  else
                                  {
-                                     string sgyas = string.Empty;
+                                     string shortTypeName = string.Empty;
 
                                      if (MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].WorkerType == Generals.WorkerType.OfficeStaff_AccountManager)
                                      {
-                                         sgyas = "Acc. Man.";
+                                         shortTypeName = "Acc. Man.";
                                      }
                                      else if (MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].WorkerType == Generals.WorkerType.OfficeStaff_HumanResources)
                                      {
-                                         sgyas = "HR";
+                                         shortTypeName = "HR";
                                      }
                                      else if (MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].WorkerType == Generals.WorkerType.OfficeStaff_ProjectManager)
                                      {
-                                         sgyas = "Proj. Man.";
+                                         shortTypeName = "Proj. Man.";
                                      }
                                      else if (MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].WorkerType == Generals.WorkerType.OperationalStaff_BackofficeAgent)
                                      {
-                                         sgyas = "BO Agent";
+                                         shortTypeName = "BO Agent";
                                      }
                                      else if (MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].WorkerType == Generals.WorkerType.OperationalStaff_CallCenterAgent)
                                      {
-                                         sgyas = "IB Agent";
+                                         shortTypeName = "IB Agent";
                                      }
                                      else if (MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].WorkerType == Generals.WorkerType.OperationalStaff_Coach)
                                      {
-                                         sgyas = "Coach";
+                                         shortTypeName = "Coach";
                                      }
                                      else if (MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].WorkerType == Generals.WorkerType.OperationalStaff_Manager)
                                      {
-                                         sgyas = "Manager";
+                                         shortTypeName = "Manager";
                                      }
                                      else if (MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].WorkerType == Generals.WorkerType.OperationalStaff_TelemarketingAgent)
                                      {
-                                         sgyas = "OB Agent";
+                                         shortTypeName = "OB Agent";
                                      }
                                      else if (MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].WorkerType == Generals.WorkerType.ServiceStaff_IT)
                                      {
-                                         sgyas = "IT Staff";
+                                         shortTypeName = "IT Staff";
                                      }
                                      else if (MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].WorkerType == Generals.WorkerType.ServiceStaff_Janitor)
                                      {
-                                         sgyas = "Janitor";
+                                         shortTypeName = "Janitor";
                                      }
                                      else if (MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].WorkerType == Generals.WorkerType.ServiceStaff_Handyman)
                                      {
-                                         sgyas = "Handyman";
+                                         shortTypeName = "Handyman";
                                      }
                                      else if (MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].WorkerType == Generals.WorkerType.OperationalStaff_SecondLine)
                                      {
-                                         sgyas = "L2 Agent";
+                                         shortTypeName = "L2 Agent";
                                      }
 
-                                     spriteBatch.DrawString(Assets.Font_13, "Click to locate "+sgyas, new Vector2(860, 660 + GameProperties.Hud_Offset), Color.White);
+                                     spriteBatch.DrawString(Assets.Font_13, "Click to locate "+shortTypeName, new Vector2(860, 660 + GameProperties.Hud_Offset), Color.White);
 
                                  }
                              }
@@ -1818,44 +1818,44 @@ namespace Smooth_Operators
                                  {
                                      spriteBatch.Draw(Assets.ShowProperties_Background_Misc, new Vector2(640 - Assets.ShowProperties_Background_Misc.Width / 2, 360 - Assets.ShowProperties_Background_Misc.Height / 2), Color.White);
 
-                                     string gggg = ShopMenu.ShopName_Items[0][(int)MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].BuildingType];
+                                     string buildingName = ShopMenu.ShopName_Items[0][(int)MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].BuildingType];
 
-                                     spriteBatch.DrawString(Assets.Font_14, gggg + " building block", new Vector2(640 - Assets.Font_14.MeasureString(gggg + " building block").X / 2, 270), Color.White);
+                                     spriteBatch.DrawString(Assets.Font_14, buildingName + " building block", new Vector2(640 - Assets.Font_14.MeasureString(buildingName + " building block").X / 2, 270), Color.White);
 
                                      if (MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].BuildingType == Generals.BuildingTypes.Message)
                                      {
                                          // Message buildings sum the earnings of their seated
                                          // workers. A seat with WorkerListIndex -1 is empty and
                                          // adds nothing.
-                                         long gdjy = 0;
-                                         long gdjy2 = 0;
+                                         long revenueToday = 0;
+                                         long revenueTotal = 0;
 
                                          for (int j = 0; j < 4; j++)
                                          {
                                              if (MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].Workstations[j].WorkerListIndex > -1)
                                              {
-                                                 gdjy += MyCallcenter.MyWorkers[MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].Workstations[j].WorkerListIndex].Stats_EarningsToday;
-                                                 gdjy2 += MyCallcenter.MyWorkers[MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].Workstations[j].WorkerListIndex].Stats_EarningsLifetime;
+                                                 revenueToday += MyCallcenter.MyWorkers[MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].Workstations[j].WorkerListIndex].Stats_EarningsToday;
+                                                 revenueTotal += MyCallcenter.MyWorkers[MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].Workstations[j].WorkerListIndex].Stats_EarningsLifetime;
                                              }
                                          }
 
-                                         Color ffff = Color.White;
+                                         Color revenueColor = Color.White;
 
                                          // Zero or positive revenue shows green, negative shows
                                          // tomato.
-                                         if (gdjy >= 0) { ffff = Color.LightGreen; }
-                                         else { ffff = Color.Tomato; }
+                                         if (revenueToday >= 0) { revenueColor = Color.LightGreen; }
+                                         else { revenueColor = Color.Tomato; }
 
 
-                                         spriteBatch.DrawString(Assets.Font_13, "Revenues today: $" + gdjy, new Vector2(470, 325), ffff);
+                                         spriteBatch.DrawString(Assets.Font_13, "Revenues today: $" + revenueToday, new Vector2(470, 325), revenueColor);
                                          spriteBatch.DrawString(Assets.Font_13, "Revenues today: ", new Vector2(470, 325), Color.White);
 
                                          spriteBatch.DrawString(Assets.Font_13, "Client: " + MyCallcenter.MyClients[MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].ClientListID].ClientName, new Vector2(470, 375), Color.White);
 
-                                         if (gdjy2 >= 0) { ffff = Color.LightGreen; }
-                                         else { ffff = Color.Tomato; }
+                                         if (revenueTotal >= 0) { revenueColor = Color.LightGreen; }
+                                         else { revenueColor = Color.Tomato; }
 
-                                         spriteBatch.DrawString(Assets.Font_13, "Revenues total: $" + gdjy2, new Vector2(470, 350), ffff);
+                                         spriteBatch.DrawString(Assets.Font_13, "Revenues total: $" + revenueTotal, new Vector2(470, 350), revenueColor);
                                          spriteBatch.DrawString(Assets.Font_13, "Revenues total: ", new Vector2(470, 350), Color.White);
 
                                          spriteBatch.DrawString(Assets.Font_13, "Upgrade level: " + ((int)MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].BuildingUpgrade + 1), new Vector2(470, 400), Color.White);
@@ -1863,42 +1863,42 @@ namespace Smooth_Operators
 
                                          // Free seats start at 4 and drop by one for each occupied
                                          // workstation.
-                                         int BU = 4;
+                                         int freeSeats = 4;
 
                                          for (int l = 0; l < 4; l++)
                                          {
                                              if (MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].Workstations[l].Occupied)
-                                                 BU--;
+                                                 freeSeats--;
                                          }
 
-                                         spriteBatch.DrawString(Assets.Font_13, "Free Seats: " + BU, new Vector2(470, 425), Color.White);
+                                         spriteBatch.DrawString(Assets.Font_13, "Free Seats: " + freeSeats, new Vector2(470, 425), Color.White);
                                          spriteBatch.DrawString(Assets.Font_13, "Free Seats: ", new Vector2(470, 425), Color.White);
 
-                                         int intintint = 0;
+                                         int trashPercent = 0;
 
-                                         float fffddd = 0;
+                                         float trashShare = 0;
 
                                          for (int i2 = 0; i2 < 4; i2++)
                                          {
-                                             fffddd += MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].Workstations[i2].TrashAmount;
+                                             trashShare += MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].Workstations[i2].TrashAmount;
                                          }
 
                                          // Trash is shown as a percentage of a combined capacity
                                          // of 44 across the four stations. For example, a total of
                                          // 11 shows 25%.
-                                         fffddd /= 44f;
+                                         trashShare /= 44f;
 
-                                         intintint = (int)(fffddd * 100);
+                                         trashPercent = (int)(trashShare * 100);
 
-                                         int gusgu = 0;
+                                         int deteriorationPercent = 0;
 
                                          // Deteriorate is treated as a fraction. 0.37 shows 37%,
                                          // truncated rather than rounded.
-                                         gusgu = (int)(MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].Deteriorate * 100);
+                                         deteriorationPercent = (int)(MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].Deteriorate * 100);
 
-                                         spriteBatch.DrawString(Assets.Font_13, "Trash: " + intintint + "%", new Vector2(470, 450), Color.White);
+                                         spriteBatch.DrawString(Assets.Font_13, "Trash: " + trashPercent + "%", new Vector2(470, 450), Color.White);
 
-                                         spriteBatch.DrawString(Assets.Font_13, "Deterioration: " + gusgu + "%", new Vector2(470, 475), Color.White);
+                                         spriteBatch.DrawString(Assets.Font_13, "Deterioration: " + deteriorationPercent + "%", new Vector2(470, 475), Color.White);
                                      }
 
                                      if (MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].BuildingType == Generals.BuildingTypes.Cafe || MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].BuildingType == Generals.BuildingTypes.Recreation || MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].BuildingType == Generals.BuildingTypes.Sanitary)
@@ -1918,37 +1918,37 @@ namespace Smooth_Operators
                                          spriteBatch.DrawString(Assets.Font_13, "Upgrade level: " + ((int)MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].BuildingUpgrade + 1), new Vector2(470, 400), Color.White);
                                          spriteBatch.DrawString(Assets.Font_13, "Upgrade level: ", new Vector2(470, 400), Color.White);
 
-                                         int BU = 4;
+                                         int freeSeats = 4;
 
                                          for (int l = 0; l < 4; l++)
                                          {
                                              if (MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].Workstations[l].Occupied)
-                                                 BU--;
+                                                 freeSeats--;
                                          }
 
-                                         spriteBatch.DrawString(Assets.Font_13, "Free Seats: " + BU, new Vector2(470, 425), Color.White);
+                                         spriteBatch.DrawString(Assets.Font_13, "Free Seats: " + freeSeats, new Vector2(470, 425), Color.White);
                                          spriteBatch.DrawString(Assets.Font_13, "Free Seats: ", new Vector2(470, 425), Color.White);
 
-                                         int intintint = 0;
+                                         int trashPercent = 0;
 
-                                         float fffddd = 0;
+                                         float trashShare = 0;
 
                                          for (int i2 = 0; i2 < 4; i2++)
                                          {
-                                             fffddd += MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].Workstations[i2].TrashAmount;
+                                             trashShare += MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].Workstations[i2].TrashAmount;
                                          }
 
-                                         fffddd /= 44f;
+                                         trashShare /= 44f;
 
-                                         intintint = (int)(fffddd * 100);
+                                         trashPercent = (int)(trashShare * 100);
 
-                                         int gusgu = 0;
+                                         int deteriorationPercent = 0;
 
-                                         gusgu = (int)(MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].Deteriorate * 100);
+                                         deteriorationPercent = (int)(MyCallcenter.MyBuildings[GameProperties.Show_Index[0]].Deteriorate * 100);
 
-                                         spriteBatch.DrawString(Assets.Font_13, "Trash: " + intintint + "%", new Vector2(470, 450), Color.White);
+                                         spriteBatch.DrawString(Assets.Font_13, "Trash: " + trashPercent + "%", new Vector2(470, 450), Color.White);
 
-                                         spriteBatch.DrawString(Assets.Font_13, "Deterioration: " + gusgu + "%", new Vector2(470, 475), Color.White);
+                                         spriteBatch.DrawString(Assets.Font_13, "Deterioration: " + deteriorationPercent + "%", new Vector2(470, 475), Color.White);
                                      }
                                  }
 
@@ -2031,16 +2031,16 @@ namespace Smooth_Operators
 
                                      if (Generals.Properties_MenuIndex == 0)
                                      {
-                                         string ffgy = ShopMenu.ShopName_Items[(int)MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].GetCategoryAndItem().X][(int)MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].GetCategoryAndItem().Y];
+                                         string workerTitle = ShopMenu.ShopName_Items[(int)MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].GetCategoryAndItem().X][(int)MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].GetCategoryAndItem().Y];
 
                                          // Short codes in shop item names are expanded for the
                                          // title. The order matters: "IB " must be replaced before
                                          // any later rule could match part of it.
-                                         ffgy = ffgy.Replace("IB ", "Inbound ").Replace("OB ", "Outbound ").Replace("BO ", "Backoffice ").Replace("L2", "Second Line");
+                                         workerTitle = workerTitle.Replace("IB ", "Inbound ").Replace("OB ", "Outbound ").Replace("BO ", "Backoffice ").Replace("L2", "Second Line");
 
-                                         spriteBatch.DrawString(Assets.Font_14, ffgy, new Vector2(910 - Assets.Font_14.MeasureString(ffgy).X / 2, 270), Color.White);
+                                         spriteBatch.DrawString(Assets.Font_14, workerTitle, new Vector2(910 - Assets.Font_14.MeasureString(workerTitle).X / 2, 270), Color.White);
 
-                                         int UI = (int)MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].WorkerUpgrade;
+                                         int educationLevel = (int)MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].WorkerUpgrade;
 
 
 
@@ -2146,18 +2146,18 @@ namespace Smooth_Operators
                                              // (interval * 24 - hours elapsed) / 24 with integer
                                              // division. For example, 18 days with 100 hours
                                              // elapsed gives (432 - 100) / 24 = 13.
-                                             int X = 18;
+                                             int dealIntervalDays = 18;
 
                                              if (Generals.GetTopClientIndex() == 1)
                                              {
-                                                 X = 2;
+                                                 dealIntervalDays = 2;
                                              }
 
-                                             int Y = X * 24;
+                                             int dealIntervalHours = dealIntervalDays * 24;
 
-                                             int Fjkt = (Y - MyCallcenter.AccountManager_Timer_Hours) / 24;
+                                             int daysLeft = (dealIntervalHours - MyCallcenter.AccountManager_Timer_Hours) / 24;
 
-                                             spriteBatch.DrawString(Assets.Font_13, "Next Deal: ~" + Fjkt + " days", new Vector2(780, 350), Color.White);
+                                             spriteBatch.DrawString(Assets.Font_13, "Next Deal: ~" + daysLeft + " days", new Vector2(780, 350), Color.White);
                                          }
                                          else if (MyCallcenter.MyWorkers[GameProperties.Show_Index[0]].WorkerType == Generals.WorkerType.OfficeStaff_HumanResources)
                                          {
@@ -2183,18 +2183,18 @@ namespace Smooth_Operators
                                              // is expected to be ascending.
                                              if (MyCallcenter.ProjectManager_Timer_Hours / 24 <= Unlockables.Days[Unlockables.Days.Count() - 1])
                                              {
-                                                 int Fjkt = 0;
+                                                 int daysLeft = 0;
 
                                                  for (int i = 0; i < Unlockables.Days.Count(); i++)
                                                  {
                                                      if (MyCallcenter.ProjectManager_Timer_Hours / 24 < Unlockables.Days[i])
                                                      {
-                                                         Fjkt = Unlockables.Days[i] - MyCallcenter.ProjectManager_Timer_Hours / 24;
+                                                         daysLeft = Unlockables.Days[i] - MyCallcenter.ProjectManager_Timer_Hours / 24;
                                                          break;
                                                      }
                                                  }
 
-                                                 spriteBatch.DrawString(Assets.Font_13, "Next Unlock: ~" + Fjkt + " days", new Vector2(780, 350), Color.White);
+                                                 spriteBatch.DrawString(Assets.Font_13, "Next Unlock: ~" + daysLeft + " days", new Vector2(780, 350), Color.White);
                                              }
                                              else
                                              {
@@ -2209,17 +2209,17 @@ namespace Smooth_Operators
 
                                          // One line is shown per course completed: upgrade 0 shows
                                          // the first name, and upgrade 2 shows all three.
-                                         if (UI >= 0)
+                                         if (educationLevel >= 0)
                                          {
                                              spriteBatch.DrawString(Assets.Font_13, Generals.EducationNames[GameProperties.Edu_ID, 0], new Vector2(780, 505), Color.White);
                                          }
 
-                                         if (UI >= 1)
+                                         if (educationLevel >= 1)
                                          {
                                              spriteBatch.DrawString(Assets.Font_13, Generals.EducationNames[GameProperties.Edu_ID, 1], new Vector2(780, 530), Color.White);
                                          }
 
-                                         if (UI >= 2)
+                                         if (educationLevel >= 2)
                                          {
                                              spriteBatch.DrawString(Assets.Font_13, Generals.EducationNames[GameProperties.Edu_ID, 2], new Vector2(780, 555), Color.White);
                                          }
@@ -2332,22 +2332,22 @@ namespace Smooth_Operators
                                      spriteBatch.DrawString(Assets.Font_14, "Elevator", new Vector2(640 - Assets.Font_14.MeasureString("Elevator").X / 2, 275), Color.White);
                                      spriteBatch.DrawString(Assets.Font_13, "Cars: " + MyCallcenter.MyElevators[GameProperties.Show_Index[0]].CartList.Count, new Vector2(470, 300), Color.White);
 
-                                     int fggy = 0;
-                                     int GHJh = 0;
+                                     int currentPassengers = 0;
+                                     int maxPassengers = 0;
 
                                      // The elevator totals add up passengers and capacity over all
                                      // cars. The per-car line reads car 0 only, so it assumes
                                      // every car has the same capacity.
                                      for (int i = 0; i < MyCallcenter.MyElevators[GameProperties.Show_Index[0]].CartList.Count; i++)
                                      {
-                                         fggy += MyCallcenter.MyElevators[GameProperties.Show_Index[0]].CartList[i].PassengerList.Count;
-                                         GHJh += MyCallcenter.MyElevators[GameProperties.Show_Index[0]].CartList[i].MaxPassengers;
+                                         currentPassengers += MyCallcenter.MyElevators[GameProperties.Show_Index[0]].CartList[i].PassengerList.Count;
+                                         maxPassengers += MyCallcenter.MyElevators[GameProperties.Show_Index[0]].CartList[i].MaxPassengers;
                                      }
 
-                                     spriteBatch.DrawString(Assets.Font_13, "Max Passengers: " + GHJh, new Vector2(470, 325), Color.White);
+                                     spriteBatch.DrawString(Assets.Font_13, "Max Passengers: " + maxPassengers, new Vector2(470, 325), Color.White);
 
                                      spriteBatch.DrawString(Assets.Font_13, "Max Passengers per car: " + MyCallcenter.MyElevators[GameProperties.Show_Index[0]].CartList[0].MaxPassengers, new Vector2(470, 350), Color.White);
-                                     spriteBatch.DrawString(Assets.Font_13, "Current Passengers: " + fggy, new Vector2(470, 375), Color.White);
+                                     spriteBatch.DrawString(Assets.Font_13, "Current Passengers: " + currentPassengers, new Vector2(470, 375), Color.White);
                                      spriteBatch.DrawString(Assets.Font_13, "Total Passengers: " + MyCallcenter.MyElevators[GameProperties.Show_Index[0]].TotalPassengers, new Vector2(470, 400), Color.White);
 
                                      spriteBatch.DrawString(Assets.Font_13, "Upgrade Level: " + ((int)MyCallcenter.MyElevators[GameProperties.Show_Index[0]].Upgrades + 1), new Vector2(470, 450), Color.White);
