@@ -65,8 +65,8 @@ namespace Smooth_Operators
                              // Clouds and the rear buildings scroll at one fifth of the camera
                              // speed, so they appear farther away than the sky overlay but nearer
                              // than a fixed layer.
-                             x = (float)(camera.Position.X) / 5;
-                             y = (float)(camera.Position.Y) / 5;
+                             x = camera.Position.X / 5;
+                             y = camera.Position.Y / 5;
                              // CloudPosition, CloudIndex and CloudEffect are parallel lists. Each
                              // must have at least CloudPosition.Count() entries, or the indexing
                              // below throws.
@@ -516,10 +516,10 @@ namespace Smooth_Operators
                              // The shadow pass comes first: the same sprites at half-black, offset
                              // by (20, 20). The lit sprites are drawn after so they sit on top.
                              // Both passes slide with Hud_Sub_Offset.
-                             spriteBatch.Draw(Assets.Character_Standing, new Vector2(-150 + GameProperties.Hud_Sub_Offset, 70) + new Vector2(20, 20), new Rectangle?(Assets.Character_Standing_Pos[32 + "_" + (0)]), Color.Black * 0.5f, 0f, Vector2.Zero, 5f, SpriteEffects.None, 0f);
+                             spriteBatch.Draw(Assets.Character_Standing, new Vector2(-150 + GameProperties.Hud_Sub_Offset, 70) + new Vector2(20, 20), Assets.Character_Standing_Pos[32 + "_" + (0)], Color.Black * 0.5f, 0f, Vector2.Zero, 5f, SpriteEffects.None, 0f);
                              spriteBatch.Draw(Assets.Character_Hair_Walk[0, 19], new Vector2(10 + GameProperties.Hud_Sub_Offset, 140) + new Vector2(20, 20), null, Color.Black * 0.5f, 0f, Vector2.Zero, 5f, SpriteEffects.None, 0f);
 
-                             spriteBatch.Draw(Assets.Character_Standing, new Vector2(-150 + GameProperties.Hud_Sub_Offset, 70), new Rectangle?(Assets.Character_Standing_Pos[32 + "_" + (0)]), Color.White, 0f, Vector2.Zero, 5f, SpriteEffects.None, 0f);
+                             spriteBatch.Draw(Assets.Character_Standing, new Vector2(-150 + GameProperties.Hud_Sub_Offset, 70), Assets.Character_Standing_Pos[32 + "_" + (0)], Color.White, 0f, Vector2.Zero, 5f, SpriteEffects.None, 0f);
                              spriteBatch.Draw(Assets.Character_Hair_Walk[0, 19], new Vector2(10 + GameProperties.Hud_Sub_Offset, 140) + Vector2.Zero, null, Color.Brown, 0f, Vector2.Zero, 5f, SpriteEffects.None, 0f);
 
                              spriteBatch.End();
@@ -734,7 +734,7 @@ namespace Smooth_Operators
                                  // The sprite frame key is "<type>_<upgrade>", built from
                                  // StringNumbers, so each type and upgrade pair needs an entry in
                                  // Character_Standing_Pos.
-                                 spriteBatch.Draw(Assets.Character_Standing, GameProperties.Moving_Worker.Position + new Vector2(-44, 5) + new Vector2(-12, -70), new Rectangle?(Assets.Character_Standing_Pos[Generals.StringNumbers[(int)GameProperties.Moving_Worker.WorkerType] + "_" + Generals.StringNumbers[(int)GameProperties.Moving_Worker.WorkerUpgrade]]), DrawColor * 0.75f);
+                                 spriteBatch.Draw(Assets.Character_Standing, GameProperties.Moving_Worker.Position + new Vector2(-44, 5) + new Vector2(-12, -70), Assets.Character_Standing_Pos[Generals.StringNumbers[(int)GameProperties.Moving_Worker.WorkerType] + "_" + Generals.StringNumbers[(int)GameProperties.Moving_Worker.WorkerUpgrade]], DrawColor * 0.75f);
                                  spriteBatch.Draw(Assets.Character_Hair_Walk[0, GameProperties.Moving_Worker.HairIndex], GameProperties.Moving_Worker.Position + new Vector2(-44, 5) + new Vector2(-12, -70) + new Vector2(32, 15), DrawColor * 0.75f);
 
                                  ShopMenu.DrawArrowOnFreeWorkstations(spriteBatch, camera.CameraMatrix, gameTime);
