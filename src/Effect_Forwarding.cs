@@ -27,10 +27,10 @@ namespace Smooth_Operators
                 if (MyForwarding[i].Velocity <20)
                     MyForwarding[i].Velocity += 1;
                 
-                var distance = MyForwarding[i].EndPos - MyForwarding[i].Position;
-                distance.Normalize();
+                var direction = MyForwarding[i].EndPos - MyForwarding[i].Position;
+                direction.Normalize();
 
-                MyForwarding[i].Position += Vector2.Multiply(distance, MyForwarding[i].Velocity);
+                MyForwarding[i].Position += Vector2.Multiply(direction, MyForwarding[i].Velocity);
 
                 // An item is dropped after 2 seconds even if it never reaches EndPos, so a stalled
                 // or overshooting item cannot stay in the list.
