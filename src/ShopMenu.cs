@@ -345,7 +345,7 @@ namespace Smooth_Operators
         {
             MyCallcenters cc = Game1.MyCallcenter;
             int Price = ShopName_ItemPrice[ActiveCategory][ActiveItem];
-            Point Map = GameProperties.CursorMapPosition;
+            Point MapPosition = GameProperties.CursorMapPosition;
             cc.Game_Cash -= Price;
             Assets.SFX_CashRegister.Play(0.7f * GameProperties.MasterVolume_Sound, 0.0f, 0.0f);
 
@@ -359,15 +359,15 @@ namespace Smooth_Operators
                 cc.MyBuildings[b].BuildingID = b;
 
                 // Built cells, and support for the floor above with two columns of overhang.
-                for (int i = Map.X - 2; i <= Map.X + 1; i++)
+                for (int i = MapPosition.X - 2; i <= MapPosition.X + 1; i++)
                 {
-                    cc.MyMap.layout[Map.Y][i] = 2;
+                    cc.MyMap.layout[MapPosition.Y][i] = 2;
                 }
-                for (int i = Map.X - 4; i <= Map.X + 3; i++)
+                for (int i = MapPosition.X - 4; i <= MapPosition.X + 3; i++)
                 {
-                    if (cc.MyMap.layout[Map.Y + 2][i] == 1)
+                    if (cc.MyMap.layout[MapPosition.Y + 2][i] == 1)
                     {
-                        cc.MyMap.layout[Map.Y + 2][i] = 0;
+                        cc.MyMap.layout[MapPosition.Y + 2][i] = 0;
                     }
                 }
                 cc.DetermineBuildingFillers();
