@@ -516,10 +516,10 @@ namespace Smooth_Operators
                              // The shadow pass comes first: the same sprites at half-black, offset
                              // by (20, 20). The lit sprites are drawn after so they sit on top.
                              // Both passes slide with Hud_Sub_Offset.
-                             spriteBatch.Draw(Assets.Character_Standing, new Vector2(-150 + GameProperties.Hud_Sub_Offset, 70) + new Vector2(20, 20), Assets.Character_Standing_Pos[32 + "_" + (0)], Color.Black * 0.5f, 0f, Vector2.Zero, 5f, SpriteEffects.None, 0f);
+                             spriteBatch.Draw(Assets.Character_Standing, new Vector2(-150 + GameProperties.Hud_Sub_Offset, 70) + new Vector2(20, 20), Assets.Character_Standing_Pos["32_0"], Color.Black * 0.5f, 0f, Vector2.Zero, 5f, SpriteEffects.None, 0f);
                              spriteBatch.Draw(Assets.Character_Hair_Walk[0, 19], new Vector2(10 + GameProperties.Hud_Sub_Offset, 140) + new Vector2(20, 20), null, Color.Black * 0.5f, 0f, Vector2.Zero, 5f, SpriteEffects.None, 0f);
 
-                             spriteBatch.Draw(Assets.Character_Standing, new Vector2(-150 + GameProperties.Hud_Sub_Offset, 70), Assets.Character_Standing_Pos[32 + "_" + (0)], Color.White, 0f, Vector2.Zero, 5f, SpriteEffects.None, 0f);
+                             spriteBatch.Draw(Assets.Character_Standing, new Vector2(-150 + GameProperties.Hud_Sub_Offset, 70), Assets.Character_Standing_Pos["32_0"], Color.White, 0f, Vector2.Zero, 5f, SpriteEffects.None, 0f);
                              spriteBatch.Draw(Assets.Character_Hair_Walk[0, 19], new Vector2(10 + GameProperties.Hud_Sub_Offset, 140) + Vector2.Zero, null, Color.Brown, 0f, Vector2.Zero, 5f, SpriteEffects.None, 0f);
 
                              spriteBatch.End();
